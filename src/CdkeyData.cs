@@ -1,0 +1,6 @@
+using UnityEngine;
+/// <summary>
+/// Adds nothing to the generated base; its fields come from the table.
+/// </summary>
+public class CdkeyData : CdkeyDataBase {
+}

@@ -1,0 +1,17 @@
+using ProtoBuf;
+
+
+//ColosseumpaytimesReturnBase
+[ProtoContract]
+public class ColosseumpaytimesReturnBase : Data
+{
+   /// <summary>
+   /// Only the common status fields come back.
+   /// </summary>
+   [ProtoMember(1)]
+   public int serverTime;
+   [ProtoMember(2)]
+   public int ret;
+   [ProtoMember(3)]
+   public string retmsg;
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// exclusive_level
+/// </summary>
+public class ExclusiveLevelInfoData : ExclusiveLevelInfoDataBase
+{
+    
+
+    
+}

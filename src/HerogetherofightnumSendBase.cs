@@ -1,0 +1,31 @@
+using ProtoBuf;
+
+
+//HerogetherofightnumSendBase
+[ProtoContract]
+public class HerogetherofightnumSendBase : Data
+{
+   /// <summary>
+   /// Only the shared header is sent, plus userId and type at tags 9 and 10.
+   /// </summary>
+   [ProtoMember(1)]
+   public string version;
+   [ProtoMember(2)]
+   public string single;
+   [ProtoMember(3)]
+   public int reconnect;
+   [ProtoMember(4)]
+   public string deviceId;
+   [ProtoMember(5)]
+   public string opc;
+   [ProtoMember(6)]
+   public string package;
+   [ProtoMember(7)]
+   public string device_id;
+   [ProtoMember(8)]
+   public int newHandStep;
+   [ProtoMember(9)]
+   public int userId;
+   [ProtoMember(10)]
+   public int type;
+}

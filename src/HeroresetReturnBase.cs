@@ -1,0 +1,17 @@
+using ProtoBuf;
+
+
+//HeroresetReturnBase
+[ProtoContract]
+public class HeroresetReturnBase : Data
+{
+   /// <summary>
+   /// Only the common status fields come back.
+   /// </summary>
+   [ProtoMember(1)]
+   public int serverTime;
+   [ProtoMember(2)]
+   public int ret;
+   [ProtoMember(3)]
+   public string retmsg;
+}

@@ -1,0 +1,29 @@
+using ProtoBuf;
+
+
+//HeroresetSendBase
+[ProtoContract]
+public class HeroresetSendBase : Data
+{
+   /// <summary>
+   /// Only the shared header is sent, plus heroId at tag 9.
+   /// </summary>
+   [ProtoMember(1)]
+   public string version;
+   [ProtoMember(2)]
+   public string single;
+   [ProtoMember(3)]
+   public int reconnect;
+   [ProtoMember(4)]
+   public string deviceId;
+   [ProtoMember(5)]
+   public string opc;
+   [ProtoMember(6)]
+   public string package;
+   [ProtoMember(7)]
+   public string device_id;
+   [ProtoMember(8)]
+   public int newHandStep;
+   [ProtoMember(9)]
+   public int heroId;
+}

@@ -1,0 +1,16 @@
+using ProtoBuf;
+
+
+	public class RpcActivitygetall : RpcActivitygetallBase
+	{
+		public RpcActivitygetall()
+		{
+			
+		}
+
+		public override void resultHandler()
+		{
+			Profile.Instance.userActivity = CreateList<ActivityCfgData>(getInfoData.activity);
+			base.resultHandler();
+		}
+	}

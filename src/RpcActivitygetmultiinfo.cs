@@ -1,0 +1,15 @@
+using ProtoBuf;
+
+
+	public class RpcActivitygetmultiinfo : RpcActivitygetmultiinfoBase
+	{
+		public RpcActivitygetmultiinfo()
+		{
+			
+		}
+
+		public override void resultHandler()
+		{
+			base.resultHandler();
+		}
+	}

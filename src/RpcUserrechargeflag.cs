@@ -1,0 +1,11 @@
+public class RpcUserrechargeflag : RpcUserrechargeflagBase
+{
+	public RpcUserrechargeflag(int mCardFlag) : base(mCardFlag)
+	{
+	}
+
+	public override void resultHandler()
+	{
+		base.resultHandler();
+	}
+}

@@ -1,0 +1,11 @@
+public class RpcWorldbosschallengebegin : RpcWorldbosschallengebeginBase
+{
+	public RpcWorldbosschallengebegin()
+	{
+	}
+
+	public override void resultHandler()
+	{
+		base.resultHandler();
+	}
+}

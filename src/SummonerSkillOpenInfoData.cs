@@ -1,0 +1,14 @@
+/// <summary>
+/// SummonerSkillOpenInfo
+/// </summary>
+public class SummonerSkillOpenInfoData : SummonerSkillOpenInfoDataBase
+{
+	/// <summary>
+	/// Adds nothing to SummonerSkillOpenInfoDataBase; the constructor does no extra work.
+	/// </summary>
+	public SummonerSkillOpenInfoData()
+    {
+    }
+
+    
+}

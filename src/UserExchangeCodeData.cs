@@ -1,0 +1,6 @@
+public class UserExchangeCodeData : UserExchangeCodeDataBase
+{
+	public UserExchangeCodeData() { }
+
+	
+}

@@ -1,0 +1,4 @@
+public class UserFightNumData : UserFightNumDataBase
+{
+	public UserFightNumData() { }
+}

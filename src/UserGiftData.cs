@@ -1,0 +1,4 @@
+public class UserGiftData : UserGiftDataBase
+{
+	public UserGiftData() { }
+}

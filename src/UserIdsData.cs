@@ -1,0 +1,10 @@
+/// <summary>
+/// Adds no members; all fields come from UserIdsDataBase.
+/// </summary>
+public class UserIdsData : UserIdsDataBase
+{
+    public UserIdsData()
+	{
+
+	}
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Adds no members; all fields come from UserLoginMailInfoDataBase.
+/// </summary>
+public class UserLoginMailInfoData : UserLoginMailInfoDataBase
+{
+    public UserLoginMailInfoData()
+	{
+	}
+}

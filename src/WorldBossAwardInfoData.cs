@@ -1,0 +1,5 @@
+/// <summary>
+/// Config row with nothing added to its base.
+/// </summary>
+public class WorldBossAwardInfoData : WorldBossAwardInfoDataBase {
+}

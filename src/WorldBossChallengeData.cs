@@ -1,0 +1,5 @@
+/// <summary>
+/// Challenge row that adds nothing to its base.
+/// </summary>
+public class WorldBossChallengeData : WorldBossChallengeDataBase {
+}

@@ -1,0 +1,33 @@
+using ProtoBuf;
+
+
+	/// <summary>
+	/// Header-only request, because the purchase needs no extra arguments.
+	/// </summary>
+	[ProtoContract]
+	public class WorldbossbuytimesSendBase : Data
+	{
+		[ProtoMember(1)]
+		public string version;
+
+		[ProtoMember(2)]
+		public string single;
+
+		[ProtoMember(3)]
+		public int reconnect;
+
+		[ProtoMember(4)]
+		public string deviceId;
+
+		[ProtoMember(5)]
+		public string opc;
+
+		[ProtoMember(6)]
+		public string package;
+
+		[ProtoMember(7)]
+		public string device_id;
+
+		[ProtoMember(8)]
+		public int newHandStep;
+	}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class tmpClose
+{
+	public float startTime;
+
+	public float nowTime;
+
+	public float endTime;
+
+	public GameObject go;
+}

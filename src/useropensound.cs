@@ -1,0 +1,51 @@
+using ProtoBuf;
+
+/// <summary>
+/// Reply to the sound setting request; it carries the header only.
+/// </summary>
+[ProtoContract]
+public class UseropensoundReturnBase : Data
+{
+	[ProtoMember(1)]
+	public int serverTime;
+
+	[ProtoMember(2)]
+	public int ret;
+
+	[ProtoMember(3)]
+	public string retmsg;
+}
+
+/// <summary>
+/// Sound setting request; the flag travels in tag 9, and 0 is left out of the encoding.
+/// </summary>
+[ProtoContract]
+public class UseropensoundSendBase : Data
+{
+	[ProtoMember(1)]
+	public string version;
+
+	[ProtoMember(2)]
+	public string single;
+
+	[ProtoMember(3)]
+	public int reconnect;
+
+	[ProtoMember(4)]
+	public string deviceId;
+
+	[ProtoMember(5)]
+	public string opc;
+
+	[ProtoMember(6)]
+	public string package;
+
+	[ProtoMember(7)]
+	public string device_id;
+
+	[ProtoMember(8)]
+	public int newHandStep;
+
+	[ProtoMember(9)]
+	public int flag;
+}
