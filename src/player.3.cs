@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// 角色
 /// </summary>
-public class player : unit
+public partial class player : unit
 {
     /// <summary>
     /// spine动作事件

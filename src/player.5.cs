@@ -4,7 +4,6 @@ using System.Security.Cryptography;
 using System.Collections.Generic;
 using System;
 using System.Linq;
-using MonsterLove.StateMachine;
 
 public partial class player : unit
 {

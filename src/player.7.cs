@@ -1,68 +1,9 @@
 using UnityEngine;
-using Assets.Scripts.Model.Logic;
 using System.Collections;
 using System.Collections.Generic;
 
-public class player : unit
+public partial class player : unit
 {
-    Vector3 tmpdir;
-    public GameObject tmpGo;
-    public bool buff1 = false;
-    public bool buff2 = false;
-    public bool buff3 = false;
-
-    public buffList buff7;
-    public deBuffList buff8;
-    public List<buffShield> buff9;
-
-    public SkillBuffEffectInfoData buff13Effect;
-
-    public SkillBuffEffectInfoData buff14;
-
-    public SkillBuffEffectInfoData buff20;
-    public SkillBuffEffectInfoData buff21;
-    public SkillBuffEffectInfoData buff22;
-    public SkillBuffEffectInfoData buff23;
-    public SkillBuffEffectInfoData buff24;
-    public SkillBuffEffectInfoData buff25;
-    public SkillBuffEffectInfoData buff26;
-    public SkillBuffEffectInfoData buff27;
-    public float buff28 = 0.0f;
-    public SkillBuffEffectInfoData buff29;
-    public SkillBuffEffectInfoData buff30;
-    public SkillBuffEffectInfoData buff32;
-    public SkillBuffEffectInfoData buff33;
-    public SkillBuffEffectInfoData buff34;
-    public SkillBuffEffectInfoData buff35;
-    public float buff36 = 0.0f;
-    public float buff37 = 0.0f;
-    public float buff38 = 0.0f;
-    public SkillBuffEffectInfoData buff39;
-    public SkillBuffEffectInfoData buff40;
-    public float buff41 = 0.0f;
-    public float buff42 = 0.0f;
-    public float buff43 = 0.0f;
-    public float buff44 = 0.0f;
-    public bool buff45 = false;
-    public SkillBuffEffectInfoData buff46;
-    public SkillBuffEffectInfoData buff47;
-    public SkillBuffEffectInfoData buff48;
-    public SkillBuffEffectInfoData buff49;
-    public buffList buff50;
-
-
-    public GameObject mainCam;//主相机，对准actor，用于打击，拖动移动	
-    public GameObject UICamera;//在UI界面的的前层
-    UIBloodBar blood_Bar;
-    public UIPowerFont powerFont;
-
-    public GameObject terrain;
-    public map m;
-
-    public GameObject UItx;
-    public GameObject slaveCam;//影子相机，用来做微缩，使用不限制地图
-    public shadowTrace shadow;
-
     public void move(Vector3 t)
     {
         if (status == (int)action.dead)
@@ -106,10 +47,6 @@ public class player : unit
         if (!Profile.Instance.isGuideBattle)
             power = Mathf.Min(power + i, 1000);
     }
-    public SkeletonAnimation skeAni;
-    public Bezier myBezier;
-    public Vector3 originalPos;
-    public bool isGetOut = false;
     public int objJump(Vector3 targetObj, float x, float y)
     {
         if (status == (int)action.dead || status == ((int)action.move) || status == ((int)action.movePre))
