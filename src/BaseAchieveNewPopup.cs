@@ -1,5 +1,4 @@
 using UnityEngine;
-using ObjectUtil=Telnefen.Core.Base.ObjectUtil;
 
 /// <summary>
 /// View base for the AchieveNewPopup layout, holding the one sprite a subclass drives.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using ObjectUtil=Telnefen.Core.Base.ObjectUtil;
 
 /// <summary>
 /// View base for the achievements screen. It binds the tab bar, the progress bars, three looping

@@ -1,5 +1,4 @@
 using UnityEngine;
-using ObjectUtil=Telnefen.Core.Base.ObjectUtil;
 
 /// <summary>
 /// View base for the card-draw event: eight card icons, three award sprites, tip labels and three

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using ObjectUtil=Telnefen.Core.Base.ObjectUtil;
 
 /// <summary>
 /// View base for the alchemy popup: three buttons, one looping list, and the description, tip and

@@ -1,5 +1,4 @@
 using UnityEngine;
-using ObjectUtil=Telnefen.Core.Base.ObjectUtil;
 
 /// <summary>
 /// View base for the arena hero details popup: rank, name, win, guild and power labels plus five

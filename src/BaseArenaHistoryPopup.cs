@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using ObjectUtil=Telnefen.Core.Base.ObjectUtil;
 
 /// <summary>
 /// View base for the arena history popup: close and OK buttons, one looping list, and the title,

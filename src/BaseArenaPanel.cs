@@ -1,5 +1,4 @@
 using UnityEngine;
-using ObjectUtil=Telnefen.Core.Base.ObjectUtil;
 
 /// <summary>
 /// View base for the arena main panel: seven buttons, three enemy group cells, the cooldown block,

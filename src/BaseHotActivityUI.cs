@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using EvleTra;
 using UnityEngine;
 //------------------------------------------------------------------------------
 /// <summary>

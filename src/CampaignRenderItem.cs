@@ -1,5 +1,4 @@
 using UnityEngine;
-using Cloud.Core;
 using System;
 
 /// <summary>

@@ -2,10 +2,7 @@
 #pragma warning disable 0618
 using System.Collections;
 using System.Collections.Generic;
-using Holoville.HOTween;
-using Xft;
 using System;
-using Game.Data;
 using UnityEngine;
 
 // Comment:  LoseReport

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using UnityEngine;
-using Proto;
 using LuaInterface;
-using SPacket;
 
 public class PackageUI : BasePackageUI, IPushPanel {
 

@@ -1,10 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Holoville.HOTween;
 using LuaInterface;
-using SPacket;
-using Proto;
 
 public class RechargeForCHT : BaseRechargeForCHTUI, IForward, IModal {
 

@@ -1,5 +1,4 @@
 using System;
-using cn.sharesdk.unity3d;
 
 /// <summary>
 /// Builds the server-list request. Unlike the other wrappers it takes opc as a parameter instead of

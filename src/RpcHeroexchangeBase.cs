@@ -1,4 +1,3 @@
-using cn.sharesdk.unity3d;
 
 /// <summary>
 /// Wrapper for "req.hero.exchange". Profile and session values are read once, when the object is

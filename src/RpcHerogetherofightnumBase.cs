@@ -1,4 +1,3 @@
-using cn.sharesdk.unity3d;
 
 /// <summary>
 /// Wrapper for "req.hero.getHeroFightNum". userId and type are sent unchanged and are not checked

@@ -1,4 +1,3 @@
-using cn.sharesdk.unity3d;
 
 /// <summary>
 /// Wrapper for "req.hero.reset". The only action field is heroId. Every other field is shared

@@ -1,4 +1,3 @@
-using cn.sharesdk.unity3d;
 
 /// <summary>
 /// Wrapper for "req.hero.setFormation". heroStr is passed through as an opaque string, and its

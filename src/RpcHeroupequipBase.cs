@@ -1,4 +1,3 @@
-using cn.sharesdk.unity3d;
 
 /// <summary>
 /// Wrapper for "req.hero.upEquip". position and materialStr go out unvalidated. materialStr is an

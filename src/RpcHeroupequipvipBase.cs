@@ -1,4 +1,3 @@
-using cn.sharesdk.unity3d;
 
 /// <summary>
 /// Wrapper for "req.hero.upEquipVip". It matches upEquip except that no materialStr is sent.

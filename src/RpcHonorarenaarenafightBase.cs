@@ -1,4 +1,3 @@
-using cn.sharesdk.unity3d;
 
 /// <summary>
 /// Wrapper for "req.honorArena.arenaFight". x and y are sent as given, and friends is an opaque

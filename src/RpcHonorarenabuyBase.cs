@@ -1,4 +1,3 @@
-using cn.sharesdk.unity3d;
 
 /// <summary>
 /// Wrapper for "req.honorArena.buy". It takes no action arguments and sends only session and device

@@ -1,4 +1,3 @@
-using cn.sharesdk.unity3d;
 
 /// <summary>
 /// Wrapper for "req.honorArena.clearCd". There are no arguments, so the request carries only shared

@@ -1,4 +1,3 @@
-using cn.sharesdk.unity3d;
 
 /// <summary>
 /// Wrapper for "req.honorArena.fight". win is an int flag taken from the caller and is not checked

@@ -1,4 +1,3 @@
-using cn.sharesdk.unity3d;
 
 /// <summary>
 /// Wrapper for "req.honorArena.posInfo". x and y are forwarded unvalidated.

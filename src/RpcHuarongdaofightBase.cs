@@ -1,4 +1,3 @@
-using cn.sharesdk.unity3d;
 
 /// <summary>
 /// Wrapper for "req.huarongdao.fight". heroStr and vsHeroStr are opaque strings that pass through

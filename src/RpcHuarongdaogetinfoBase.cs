@@ -1,4 +1,3 @@
-using cn.sharesdk.unity3d;
 
 /// <summary>
 /// Wrapper for "req.huarongdao.getInfo". isRefresh is an int, sent as given and not range-checked.

@@ -1,4 +1,3 @@
-using cn.sharesdk.unity3d;
 
 /// <summary>
 /// Wrapper for "req.huarongdao.getReward". id is the only action field and is not checked locally.

@@ -1,4 +1,3 @@
-using cn.sharesdk.unity3d;
 
 /// <summary>
 /// Wrapper for "req.inviteCode.getInfo". userId is forwarded as given alongside the session fields.

@@ -1,4 +1,3 @@
-using cn.sharesdk.unity3d;
 
 /// <summary>
 /// Wrapper for "req.inviteCode.useCode". code is sent as given, and null or empty values are not

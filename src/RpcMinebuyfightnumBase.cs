@@ -1,4 +1,3 @@
-using cn.sharesdk.unity3d;
 
 /// <summary>
 /// Wrapper for "req.mine.buyFightNum". It has no arguments, and the request carries only shared

@@ -1,4 +1,3 @@
-using cn.sharesdk.unity3d;
 
 /// <summary>
 /// Wrapper for "req.mine.fight". The client supplies report, isWin, hero1 and hero2 itself. The

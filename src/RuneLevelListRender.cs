@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using Zaldara;
 
 
 public class RuneLevelListRender : UITemplate

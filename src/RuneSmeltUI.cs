@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Extend;
 
 /// <summary>
 /// Fusion screen: the player picks three runes of one grade into runeData1..3, then sends one fuse

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using System;
-using Extend;
 
 /// <summary>
 /// Rune slot screen: shows the three slots of the current hero and binds or unbinds runes through

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using Extend;
 
 /// <summary>
 /// Confirm popup for buying one shop good.

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Extend;
 
 /// <summary>
 /// Bulk sell popup: lists the chosen stored items and sends them in one request.

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Framework;
 
 /// <summary>
 /// Update also runs in the editor, so the fetch and reposition flags and the selection preview work

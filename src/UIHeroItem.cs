@@ -1,5 +1,4 @@
 using UnityEngine;
-using CommonCmd;
 //卡牌的带人物的容器
 public class UIHeroItem : UITemplate
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Framework;
 /// <summary>
 /// 通用道具物品ICON
 /// </summary>

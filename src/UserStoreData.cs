@@ -1,6 +1,3 @@
-using instance;
-using gameplay;
-using framework;
 
 
 public class UserStoreData : UserStoreDataBase,IPackageData
