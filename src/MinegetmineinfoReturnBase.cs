@@ -1,0 +1,23 @@
+using ProtoBuf;
+
+
+//MinegetmineinfoReturnBase
+[ProtoContract]
+public class MinegetmineinfoReturnBase : Data
+{
+   /// <summary>
+   /// Tags 1 to 3: the common reply status.
+   /// </summary>
+   [ProtoMember(1)]
+   public int serverTime;
+   [ProtoMember(2)]
+   public int ret;
+   [ProtoMember(3)]
+   public string retmsg;
+   [ProtoMember(4)]
+   public UserInfoDataBase vsUserInfo;
+   [ProtoMember(5)]
+   public FightDataDataBase vsFightData;
+   [ProtoMember(6)]
+   public MineDataBase mine;
+}

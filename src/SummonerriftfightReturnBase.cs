@@ -1,0 +1,23 @@
+using ProtoBuf;
+
+
+//SummonerriftfightReturnBase
+[ProtoContract]
+public class SummonerriftfightReturnBase : Data
+{
+   /// <summary>
+   /// Tags 1 to 3: the common reply status.
+   /// </summary>
+   [ProtoMember(1)]
+   public int serverTime;
+   [ProtoMember(2)]
+   public int ret;
+   [ProtoMember(3)]
+   public string retmsg;
+   [ProtoMember(4)]
+   public int sRiftTimes;
+   [ProtoMember(5)]
+   public int sRiftLastTime;
+   [ProtoMember(6)]
+   public int id;
+}

@@ -1,0 +1,17 @@
+using ProtoBuf;
+
+
+//TalentresetReturnBase
+[ProtoContract]
+public class TalentresetReturnBase : Data
+{
+   /// <summary>
+   /// Tags 1 to 3: the common reply status.
+   /// </summary>
+   [ProtoMember(1)]
+   public int serverTime;
+   [ProtoMember(2)]
+   public int ret;
+   [ProtoMember(3)]
+   public string retmsg;
+}

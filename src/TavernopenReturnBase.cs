@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using ProtoBuf;
+
+
+//TavernopenReturnBase
+[ProtoContract]
+public class TavernopenReturnBase : Data
+{
+   /// <summary>
+   /// Tags 1 to 3: the common reply status.
+   /// </summary>
+   [ProtoMember(1)]
+   public int serverTime;
+   [ProtoMember(2)]
+   public int ret;
+   [ProtoMember(3)]
+   public string retmsg;
+   /// <summary>
+   /// Lists start empty, so an omitted list reads as empty, not null.
+   /// </summary>
+   [ProtoMember(4)]
+   public List<ItemDataBase> item = new List<ItemDataBase>();
+}

@@ -1,0 +1,25 @@
+using ProtoBuf;
+
+
+//UniongetuserunionReturnBase
+[ProtoContract]
+public class UniongetuserunionReturnBase : Data
+{
+   /// <summary>
+   /// Tags 1 to 3: the common reply status.
+   /// </summary>
+   [ProtoMember(1)]
+   public int serverTime;
+   [ProtoMember(2)]
+   public int ret;
+   [ProtoMember(3)]
+   public string retmsg;
+   [ProtoMember(4)]
+   public int unionId;
+   [ProtoMember(5)]
+   public string unionName;
+   [ProtoMember(6)]
+   public int leaveUnionTime;
+   [ProtoMember(7)]
+   public int leaveUnionType;
+}

@@ -1,0 +1,27 @@
+using ProtoBuf;
+
+
+//UniongetuserunionSendBase
+[ProtoContract]
+public class UniongetuserunionSendBase : Data
+{
+   /// <summary>
+   /// Tags 1 to 8: the common request header.
+   /// </summary>
+   [ProtoMember(1)]
+   public string version;
+   [ProtoMember(2)]
+   public string single;
+   [ProtoMember(3)]
+   public int reconnect;
+   [ProtoMember(4)]
+   public string deviceId;
+   [ProtoMember(5)]
+   public string opc;
+   [ProtoMember(6)]
+   public string package;
+   [ProtoMember(7)]
+   public string device_id;
+   [ProtoMember(8)]
+   public int newHandStep;
+}

@@ -1,0 +1,27 @@
+using System.Collections.Generic;
+using ProtoBuf;
+
+
+//UniongvgresultReturnBase
+[ProtoContract]
+public class UniongvgresultReturnBase : Data
+{
+   /// <summary>
+   /// Tags 1 to 3: the common reply status.
+   /// </summary>
+   [ProtoMember(1)]
+   public int serverTime;
+   [ProtoMember(2)]
+   public int ret;
+   [ProtoMember(3)]
+   public string retmsg;
+   [ProtoMember(4)]
+   public UnionDataBase unionInfo;
+   [ProtoMember(5)]
+   public UnionDataBase vsUnionInfo;
+   /// <summary>
+   /// Lists start empty, so an omitted list reads as empty, not null.
+   /// </summary>
+   [ProtoMember(6)]
+   public List<UnionGvgFightDataBase> gvgFightList = new List<UnionGvgFightDataBase>();
+}
