@@ -1,0 +1,226 @@
+// Stand-in for the game's server, which can't be had. A console program that listens on
+// 127.0.0.1:<port> and answers what the client asks of its server (ref/protocol.md):
+//   POST /?act=<method>   the call's Return message (src/), gzip(protobuf), serverTime now and ret 0,
+//                         built from data/<method>.json where there is one, header-only otherwise;
+//                         a data file {"refuse": "<text>"} answers that plain text, which the client
+//                         shows as an error; an act with no Return class answers "<act> unknown".
+//   GET /lp/...           the chat long-poll (ChatClient): held open, a heartbeat {"id":-1,...}
+//                         every 30 s and no messages.
+//   GET /static/version.txt   the version (data/static/VERSION), then "<name>.data <bytes>" a line
+//                         for each folder data/static/<name>/;
+//   GET /static/<name>.data   that folder as a zip archive (an AssetBundle for the engine stand-in);
+//                         other files under data/static/ as they are.
+// Data files are JSON for the Return class's public fields. Before parsing, "$SELF" becomes
+// http://127.0.0.1:<port>, "$HOST" 127.0.0.1, "$PORT" and "$NOW" the port and the epoch seconds
+// as numbers, and "$req.<field>" that field of the request's Send message (the body, which the
+// client's EncryptData stand-in leaves as it is). Strings left null are sent as "".
+// Usage: GameServer <port> [dataFolder]   (dataFolder defaults to data/ beside the program)
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Text;
+using System.Text.Json;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+
+public static class Program
+{
+    static string dataDir;
+    static int port;
+    static readonly Dictionary<string, byte[]> bundles = new Dictionary<string, byte[]>();
+    static string versionText;
+    static readonly JsonSerializerOptions json = new JsonSerializerOptions
+    {
+        IncludeFields = true,
+        ReadCommentHandling = JsonCommentHandling.Skip,
+        AllowTrailingCommas = true,
+        UnmappedMemberHandling = System.Text.Json.Serialization.JsonUnmappedMemberHandling.Disallow,
+    };
+
+    public static int Main(string[] args)
+    {
+        if (args.Length < 1 || !int.TryParse(args[0], out port))
+        {
+            Console.Error.WriteLine("usage: GameServer <port> [dataFolder]");
+            return 2;
+        }
+        dataDir = Path.GetFullPath(args.Length > 1 ? args[1] : Path.Combine(AppContext.BaseDirectory, "data"));
+        LoadStatic();
+        var listener = new HttpListener();
+        listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+        listener.Start();
+        Console.WriteLine("game server stand-in on http://127.0.0.1:" + port + "/, data " + dataDir);
+        while (true)
+        {
+            HttpListenerContext ctx = listener.GetContext();
+            Task.Run(() => Handle(ctx));
+        }
+    }
+
+    static void LoadStatic()
+    {
+        string dir = Path.Combine(dataDir, "static");
+        var text = new StringBuilder();
+        string version = Path.Combine(dir, "VERSION");
+        text.Append(File.Exists(version) ? File.ReadAllText(version).Trim() : "0").Append('\n');
+        if (!Directory.Exists(dir)) { versionText = text.ToString(); return; }
+        foreach (string folder in Directory.GetDirectories(dir).OrderBy(f => f, StringComparer.Ordinal))
+        {
+            var ms = new MemoryStream();
+            using (var zip = new ZipArchive(ms, ZipArchiveMode.Create, true))
+                foreach (string file in Directory.GetFiles(folder, "*", SearchOption.AllDirectories).OrderBy(f => f, StringComparer.Ordinal))
+                    using (Stream s = zip.CreateEntry(Path.GetRelativePath(folder, file).Replace('\\', '/')).Open())
+                        s.Write(File.ReadAllBytes(file));
+            string name = Path.GetFileName(folder);
+            bundles[name] = ms.ToArray();
+            text.Append(name).Append(".data ").Append(bundles[name].Length).Append('\n');
+        }
+        versionText = text.ToString();
+    }
+
+    static void Handle(HttpListenerContext ctx)
+    {
+        string path = ctx.Request.Url.AbsolutePath;
+        string act = ctx.Request.QueryString["act"];
+        string kind;
+        try
+        {
+            if (act != null) kind = Rpc(ctx, act);
+            else if (path.StartsWith("/lp/")) { Console.WriteLine("GET " + path + " -> long-poll"); _ = LongPoll(ctx); return; }
+            else if (path.StartsWith("/static/")) kind = Static(ctx, path.Substring("/static/".Length));
+            else kind = Reply(ctx, 404, "text/plain; charset=utf-8", Encoding.UTF8.GetBytes("not found"), "not found");
+        }
+        catch (Exception e)
+        {
+            kind = "failed: " + e.GetType().Name + ": " + e.Message;
+            try { ctx.Response.StatusCode = 500; ctx.Response.Close(); } catch (Exception) { }
+        }
+        Console.WriteLine(ctx.Request.HttpMethod + " " + (act ?? path) + " -> " + kind);
+    }
+
+    static string Reply(HttpListenerContext ctx, int status, string type, byte[] body, string kind)
+    {
+        ctx.Response.StatusCode = status;
+        ctx.Response.ContentType = type;
+        ctx.Response.ContentLength64 = body.Length;
+        ctx.Response.OutputStream.Write(body, 0, body.Length);
+        ctx.Response.Close();
+        return kind;
+    }
+
+    static string Text(HttpListenerContext ctx, string text, string kind)
+    {
+        return Reply(ctx, 200, "text/plain; charset=utf-8", Encoding.UTF8.GetBytes(text), kind);
+    }
+
+    /// <summary>req.shop.buy -> ShopbuyReturnBase, Index.getServerList -> GetserverlistReturnBase; null for other shapes.</summary>
+    static string MessageName(string act, string suffix)
+    {
+        string[] p = act.Split('.');
+        string name = p.Length == 3 && p[0] == "req" && p[1].Length > 0 ? char.ToUpperInvariant(p[1][0]) + p[1].Substring(1).ToLowerInvariant() + p[2].ToLowerInvariant()
+            : p.Length == 2 && p[0] == "Index" && p[1].Length > 0 ? char.ToUpperInvariant(p[1][0]) + p[1].Substring(1).ToLowerInvariant()
+            : null;
+        return name == null ? null : name + suffix;
+    }
+
+    static Type MessageType(string name)
+    {
+        return name == null ? null : typeof(Data).Assembly.GetType(name, false);
+    }
+
+    static string Rpc(HttpListenerContext ctx, string act)
+    {
+        byte[] body;
+        using (var ms = new MemoryStream()) { ctx.Request.InputStream.CopyTo(ms); body = ms.ToArray(); }
+        Type type = MessageType(MessageName(act, "ReturnBase"));
+        if (type == null) return Text(ctx, act + " unknown", "unknown act");
+
+        object reply;
+        string kind = "header only";
+        string file = Path.Combine(dataDir, act + ".json");
+        if (File.Exists(file))
+        {
+            string text = Substitute(File.ReadAllText(file), act, body);
+            using (JsonDocument doc = JsonDocument.Parse(text, new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true }))
+                if (doc.RootElement.ValueKind == JsonValueKind.Object && doc.RootElement.TryGetProperty("refuse", out JsonElement refuse))
+                    return Text(ctx, refuse.GetString(), "refused: " + refuse.GetString());
+            reply = JsonSerializer.Deserialize(text, type, json);
+            kind = "data";
+        }
+        else reply = Activator.CreateInstance(type);
+
+        SetInt(reply, "serverTime", Now());
+        SetInt(reply, "ret", 0);
+        FillStrings(reply);
+        var packed = new MemoryStream();
+        using (var gz = new GZipStream(packed, CompressionLevel.Fastest, true))
+            ProtoBuf.Meta.RuntimeTypeModel.Default.Serialize(gz, reply);
+        return Reply(ctx, 200, "application/octet-stream", packed.ToArray(), kind);
+    }
+
+    static int Now() { return (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds(); }
+
+    static string Substitute(string text, string act, byte[] body)
+    {
+        text = text.Replace("$SELF", "http://127.0.0.1:" + port).Replace("$HOST", "127.0.0.1")
+            .Replace("\"$PORT\"", port.ToString()).Replace("\"$NOW\"", Now().ToString());
+        if (!text.Contains("\"$req.")) return text;
+        Type sendType = MessageType(MessageName(act, "SendBase"));
+        object request = ProtoBuf.Meta.RuntimeTypeModel.Default.Deserialize(new MemoryStream(body), null, sendType);
+        return Regex.Replace(text, "\"\\$req\\.(\\w+)\"", m => JsonSerializer.Serialize(sendType.GetField(m.Groups[1].Value).GetValue(request)));
+    }
+
+    static void SetInt(object o, string field, int value)
+    {
+        FieldInfo f = o.GetType().GetField(field);
+        if (f != null && f.FieldType == typeof(int)) f.SetValue(o, value);
+    }
+
+    /// <summary>The client Splits and IndexOfs strings without null checks, so every string goes on the wire.</summary>
+    static void FillStrings(object o)
+    {
+        if (o is IList list) { foreach (object item in list) FillStrings(item); return; }
+        if (!(o is Data)) return;
+        foreach (FieldInfo f in o.GetType().GetFields())
+        {
+            object v = f.GetValue(o);
+            if (f.FieldType == typeof(string) && v == null) f.SetValue(o, "");
+            else if (v is IList || v is Data) FillStrings(v);
+        }
+    }
+
+    static async Task LongPoll(HttpListenerContext ctx)
+    {
+        ctx.Response.StatusCode = 200;
+        ctx.Response.ContentType = "text/plain; charset=utf-8";
+        ctx.Response.SendChunked = true;
+        byte[] beat = Encoding.UTF8.GetBytes("{\"id\":-1,\"text\":\"\"}");
+        try
+        {
+            while (true)
+            {
+                await ctx.Response.OutputStream.WriteAsync(beat, 0, beat.Length);
+                await ctx.Response.OutputStream.FlushAsync();
+                await Task.Delay(30000);
+            }
+        }
+        catch (Exception) { try { ctx.Response.Abort(); } catch (Exception) { } }
+    }
+
+    static string Static(HttpListenerContext ctx, string name)
+    {
+        if (name == "version.txt") return Text(ctx, versionText, "version");
+        byte[] zip;
+        if (name.EndsWith(".data") && bundles.TryGetValue(name.Substring(0, name.Length - 5), out zip))
+            return Reply(ctx, 200, "application/octet-stream", zip, "bundle " + zip.Length + " bytes");
+        string file = Path.GetFullPath(Path.Combine(dataDir, "static", name));
+        if (file.StartsWith(Path.Combine(dataDir, "static") + Path.DirectorySeparatorChar) && File.Exists(file))
+            return Reply(ctx, 200, "application/octet-stream", File.ReadAllBytes(file), "file");
+        return Reply(ctx, 404, "text/plain; charset=utf-8", Encoding.UTF8.GetBytes("not found"), "not found");
+    }
+}
