@@ -63,7 +63,8 @@ namespace UnityEngine
             FieldInfo[] fields;
             if (fieldCache.TryGetValue(type, out fields)) return fields;
             var list = new List<FieldInfo>();
-            for (Type t = type; t != null && t != typeof(MonoBehaviour) && t != typeof(Component); t = t.BaseType)
+            for (Type t = type; t != null && t != typeof(Component); t = t.BaseType)
+                if (t != typeof(MonoBehaviour))
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     if ((f.Attributes & FieldAttributes.NotSerialized) != 0 || f.IsInitOnly) continue;
