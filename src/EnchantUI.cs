@@ -208,12 +208,12 @@ public class EnchantUI : BaseEnchantUI, IPushPanel
         {
             return item.isEnchantItem();
         }));
-        list.Sort(new Comparison<UserStoreData>(this.CompareFunc));
+        list.Sort(new Comparison<UserStoreData>(CompareFunc));
         List<UserStoreData> list2 = Profile.Instance.userStore.FindAll(delegate(UserStoreData item)
         {
             return item.GetSubType() == 1 || item.GetSubType() == 2 || item.GetSubType() == 6 || item.GetSubType() == 7;
         });
-        list2.Sort(new Comparison<UserStoreData>(this.CompareFunc));
+        list2.Sort(new Comparison<UserStoreData>(CompareFunc));
         list.AddRange(list2);
         this.list.setData(list, true);
     }

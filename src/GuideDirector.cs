@@ -234,7 +234,7 @@ public class GuideDirector : MonoBehaviour {
 	{
 		print ("GenerateDict    +================");
 		AttackDict = new Dictionary<string, player> ();
-		foreach (var attack in mMap.attackList) {
+		foreach (GameObject attack in mMap.attackList) {
 			
 			player p = attack.GetComponent<player>();
 
@@ -273,7 +273,7 @@ public class GuideDirector : MonoBehaviour {
 		}
 
 		HitDict = new Dictionary<string, player> ();
-		foreach (var hit in mMap.hitList) {
+		foreach (GameObject hit in mMap.hitList) {
 			
 			player p = hit.GetComponent<player>();
 

@@ -471,7 +471,7 @@ public static class GuideManager {
     {
         int index = Profile.Instance.zhugongindex;
         int heroId = Profile.Instance.zhugongId;
-        HeroData heroData = StaticData.Instance.heroDictionary[heroId];
+        HeroInfoData heroData = StaticData.Instance.heroDictionary[heroId];
         string icon = heroData.icon;
         Profile.Instance.user.imgurl = icon;
 

@@ -13,6 +13,12 @@ public class PopUpUI : BasePopUpUI, IForward,IModal
     /// the choice through OnChoose.
     /// </summary>
     public delegate void ChooseDelegate(GameObject go, bool confirm);
+    /// <summary>
+    /// The buttonType values of SetPopUI; PopType and PopUpType are other names for the same set.
+    /// </summary>
+    public class BTN_MODE { public const int Default = 0, SURE = 1, OKCANCLE = 2; }
+    public class PopType : BTN_MODE { }
+    public class PopUpType : BTN_MODE { }
     //选择弹出选择时的委托
     public ChooseDelegate OnChoose;
 

@@ -316,7 +316,7 @@ public class Profile : Data
         }
     }
 
-    public int GetOwnNum(int itemType, int itemId)
+    public int GetOwnNum(int itemType, int itemId = 0)
     {
         if (itemType == (int)ItemType.Gold)
         {

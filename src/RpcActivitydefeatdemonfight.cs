@@ -25,11 +25,11 @@ using ProtoBuf;
 				return;
 			}
 
-			List<ItemData> _awards = CreateList<ItemData>(getInfoData.item);
+			List<ItemData> _awards = Data.CreateList<ItemData>(getInfoData.item);
 			Award award = new Award(_awards);
 			award.getAward(0, Localization.Get("fininshtip2"));
 
-			_awards2 = CreateList<ItemData>(getInfoData.totalItem);
+			_awards2 = Data.CreateList<ItemData>(getInfoData.totalItem);
 			Award award2 = new Award(_awards2);
 			award2.getAward(0, Localization.Get("fininshtip2"));
 

@@ -10,7 +10,7 @@ using ProtoBuf;
 
 		public override void resultHandler()
 		{
-			Profile.Instance.userActivity = CreateList<ActivityCfgData>(getInfoData.activity);
+			Profile.Instance.userActivity = Data.CreateList<ActivityCfgData>(getInfoData.activity);
 			base.resultHandler();
 		}
 	}

@@ -14,6 +14,6 @@ using ProtoBuf;
 		{
 			base.resultHandler();
             Profile.Instance.magicFindData = new DefeatDemonActivityData();
-            Profile.Instance.magicFindData = CreateObject<DefeatDemonActivityData>(getInfoData.defeatDemonActivity);
+            Profile.Instance.magicFindData = Data.CreateObject<DefeatDemonActivityData>(getInfoData.defeatDemonActivity);
         }
     }

@@ -10,7 +10,7 @@ using ProtoBuf;
 
 		public override void resultHandler()
 		{
-			Profile.Instance.drawCardStatus = CreateObject<DrawActivityData>(getInfoData.drawActivity);
+			Profile.Instance.drawCardStatus = Data.CreateObject<DrawActivityData>(getInfoData.drawActivity);
 			Profile.Instance.InitDrawCardAward(getInfoData.drawActivityAward);
 			base.resultHandler();
 		}

@@ -23,7 +23,7 @@ using ProtoBuf;
 		{
 			bool flag = true;
 			showawards = new List<ItemData>();
-			List<ItemData> _awards = CreateList<ItemData>(getInfoData.item);
+			List<ItemData> _awards = Data.CreateList<ItemData>(getInfoData.item);
 			
 			foreach (var vv in _awards)
 			{

@@ -1070,7 +1070,7 @@ public class RpcRunebind : RpcRunebindBase
 	int heroid;
 	int pos;
 	int runeId;
-	public RpcRunebind(int runeId, int heroid, int pos)
+	public RpcRunebind(int runeId, int heroid = 0, int pos = 0)
 		: base (runeId, heroid, pos)
 	{
 		this.runeId = runeId;

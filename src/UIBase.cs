@@ -10,7 +10,8 @@ public class UIBase : UITemplate
     protected enum HomeButtonType
     {
         NONE = 0,
-        SHOW = 1
+        SHOW = 1,
+        HIDE = 2
     }
 
     //此预设相对父容器矩阵的深度
@@ -116,7 +117,7 @@ public class UIBase : UITemplate
     }
 
     /// 初始化
-    /// buttonType:返回主界面按钮显示：0：不显示 1：显示
+    /// buttonType:返回主界面按钮显示：0：不显示 1：显示 2：不显示，仍播放打开动画
     /// tips:按钮提示文字
     protected virtual void Initialite(HomeButtonType buttonType, string tips)
     {
@@ -125,9 +126,9 @@ public class UIBase : UITemplate
             AddPanel(panel);
 
         //启动界面打开动画
-        if (buttonType == HomeButtonType.SHOW)
+        if (buttonType != HomeButtonType.NONE)
         {
-            // The open animation runs only for modal screens shown with the home button.
+            // The open animation runs only for modal screens opened with SHOW or HIDE.
             if (this is IModal)
                 CoroutineUtil.Instance.StartCoroutine(StartOpenEffect(panels));
         }

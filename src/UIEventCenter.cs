@@ -124,7 +124,7 @@ public class UIEventCenter
         }
     }
     
-    public static void DispatchEvent(string name, GameObject go)
+    public static void DispatchEvent(string name, GameObject go = null)
     {
                 
         List<EventHandler> e;

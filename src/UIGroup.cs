@@ -140,7 +140,7 @@ public class UIGroup : MonoBehaviour
     {
         setData(newData, GetDataIndex(item));
     }
-    public void setData(System.Collections.ICollection v)
+    public void setData(System.Collections.IEnumerable v)
     {
         // Click listeners are hooked here in case data arrives before Start; the flag keeps them
         // from being added twice.
@@ -155,11 +155,6 @@ public class UIGroup : MonoBehaviour
             list.Add(obj);
         }
         setData(list);
-    }
-
-    public void setData(IEnumerable<object> v)
-    {
-        setData(new List<object>(v));
     }
 
     /// <summary>

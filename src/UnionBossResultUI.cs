@@ -55,7 +55,7 @@ public class UnionBossResultUI : BaseUnionBossResultUI, IModal {
 		if(getInfoData!=null)
 		{
 			heroexps = getInfoData.exph;
-			itemList.setData(Data.CreateList(getInfoData.reward));
+			itemList.setData(Data.CreateList<ItemData>(getInfoData.reward));
 			expTxt.setValue(getInfoData.expt);
 		}else{
 			expTxt.setValue(0);
@@ -93,7 +93,7 @@ public class UnionBossResultUI : BaseUnionBossResultUI, IModal {
 			}
 		}
 		
-		Award awa = new Award(Data.CreateList(getInfoData.reward),null);
+		Award awa = new Award(Data.CreateList<ItemData>(getInfoData.reward),null);
 		awa.getAward(0,string.Empty);
 	}
 	

@@ -590,7 +590,7 @@ public class dataCache
 		return -1;
 	}
 
-	public skillFx loadFightObj(string str, float scale)
+	public skillFx loadFightObj(string str, float scale = 1f)
 	{
 		return this.loadFightObj(str, scale, new Vector3(0f, 0f, 0f));
 	}

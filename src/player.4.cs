@@ -532,18 +532,14 @@ public partial class player : unit
 
 	public void onComplete(Spine.AnimationState state, int index, int loop)
 	{
-		using (System.Collections.Generic.List<skillsEvent>.Enumerator enumerator = this.skillList.GetEnumerator())
+		foreach (skillsEvent item in this.skillList)
 		{
-			while (enumerator.MoveNext())
+			if (item.skill != null)
 			{
-				skillsEvent item = enumerator.Current;
-				if (item.skill != null)
-				{
-					// Target lists are cleared and links to each skill are removed before the
-					// event list is emptied.
-					item.skill.toList.Clear();
-					item.skill = null;
-				}
+				// Target lists are cleared and links to each skill are removed before the
+				// event list is emptied.
+				item.skill.toList.Clear();
+				item.skill = null;
 			}
 		}
 		this.skillList.Clear();

@@ -898,16 +898,16 @@ public class skillFx : MonoBehaviour {
 			float dmg1=dmg;
 
 
-			foreach(buffShield o in pla.buff9){
+			foreach(buffShield sh in pla.buff9){
 				if(dmg<=0){break;}
-				if(o.values<=0){continue;}
+				if(sh.values<=0){continue;}
 				// Type 1 shields absorb both kinds, type 2 physical only and type 3 magic only.
 				// Any overflow carries on to the next shield.
-				if(o.type==2 || o.type==1){
-					o.values-=dmg;
-					if(o.values<=0){
-						dmg=Mathf.Abs(o.values);
-						o.values=0;
+				if(sh.type==2 || sh.type==1){
+					sh.values-=dmg;
+					if(sh.values<=0){
+						dmg=Mathf.Abs(sh.values);
+						sh.values=0;
 					}else{
 						dmg=0;
 						break;
@@ -930,14 +930,14 @@ public class skillFx : MonoBehaviour {
 
 			float dmg1=dmg;
 
-			foreach(buffShield o in pla.buff9){
+			foreach(buffShield sh in pla.buff9){
 				if(dmg<=0){break;}
-				if(o.values<=0){continue;}
-				if(o.type==3 || o.type==1){
-					o.values-=dmg;
-					if(o.values<=0){
-						dmg=Mathf.Abs(o.values);
-						o.values=0;
+				if(sh.values<=0){continue;}
+				if(sh.type==3 || sh.type==1){
+					sh.values-=dmg;
+					if(sh.values<=0){
+						dmg=Mathf.Abs(sh.values);
+						sh.values=0;
 					}else{
 						dmg=0
 						;break;

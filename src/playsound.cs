@@ -1,0 +1,7 @@
+/// <summary>
+/// UIZoomButton.Soundtype, a DelayPlaySound id; 0 plays nothing.
+/// </summary>
+public enum playsound
+{
+    none = 0
+}
