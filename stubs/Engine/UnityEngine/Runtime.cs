@@ -156,6 +156,13 @@ namespace UnityEngine
     {
         /// <summary>The pointer position in screen pixels; the host moves it when it clicks.</summary>
         public static Vector3 mousePosition { get; set; }
+
+        /// <summary>Whether the pointer is down, went down or came up this frame; the host sets them (the stand-in's own setters).</summary>
+        public static bool buttonHeld, buttonDown, buttonUp;
+
+        public static bool GetMouseButton(int button) { return button == 0 && buttonHeld; }
+        public static bool GetMouseButtonDown(int button) { return button == 0 && buttonDown; }
+        public static bool GetMouseButtonUp(int button) { return button == 0 && buttonUp; }
     }
 
     public struct LayerMask

@@ -66,6 +66,9 @@ namespace UnityEngine
         public byte[] bytes { get { return isDone ? body : new byte[0]; } }
         public string text { get { return Encoding.UTF8.GetString(bytes); } }
 
+        /// <summary>The downloaded image; nothing is decoded here, so it is a blank texture.</summary>
+        public Texture2D texture { get { return new Texture2D(2, 2) { name = url }; } }
+
         public void Dispose() { }
     }
 }

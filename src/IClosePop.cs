@@ -1,0 +1,4 @@
+/// <summary>Marks a window that a click on the mask closes (UIManager).</summary>
+public interface IClosePop
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>Marks a window that UIManager opens on the forward (top) UI camera.</summary>
+public interface IForward
+{
+}

@@ -1,0 +1,4 @@
+/// <summary>Marks a window that UIManager shows over a mask layer.</summary>
+public interface IModal
+{
+}
