@@ -57,7 +57,7 @@ public class Data {
     /// SetValue throws. The copy is shallow: lists and other references end up shared.
     /// </summary>
     public static void CopyValue(object source, object target) {
-        FieldInfo[] infos = source.GetType().GetFields();
+        FieldInfo[] infos = source.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public);
         foreach (FieldInfo info in infos) {
             info.SetValue(target, info.GetValue(source));
         }

@@ -26,9 +26,10 @@ using System.Reflection;
 using System.Text;
 using System.Text.Json;
 using System.Text.RegularExpressions;
+using System.Threading;
 using System.Threading.Tasks;
 
-public static class Program
+public static class GameServer
 {
     static string dataDir;
     static int port;
@@ -49,17 +50,29 @@ public static class Program
             Console.Error.WriteLine("usage: GameServer <port> [dataFolder]");
             return 2;
         }
-        dataDir = Path.GetFullPath(args.Length > 1 ? args[1] : Path.Combine(AppContext.BaseDirectory, "data"));
+        Start(port, args.Length > 1 ? args[1] : Path.Combine(AppContext.BaseDirectory, "data"));
+        Console.WriteLine("game server stand-in on http://127.0.0.1:" + port + "/, data " + dataDir);
+        Thread.Sleep(Timeout.Infinite);
+        return 0;
+    }
+
+    /// <summary>Starts serving on 127.0.0.1:<paramref name="onPort"/> in the background.</summary>
+    public static void Start(int onPort, string dataFolder)
+    {
+        port = onPort;
+        dataDir = Path.GetFullPath(dataFolder);
         LoadStatic();
         var listener = new HttpListener();
         listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
         listener.Start();
-        Console.WriteLine("game server stand-in on http://127.0.0.1:" + port + "/, data " + dataDir);
-        while (true)
+        new Thread(() =>
         {
-            HttpListenerContext ctx = listener.GetContext();
-            Task.Run(() => Handle(ctx));
-        }
+            while (true)
+            {
+                HttpListenerContext ctx = listener.GetContext();
+                Task.Run(() => Handle(ctx));
+            }
+        }) { IsBackground = true }.Start();
     }
 
     static void LoadStatic()
@@ -149,7 +162,7 @@ public static class Program
             using (JsonDocument doc = JsonDocument.Parse(text, new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true }))
                 if (doc.RootElement.ValueKind == JsonValueKind.Object && doc.RootElement.TryGetProperty("refuse", out JsonElement refuse))
                     return Text(ctx, refuse.GetString(), "refused: " + refuse.GetString());
-            reply = JsonSerializer.Deserialize(text, type, json);
+            reply = System.Text.Json.JsonSerializer.Deserialize(text, type, json);
             kind = "data";
         }
         else reply = Activator.CreateInstance(type);
@@ -172,7 +185,7 @@ public static class Program
         if (!text.Contains("\"$req.")) return text;
         Type sendType = MessageType(MessageName(act, "SendBase"));
         object request = ProtoBuf.Meta.RuntimeTypeModel.Default.Deserialize(new MemoryStream(body), null, sendType);
-        return Regex.Replace(text, "\"\\$req\\.(\\w+)\"", m => JsonSerializer.Serialize(sendType.GetField(m.Groups[1].Value).GetValue(request)));
+        return Regex.Replace(text, "\"\\$req\\.(\\w+)\"", m => System.Text.Json.JsonSerializer.Serialize(sendType.GetField(m.Groups[1].Value).GetValue(request)));
     }
 
     static void SetInt(object o, string field, int value)

@@ -54,8 +54,10 @@ namespace UnityEngine
             pixels = new Color[width * height];
         }
 
-        public void SetPixel(int x, int y, Color color) { pixels[y * width + x] = color; }
-        public Color GetPixel(int x, int y) { return pixels[y * width + x]; }
+        // Coordinates outside the texture wrap around, as with Unity's default wrap mode (Repeat).
+        int Index(int x, int y) { return ((y % height + height) % height) * width + (x % width + width) % width; }
+        public void SetPixel(int x, int y, Color color) { pixels[Index(x, y)] = color; }
+        public Color GetPixel(int x, int y) { return pixels[Index(x, y)]; }
         public void SetPixels(Color[] colors) { Array.Copy(colors, pixels, Math.Min(colors.Length, pixels.Length)); }
         public void Apply() { }
     }

@@ -1,0 +1,30 @@
+using UnityEngine;
+
+/// <summary>
+/// One equipment slot of the enchanted hero (an EquipPositonData): the slot's equipment in
+/// "equipIcon", grayed while the hero does not wear it.
+/// </summary>
+public class EnchantEquipRender : UITemplate
+{
+	public UIItemIcon equipIcon;
+
+	protected override void Initialite()
+	{
+		base.Initialite();
+		equipIcon = ObjectUtil.Find<UIItemIcon>("equipIcon", transform);
+	}
+
+	protected override void OnDataChange(object data)
+	{
+		base.OnDataChange(data);
+		EquipPositonData slot = data as EquipPositonData;
+		if (slot == null || slot.equipinfo == null)
+		{
+			equipIcon.gameObject.SetActive(false);
+			return;
+		}
+		equipIcon.gameObject.SetActive(true);
+		equipIcon.SetIcon(slot.equipinfo);
+		Function.SetGray(equipIcon.gameObject, slot.getUserEquip() == null);
+	}
+}
