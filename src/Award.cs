@@ -22,6 +22,10 @@ public class Award
 		OnQuit = quit;
 	}
 
+	public Award(ItemData award) : this(award, null)
+	{
+	}
+
 	public Award(ItemData award, QuitDelegate quit) : this(new List<ItemData> { award }, quit)
 	{
 	}
