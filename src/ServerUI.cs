@@ -115,10 +115,11 @@ public class ServerUI : BaseServerUI, IModal
         {
             ServerRender serverRender = target.GetComponent<ServerRender>();
             ServerListData tmpServerData = serverRender.serverListData;
-			// Picks are pushed only to LoginUIJp; if no LoginUIJp is open, the panel just closes.
+			// The pick goes to the login screen that is open.
 			if(LoginUIJp.instance != null) {
             	LoginUIJp.instance.refresh(tmpServerData);
 			}
+			if (LoginUI.instance != null) LoginUI.instance.refresh(tmpServerData);
             UIManager.Close(this);
         }
     }
@@ -187,6 +188,7 @@ public class ServerUI : BaseServerUI, IModal
             {
                 LoginUIJp.instance.refresh(items);
             }
+            if (LoginUI.instance != null) LoginUI.instance.refresh(items);
             UIManager.Close (this);
 		} else if (go.gameObject == newServerBox.gameObject) {
             ServerListData items = newServerData;
@@ -196,6 +198,7 @@ public class ServerUI : BaseServerUI, IModal
             {
                 LoginUIJp.instance.refresh(items);
             }
+            if (LoginUI.instance != null) LoginUI.instance.refresh(items);
             UIManager.Close (this);
 		}
 	}

@@ -58,7 +58,7 @@ namespace UnityEngine
             return go;
         }
 
-        static FieldInfo[] Serialized(Type type)
+        internal static FieldInfo[] Serialized(Type type)
         {
             FieldInfo[] fields;
             if (fieldCache.TryGetValue(type, out fields)) return fields;

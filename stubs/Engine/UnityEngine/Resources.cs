@@ -13,7 +13,9 @@
 // created as plain nodes. A '!' after the path makes the node start inactive. Each component is a
 // type name, found by name in the loaded assemblies, optionally with values for its fields or
 // properties: UILabel(text=Server 1; fontSize=20). A value is text, a number, true/false, an enum
-// member name or "x y z" for a Vector3; ';' separates values and a value may be quoted with "".
+// member name, "x y z" for a Vector3, or @<path> for another node of the prefab (the node, its
+// Transform or its component of the member's type, as a prefab's object references are; a list
+// or array member takes several: @a,@b); ';' separates values and a value may be quoted with "".
 // Example:
 //   .                : UIPanel
 //   serverBox        : UIZoomButton BoxCollider
@@ -157,6 +159,7 @@ namespace UnityEngine
             return EngineHost.BuildAsset(() =>
             {
                 var root = new GameObject(rootName);
+                var references = new List<Action>();
                 int lineNo = 0;
                 foreach (string raw in text.Split('\n'))
                 {
@@ -169,8 +172,9 @@ namespace UnityEngine
                     string path = head.TrimEnd('!').Trim();
                     GameObject node = path == "." ? root : Node(root.transform, path);
                     if (inactive) node.SetActiveQuiet(false);
-                    if (colon >= 0) AddComponents(node, line.Substring(colon + 1), rootName, lineNo);
+                    if (colon >= 0) AddComponents(node, line.Substring(colon + 1), rootName, lineNo, references);
                 }
+                foreach (Action resolve in references) resolve();
                 return root;
             });
         }
@@ -191,7 +195,7 @@ namespace UnityEngine
             return t.gameObject;
         }
 
-        static void AddComponents(GameObject node, string spec, string layout, int lineNo)
+        static void AddComponents(GameObject node, string spec, string layout, int lineNo, List<Action> references)
         {
             int i = 0;
             while (i < spec.Length)
@@ -211,7 +215,7 @@ namespace UnityEngine
                 Type type = EngineHost.FindType(typeName);
                 if (type == null) throw new FormatException(layout + ".prefab line " + lineNo + ": no component type " + typeName);
                 Component c = type == typeof(Transform) ? node.transform : node.GetComponent(type) ?? node.AddComponent(type);
-                if (values != null) SetValues(c, values, layout, lineNo);
+                if (values != null) SetValues(c, values, layout, lineNo, references);
             }
         }
 
@@ -226,7 +230,7 @@ namespace UnityEngine
             throw new FormatException("unclosed ( in " + s);
         }
 
-        static void SetValues(Component c, string values, string layout, int lineNo)
+        static void SetValues(Component c, string values, string layout, int lineNo, List<Action> references)
         {
             foreach (string pair in SplitValues(values))
             {
@@ -239,8 +243,29 @@ namespace UnityEngine
                 PropertyInfo p = f == null ? t.GetProperty(key, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) : null;
                 if (f == null && (p == null || !p.CanWrite)) throw new FormatException(layout + ".prefab line " + lineNo + ": " + t.Name + " has no " + key);
                 Type vt = f != null ? f.FieldType : p.PropertyType;
-                object v = Convert(value, vt);
-                if (f != null) f.SetValue(c, v); else p.SetValue(c, v);
+                Action<object> set = v => { if (f != null) f.SetValue(c, v); else p.SetValue(c, v); };
+                if (value.StartsWith("@"))
+                {
+                    // Another node, found once the whole prefab is built.
+                    Transform root = c.transform.root;
+                    Type et = vt.IsArray ? vt.GetElementType() : vt.IsGenericType ? vt.GetGenericArguments()[0] : vt;
+                    references.Add(() =>
+                    {
+                        var found = new List<object>();
+                        foreach (string target in value.Split(','))
+                        {
+                            string path = target.Trim().TrimStart('@');
+                            Transform t = path == "." ? root : root.Find(path);
+                            if (t == null) throw new FormatException(layout + ".prefab line " + lineNo + ": no node " + path);
+                            found.Add(et == typeof(GameObject) ? t.gameObject : et == typeof(Transform) ? t : (object)t.GetComponent(et));
+                        }
+                        if (et == vt) { set(found[0]); return; }
+                        Array arr = Array.CreateInstance(et, found.Count);
+                        for (int n = 0; n < found.Count; n++) arr.SetValue(found[n], n);
+                        set(vt.IsArray ? arr : Activator.CreateInstance(vt, arr));
+                    });
+                }
+                else set(Convert(value, vt));
             }
         }
 
