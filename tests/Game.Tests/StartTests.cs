@@ -1,0 +1,86 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using Xunit;
+
+/// <summary>
+/// The program as a user starts it: the host (its own process, with a fresh data folder) against
+/// the server stand-in on loopback, driven by typed commands.
+/// </summary>
+public class StartTests
+{
+	static string RunHost(string commands, string loginResult = "0")
+	{
+		string data = Path.Combine(Path.GetTempPath(), "game-start-" + Guid.NewGuid().ToString("N"));
+		var info = new ProcessStartInfo("dotnet")
+		{
+			RedirectStandardInput = true,
+			RedirectStandardOutput = true,
+			UseShellExecute = false,
+		};
+		info.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Host.dll"));
+		info.ArgumentList.Add(TestGame.ServerUrl);
+		info.ArgumentList.Add(data);
+		info.Environment["SDK_LOGIN_RESULT"] = loginResult;
+		using (Process host = Process.Start(info))
+		{
+			host.StandardInput.Write(commands.Replace("\t", ""));
+			host.StandardInput.Close();
+			string output = host.StandardOutput.ReadToEnd();
+			Assert.True(host.WaitForExit(60000));
+			return output;
+		}
+	}
+
+	static int After(string output, string text, int from)
+	{
+		int at = output.IndexOf(text, from, StringComparison.Ordinal);
+		Assert.True(at >= 0, "expected \"" + text + "\" after position " + from + " in:\n" + output);
+		return at;
+	}
+
+	[Fact]
+	public void FromTheDownloadScreenThroughLoginToTheMainCity()
+	{
+		string output = RunHost(@"wait 0.3
+			show
+			wait 5
+			show
+			click LoginUI/serverBox
+			wait 1
+			click ServerUI/serverList/Grid/cell1
+			wait 1
+			show
+			click GameRulePopup/okBN2
+			click LoginUI/beginGame
+			wait 8
+			show
+			quit
+			");
+
+		int at = After(output, "screen LoadingDownUI", 0);
+		at = After(output, "screen LoginUI", at);
+		at = After(output, "serverBox/serverID: Server 1", at);
+		at = After(output, "clicked UI Root/UICamera/Anchor/ServerUI/serverList/Grid/cell1", at);
+		at = After(output, "serverBox/serverID: Server 2", at);
+		at = After(output, "screen MainUI", at);
+		After(output, "nameTxt: Ada", at);
+		After(output, "LvTxt: Lv.12", at);
+		After(output, "MoneyTxt: 5000", at);
+		After(output, "scene mainbg [MainCity]", at);
+		Assert.DoesNotContain("screen LoginUI", output.Substring(at));
+	}
+
+	[Fact]
+	public void ASignInThePhoneRefusesShowsTheRetryPopup()
+	{
+		string output = RunHost(@"wait 4
+			show
+			quit
+			", "1");
+
+		int at = After(output, "screen PopUpUI", 0);
+		After(output, "descTxt: webconnecterror3", at);
+		Assert.DoesNotContain("screen LoginUI", output);
+	}
+}
