@@ -34,7 +34,7 @@ public class AchieveRender : UIZoomButton
 		icon.spriteName = info.icon;
 		nameTxt.text = info.name;
 		descTxt.text = info.desc;
-		numTxt.text = Mathf.Min(achivementData.num, info.count) + "/" + info.count;
+		numTxt.text = Mathf.Min(achivementData.num, info.var1) + "/" + info.var1;
 		finishSpt.gameObject.SetActive(achivementData.isFinish == 1);
 	}
 }

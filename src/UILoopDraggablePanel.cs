@@ -296,8 +296,6 @@ public class UILoopDraggablePanel : MonoBehaviour
 		}
 		GameObject cell = NGUITools.AddChild(Grid.gameObject, prefab);
 		cell.name = "cell" + cells.Count;
-		if (!string.IsNullOrEmpty(CellRenderName) && cell.GetComponent(CellRenderName) == null)
-			cell.AddComponent(CellRenderName);
 		UILoopDraggablePanelContents contents = cell.GetComponent<UILoopDraggablePanelContents>();
 		if (contents == null)
 			contents = cell.AddComponent<UILoopDraggablePanelContents>();
@@ -338,7 +336,9 @@ public class UILoopDraggablePanel : MonoBehaviour
 
 	UITemplate Render(GameObject cell)
 	{
-		UITemplate render = string.IsNullOrEmpty(CellRenderName) ? null : cell.GetComponent(CellRenderName) as UITemplate;
+		// The render is added when a cell is first bound, so a CellRenderName set after setData counts too.
+		UITemplate render = string.IsNullOrEmpty(CellRenderName) ? null
+			: (cell.GetComponent(CellRenderName) ?? cell.AddComponent(CellRenderName)) as UITemplate;
 		return render != null ? render : cell.GetComponentInChildren<UITemplate>();
 	}
 

@@ -3,6 +3,7 @@
 // Resources.Load(path) reads files under the Resources folder (Resources.Root, by default
 // "Resources" beside the program):
 //   <path>.prefab        a screen layout (prefab), in the plain text form below
+//   <path>.ogg/.wav/.mp3 a sound: a blank AudioClip, as nothing is played
 //   <path>.<any other>   a TextAsset holding the file's bytes (e.g. Local_CHS/GuideMata.json)
 // Art that has no file (textures, atlases, sounds, fonts, materials, effects asked for by type)
 // loads as a blank placeholder of the asked type; an untyped load of a missing path gives null.
@@ -110,7 +111,7 @@ namespace UnityEngine
                 ?? entries.Keys.FirstOrDefault(k => k == name || Path.GetFileNameWithoutExtension(k) == name || Path.GetFileName(k) == name);
             Object asset = null;
             if (key != null && entries.TryGetValue(key, out data))
-                asset = key.EndsWith(".prefab") ? AssetFiles.BuildLayout(name, Encoding.UTF8.GetString(data)) : new TextAsset(name, data);
+                asset = key.EndsWith(".prefab") ? AssetFiles.BuildLayout(name, Encoding.UTF8.GetString(data)) : AssetFiles.FromBytes(name, key, data);
             return AssetFiles.As(asset, type, name);
         }
 
@@ -127,7 +128,15 @@ namespace UnityEngine
                 return BuildLayout(Path.GetFileName(path), File.ReadAllText(full + ".prefab", Encoding.UTF8));
             if (!Directory.Exists(dir)) return null;
             string file = File.Exists(full) ? full : Directory.GetFiles(dir, Path.GetFileName(full) + ".*").FirstOrDefault();
-            return file == null ? null : new TextAsset(Path.GetFileName(path), File.ReadAllBytes(file));
+            return file == null ? null : FromBytes(Path.GetFileName(path), file, File.ReadAllBytes(file));
+        }
+
+        /// <summary>A sound file gives a blank AudioClip (nothing is played here); any other file a TextAsset.</summary>
+        internal static Object FromBytes(string name, string fileName, byte[] data)
+        {
+            string ext = Path.GetExtension(fileName).ToLowerInvariant();
+            if (ext == ".ogg" || ext == ".wav" || ext == ".mp3") return new AudioClip { name = name };
+            return new TextAsset(name, data);
         }
 
         /// <summary>Gives the loaded asset as the asked type, or a blank placeholder of that type where it is art that is missing.</summary>
