@@ -81,7 +81,9 @@ public class GameHost
 			{
 				GameObject go = FindByPath(arg);
 				if (go == null) return "no active object at " + arg;
-				return UICamera.Click(go) ? "clicked " + PathOf(go) : arg + " can't be clicked";
+				// Screens take NGUI's clicks; scene objects (the city's buildings) the engine's mouse events.
+				bool clicked = go.transform.root.name == "UI Root" ? UICamera.Click(go) : EngineHost.MouseClick(go);
+				return clicked ? "clicked " + PathOf(go) : arg + " can't be clicked";
 			}
 			case "type":
 			{

@@ -258,6 +258,12 @@ public class UILoopDraggablePanel : MonoBehaviour
 	void Refresh(bool rebind)
 	{
 		Init();
+		// Cells under a hidden list are not set up yet (their Awake has not run): bind them when it shows.
+		if (!gameObject.activeInHierarchy)
+		{
+			refreshOnEnable = true;
+			return;
+		}
 		scroll = Mathf.Clamp(scroll, 0f, GetScrollMaxValue());
 		page = Mathf.RoundToInt(scroll / LineLength);
 		// Whatever else moved the panel stays; only the scroll part of its position is replaced.
@@ -283,6 +289,17 @@ public class UILoopDraggablePanel : MonoBehaviour
 				Unbind(i);
 			else if (rebind || cellIndex[i] != index)
 				Bind(i, index);
+		}
+	}
+
+	bool refreshOnEnable;
+
+	void OnEnable()
+	{
+		if (refreshOnEnable)
+		{
+			refreshOnEnable = false;
+			Refresh(true);
 		}
 	}
 
