@@ -55,6 +55,9 @@ public class StartTests
 			click LoginUI/beginGame
 			wait 8
 			show
+			click SigninPanel/closeBtn
+			wait 1
+			show
 			quit
 			");
 
@@ -67,8 +70,11 @@ public class StartTests
 		After(output, "nameTxt: Ada", at);
 		After(output, "LvTxt: Lv.12", at);
 		After(output, "MoneyTxt: 5000", at);
-		After(output, "scene mainbg [MainCity]", at);
 		Assert.DoesNotContain("screen LoginUI", output.Substring(at));
+		// The city opens the day's sign-in on top of itself; closed, it shows the city.
+		at = After(output, "screen SigninPanel", at);
+		at = After(output, "clicked UI Root/UICamera/Anchor/SigninPanel/closeBtn", at);
+		After(output, "scene mainbg [MainCity]", at);
 	}
 
 	[Fact]
