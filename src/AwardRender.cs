@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// One reward (an ItemData): its icon ("icon") and its name with the count ("awardTxt").
+/// One reward (an ItemData): its icon ("ItemIcon") and its name with the count ("awardTxt").
 /// </summary>
 public class AwardRender : UITemplate
 {
@@ -11,7 +11,7 @@ public class AwardRender : UITemplate
 	protected override void Initialite()
 	{
 		base.Initialite();
-		icon = ObjectUtil.Find<UIItemIcon>("icon", transform);
+		icon = ObjectUtil.Find<UIItemIcon>("ItemIcon", transform);
 		awardTxt = ObjectUtil.Find<UILabel>("awardTxt", transform);
 	}
 
