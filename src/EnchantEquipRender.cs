@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// One equipment slot of the enchanted hero (an EquipPositonData): the slot's equipment in
-/// "equipIcon", grayed while the hero does not wear it.
+/// "equipIcon", grayed while the hero does not wear it. The selected slot is EnchantUI's heroEquip.
 /// </summary>
 public class EnchantEquipRender : UITemplate
 {
@@ -18,6 +18,7 @@ public class EnchantEquipRender : UITemplate
 	{
 		base.OnDataChange(data);
 		EquipPositonData slot = data as EquipPositonData;
+		OnSelectChange(selected);
 		if (slot == null || slot.equipinfo == null)
 		{
 			equipIcon.gameObject.SetActive(false);
@@ -26,5 +27,11 @@ public class EnchantEquipRender : UITemplate
 		equipIcon.gameObject.SetActive(true);
 		equipIcon.SetIcon(slot.equipinfo);
 		Function.SetGray(equipIcon.gameObject, slot.getUserEquip() == null);
+	}
+
+	protected override void OnSelectChange(bool selected)
+	{
+		if (selected && EnchantUI.instance != null)
+			EnchantUI.instance.heroEquip = data as EquipPositonData;
 	}
 }

@@ -64,6 +64,7 @@ public class EquipBookPopup : BaseEquipBookPopup, IModal
 			shown.Sort((a, b) => a.quality != b.quality ? a.quality.CompareTo(b.quality) : a.id.CompareTo(b.id));
 		}
 		list.setData(shown, true);
+		pageBar.reset();
 		nullTxt.gameObject.SetActive(shown.Count == 0);
 		scrollTo(0);
 	}
