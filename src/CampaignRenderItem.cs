@@ -110,7 +110,7 @@ public class CampaignRenderItem : UIZoomButton
     void refresh()
     {
         gameObject.SetActive(true);
-        bool iselite = challengeData.type == 1;
+        bool iselite = challengeData.type == 3;
         model1.gameObject.SetActive(!iselite);
         icon.spriteName = challengeData.icon;
         icon.MakePixelPerfect();

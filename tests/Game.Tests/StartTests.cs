@@ -78,6 +78,45 @@ public class StartTests
 	}
 
 	[Fact]
+	public void ACampaignStageIsFoughtWaveByWaveAndItsRewardsReachTheCity()
+	{
+		string output = RunHost(@"wait 8
+			click GameRulePopup/okBN2
+			click LoginUI/beginGame
+			wait 8
+			click SigninPanel/closeBtn
+			wait 1
+			click mainbg/campaign/target
+			wait 3
+			click cmp1105
+			wait 2
+			click CampaignDetailUI/fightBtn
+			wait 3
+			click HeroChooseUI/fightBtn
+			wait 12
+			click fightUI/RightAnchor/nextBN
+			wait 12
+			click fightUI/RightAnchor/nextBN
+			wait 14
+			show
+			click FightWinResultUI/bottomSpt/okBN
+			wait 3
+			show
+			quit
+			");
+
+		int at = After(output, "clicked UI Root/UICamera/Anchor/HeroChooseUI/fightBtn", 0);
+		at = After(output, "clicked UI Root/UICamera/Anchor/fightUI/RightAnchor/nextBN", at);
+		at = After(output, "clicked UI Root/UICamera/Anchor/fightUI/RightAnchor/nextBN", at + 1);
+		// The third wave won, the stage's rewards come back from req.campaign.reward.
+		at = After(output, "screen FightWinResultUI", at);
+		After(output, "topSpt/goldTxt: +240", at);
+		at = After(output, "screen CampaignPanel", at);
+		After(output, "MoneyTxt: 5240", at);
+		After(output, "energyTxt: 54/72", at);
+	}
+
+	[Fact]
 	public void ASignInThePhoneRefusesShowsTheRetryPopup()
 	{
 		string output = RunHost(@"wait 4

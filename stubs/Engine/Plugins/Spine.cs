@@ -161,6 +161,17 @@ namespace Spine.Unity
     {
         public Skeleton skeleton = new Skeleton();
 
+        /// <summary>
+        /// spine-unity's [RequireComponent(MeshFilter, MeshRenderer)], and the atlas material it
+        /// puts on the renderer: a blank one, as there is no atlas here.
+        /// </summary>
+        public virtual void Awake()
+        {
+            if (GetComponent<MeshFilter>() == null) gameObject.AddComponent<MeshFilter>();
+            MeshRenderer meshRenderer = GetComponent<MeshRenderer>() ?? gameObject.AddComponent<MeshRenderer>();
+            if (meshRenderer.sharedMaterial == null) meshRenderer.sharedMaterial = new Material((Shader)null) { name = "atlas" };
+        }
+
         /// <summary>Builds the skeleton's mesh in Unity; there is nothing to draw here.</summary>
         public virtual void LateUpdate() { }
     }

@@ -23,7 +23,7 @@ public class iTween : MonoBehaviour
     LoopType loopType;
     Func<float, float> ease;
     Vector3 from, to;      // Move/Scale/Rotate/Shake: transform values; Value: value (x only for floats)
-    bool vectorValue;
+    bool vectorValue, intValue;
     Vector3[] path;
 
     public static Hashtable Hash(params object[] args)
@@ -127,6 +127,7 @@ public class iTween : MonoBehaviour
         if (kind == Kind.Value)
         {
             vectorValue = args["from"] is Vector3;
+            intValue = args["from"] is int;
             from = vectorValue ? (Vector3)args["from"] : new Vector3(Convert.ToSingle(args["from"]), 0f, 0f);
             to = vectorValue ? (Vector3)args["to"] : new Vector3(Convert.ToSingle(args["to"]), 0f, 0f);
             return;
@@ -204,7 +205,7 @@ public class iTween : MonoBehaviour
         float p = duration <= 0f ? 1f : Mathf.Clamp01(elapsed / duration);
         Vector3 v = p < 1f || kind == Kind.Shake ? At(forward ? p : 1f - p) : forward ? to : from;
         if (kind != Kind.Value) Apply(v);
-        CallBack("onupdate", kind == Kind.Value ? (vectorValue ? (object)v : v.x) : null);
+        CallBack("onupdate", kind == Kind.Value ? (vectorValue ? v : intValue ? Mathf.RoundToInt(v.x) : (object)v.x) : null);
         if (p < 1f || !enabled) return;
         if (loopType == LoopType.none) Dispose();
         else
