@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Text.RegularExpressions;
 using Xunit;
 
 /// <summary>
@@ -114,6 +115,81 @@ public class StartTests
 		at = After(output, "screen CampaignPanel", at);
 		After(output, "MoneyTxt: 5240", at);
 		After(output, "energyTxt: 54/72", at);
+	}
+
+	[Fact]
+	public void AnArenaChallengeIsFoughtAgainstTheServersCopyAndReturnsToTheArena()
+	{
+		string output = RunHost(@"wait 8
+			click GameRulePopup/okBN2
+			click LoginUI/beginGame
+			wait 8
+			click SigninPanel/closeBtn
+			wait 1
+			click mainbg/arena/target
+			wait 3
+			click enemygcell0/fightBN
+			wait 5
+			show
+			wait 60
+			show
+			click okBN
+			wait 3
+			show
+			quit
+			");
+
+		int at = After(output, "clicked UI Root/UICamera/Anchor/ArenaPanel/enemyGroup/enemygcell0/fightBN", 0);
+		// The opponent req.colosseum.beginFight sends fights the attack formation, in one wave.
+		at = After(output, "screen fightUI", at);
+		After(output, "zhongjian/numTxt: 1/1", at);
+		After(output, "scene guanyu [player]", at);
+		After(output, "scene caocao [player]", at);
+		Match result = new Regex("screen Fight(Win|Lose)ResultUI").Match(output, at);
+		Assert.True(result.Success, output);
+		After(output, "screen ArenaPanel", result.Index);
+	}
+
+	[Fact]
+	public void ATrainingCampIsFoughtWithTheHeroesOfItsCountry()
+	{
+		string output = RunHost(@"wait 8
+			click GameRulePopup/okBN2
+			click LoginUI/beginGame
+			wait 8
+			click SigninPanel/closeBtn
+			wait 1
+			click mainbg/challenge/target
+			wait 3
+			click tollgateList/Grid/cell0
+			wait 2
+			click difficultyList/Grid/cell0
+			wait 2
+			click CampaignDetailUI/fightBtn
+			wait 2
+			click HeroChooseUI/list/Grid/cell0
+			wait 1
+			click HeroChooseUI/fightBtn
+			wait 12
+			click fightUI/RightAnchor/nextBN
+			wait 12
+			click fightUI/RightAnchor/nextBN
+			wait 14
+			show
+			click okBN
+			wait 3
+			show
+			quit
+			");
+
+		// Wei's camp takes Cao Cao alone: the other heroes are of other countries.
+		int at = After(output, "clicked UI Root/UICamera/Anchor/HeroChooseUI/fightBtn", 0);
+		at = After(output, "screen FightWinResultUI", at);
+		After(output, "topSpt/expTxt: +6", at);
+		After(output, "herogcell0/heroexpTxt: +100", at);
+		Assert.DoesNotContain("herogcell1", output.Substring(at));
+		at = After(output, "energyTxt: 54/72", at);
+		After(output, "screen TrainingUI", at);
 	}
 
 	[Fact]
