@@ -94,11 +94,11 @@ public class StartTests
 			click CampaignDetailUI/fightBtn
 			wait 3
 			click HeroChooseUI/fightBtn
-			wait 12
+			wait 20
 			click fightUI/RightAnchor/nextBN
-			wait 12
+			wait 20
 			click fightUI/RightAnchor/nextBN
-			wait 14
+			wait 25
 			show
 			click FightWinResultUI/bottomSpt/okBN
 			wait 3
@@ -131,7 +131,7 @@ public class StartTests
 			click enemygcell0/fightBN
 			wait 5
 			show
-			wait 60
+			wait 80
 			show
 			click okBN
 			wait 3
@@ -170,11 +170,11 @@ public class StartTests
 			click HeroChooseUI/list/Grid/cell0
 			wait 1
 			click HeroChooseUI/fightBtn
-			wait 12
+			wait 20
 			click fightUI/RightAnchor/nextBN
-			wait 12
+			wait 20
 			click fightUI/RightAnchor/nextBN
-			wait 14
+			wait 25
 			show
 			click okBN
 			wait 3
