@@ -33,6 +33,12 @@ public class StartTests
 		}
 	}
 
+	/// <summary>Through the login notice and "begin game" to the city, its sign-in closed.</summary>
+	const string IntoTheCity = "wait 8\nclick GameRulePopup/okBN2\nclick LoginUI/beginGame\nwait 8\nclick SigninPanel/closeBtn\nwait 1\n";
+
+	/// <summary>A three-wave fight, going on after each won wave, to the win screen and back from it.</summary>
+	const string ThreeWavesToTheResult = "wait 20\nclick fightUI/RightAnchor/nextBN\nwait 20\nclick fightUI/RightAnchor/nextBN\nwait 25\nshow\nclick FightWinResultUI/bottomSpt/okBN\nwait 3\nshow\nquit\n";
+
 	static int After(string output, string text, int from)
 	{
 		int at = output.IndexOf(text, from, StringComparison.Ordinal);
@@ -81,30 +87,14 @@ public class StartTests
 	[Fact]
 	public void ACampaignStageIsFoughtWaveByWaveAndItsRewardsReachTheCity()
 	{
-		string output = RunHost(@"wait 8
-			click GameRulePopup/okBN2
-			click LoginUI/beginGame
-			wait 8
-			click SigninPanel/closeBtn
-			wait 1
-			click mainbg/campaign/target
+		string output = RunHost(IntoTheCity + @"click mainbg/campaign/target
 			wait 3
 			click cmp1105
 			wait 2
 			click CampaignDetailUI/fightBtn
 			wait 3
 			click HeroChooseUI/fightBtn
-			wait 20
-			click fightUI/RightAnchor/nextBN
-			wait 20
-			click fightUI/RightAnchor/nextBN
-			wait 25
-			show
-			click FightWinResultUI/bottomSpt/okBN
-			wait 3
-			show
-			quit
-			");
+			" + ThreeWavesToTheResult);
 
 		int at = After(output, "clicked UI Root/UICamera/Anchor/HeroChooseUI/fightBtn", 0);
 		at = After(output, "clicked UI Root/UICamera/Anchor/fightUI/RightAnchor/nextBN", at);
@@ -120,13 +110,7 @@ public class StartTests
 	[Fact]
 	public void AnArenaChallengeIsFoughtAgainstTheServersCopyAndReturnsToTheArena()
 	{
-		string output = RunHost(@"wait 8
-			click GameRulePopup/okBN2
-			click LoginUI/beginGame
-			wait 8
-			click SigninPanel/closeBtn
-			wait 1
-			click mainbg/arena/target
+		string output = RunHost(IntoTheCity + @"click mainbg/arena/target
 			wait 3
 			click enemygcell0/fightBN
 			wait 5
@@ -153,13 +137,7 @@ public class StartTests
 	[Fact]
 	public void ATrainingCampIsFoughtWithTheHeroesOfItsCountry()
 	{
-		string output = RunHost(@"wait 8
-			click GameRulePopup/okBN2
-			click LoginUI/beginGame
-			wait 8
-			click SigninPanel/closeBtn
-			wait 1
-			click mainbg/challenge/target
+		string output = RunHost(IntoTheCity + @"click mainbg/challenge/target
 			wait 3
 			click tollgateList/Grid/cell0
 			wait 2
@@ -170,17 +148,7 @@ public class StartTests
 			click HeroChooseUI/list/Grid/cell0
 			wait 1
 			click HeroChooseUI/fightBtn
-			wait 20
-			click fightUI/RightAnchor/nextBN
-			wait 20
-			click fightUI/RightAnchor/nextBN
-			wait 25
-			show
-			click okBN
-			wait 3
-			show
-			quit
-			");
+			" + ThreeWavesToTheResult);
 
 		// Wei's camp takes Cao Cao alone: the other heroes are of other countries.
 		int at = After(output, "clicked UI Root/UICamera/Anchor/HeroChooseUI/fightBtn", 0);
