@@ -14,7 +14,9 @@
 // http://127.0.0.1:<port>, "$HOST" 127.0.0.1, "$PORT" and "$NOW" the port and the epoch seconds
 // as numbers, and "$req.<field>" that field of the request's Send message (the body, which the
 // client's EncryptData stand-in leaves as it is). Strings left null are sent as "".
-// Usage: GameServer <port> [dataFolder]   (dataFolder defaults to data/ beside the program)
+// A player folder, when given, holds the data files of another player (only those that differ);
+// a call's file is looked for there first, then in the data folder.
+// Usage: GameServer <port> [dataFolder [playerFolder]]   (dataFolder defaults to data/ beside the program)
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -32,6 +34,7 @@ using System.Threading.Tasks;
 public static class GameServer
 {
     static string dataDir;
+    static string playerDir;
     static int port;
     static readonly Dictionary<string, byte[]> bundles = new Dictionary<string, byte[]>();
     static string versionText;
@@ -47,20 +50,21 @@ public static class GameServer
     {
         if (args.Length < 1 || !int.TryParse(args[0], out port))
         {
-            Console.Error.WriteLine("usage: GameServer <port> [dataFolder]");
+            Console.Error.WriteLine("usage: GameServer <port> [dataFolder [playerFolder]]");
             return 2;
         }
-        Start(port, args.Length > 1 ? args[1] : Path.Combine(AppContext.BaseDirectory, "data"));
-        Console.WriteLine("game server stand-in on http://127.0.0.1:" + port + "/, data " + dataDir);
+        Start(port, args.Length > 1 ? args[1] : Path.Combine(AppContext.BaseDirectory, "data"), args.Length > 2 ? args[2] : null);
+        Console.WriteLine("game server stand-in on http://127.0.0.1:" + port + "/, data " + dataDir + (playerDir == null ? "" : ", player " + playerDir));
         Thread.Sleep(Timeout.Infinite);
         return 0;
     }
 
     /// <summary>Starts serving on 127.0.0.1:<paramref name="onPort"/> in the background.</summary>
-    public static void Start(int onPort, string dataFolder)
+    public static void Start(int onPort, string dataFolder, string playerFolder = null)
     {
         port = onPort;
         dataDir = Path.GetFullPath(dataFolder);
+        playerDir = playerFolder == null ? null : Path.GetFullPath(playerFolder);
         LoadStatic();
         var listener = new HttpListener();
         listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
@@ -155,7 +159,8 @@ public static class GameServer
 
         object reply;
         string kind = "header only";
-        string file = Path.Combine(dataDir, act + ".json");
+        string file = Path.Combine(playerDir ?? dataDir, act + ".json");
+        if (!File.Exists(file)) file = Path.Combine(dataDir, act + ".json");
         if (File.Exists(file))
         {
             string text = Substitute(File.ReadAllText(file), act, body);
