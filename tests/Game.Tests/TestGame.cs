@@ -1,10 +1,13 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using UnityEngine;
+using Xunit;
 
 /// <summary>
 /// What the tests share: the first scene's fixed objects (built once, as UIManager finds them
@@ -14,6 +17,7 @@ using UnityEngine;
 static class TestGame
 {
 	static string serverUrl;
+	static readonly Dictionary<string, string> playerServers = new Dictionary<string, string>();
 
 	/// <summary>The server stand-in, started once in this process on a free loopback port with its own data files.</summary>
 	public static string ServerUrl
@@ -22,15 +26,86 @@ static class TestGame
 		{
 			if (serverUrl == null)
 			{
-				var probe = new TcpListener(IPAddress.Loopback, 0);
-				probe.Start();
-				int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-				probe.Stop();
+				int port = FreePort();
 				GameServer.Start(port, Path.Combine(AppContext.BaseDirectory, "data"));
 				serverUrl = "http://127.0.0.1:" + port + "/";
 			}
 			return serverUrl;
 		}
+	}
+
+	static int FreePort()
+	{
+		var probe = new TcpListener(IPAddress.Loopback, 0);
+		probe.Start();
+		int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+		probe.Stop();
+		return port;
+	}
+
+	/// <summary>
+	/// The server stand-in for another player (a folder under data/players), as run.sh starts it
+	/// with PLAYER: its own process, started once and ended with the tests.
+	/// </summary>
+	public static string PlayerServerUrl(string player)
+	{
+		lock (playerServers)
+		{
+			string url;
+			if (playerServers.TryGetValue(player, out url)) return url;
+			int port = FreePort();
+			string data = Path.Combine(AppContext.BaseDirectory, "data");
+			var info = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, UseShellExecute = false };
+			foreach (string arg in new[] { Path.Combine(AppContext.BaseDirectory, "GameServer.dll"), port.ToString(), data, Path.Combine(data, "players", player) })
+				info.ArgumentList.Add(arg);
+			Process server = Process.Start(info);
+			AppDomain.CurrentDomain.ProcessExit += (s, e) => { try { server.Kill(); } catch (Exception) { } };
+			// Its first line says it listens; nothing connects before that.
+			Assert.StartsWith("game server stand-in on", server.StandardOutput.ReadLine());
+			server.StandardOutput.BaseStream.CopyToAsync(Stream.Null);
+			return playerServers[player] = "http://127.0.0.1:" + port + "/";
+		}
+	}
+
+	/// <summary>
+	/// The program as a user starts it: the host (its own process, with a fresh data folder)
+	/// against the server stand-in, driven by typed commands; returns what it prints.
+	/// </summary>
+	public static string RunHost(string commands, string loginResult = "0", string player = null)
+	{
+		string data = Path.Combine(Path.GetTempPath(), "game-start-" + Guid.NewGuid().ToString("N"));
+		var info = new ProcessStartInfo("dotnet")
+		{
+			RedirectStandardInput = true,
+			RedirectStandardOutput = true,
+			UseShellExecute = false,
+		};
+		info.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Host.dll"));
+		info.ArgumentList.Add(player == null ? ServerUrl : PlayerServerUrl(player));
+		info.ArgumentList.Add(data);
+		info.Environment["SDK_LOGIN_RESULT"] = loginResult;
+		using (Process host = Process.Start(info))
+		{
+			host.StandardInput.Write(commands.Replace("\t", ""));
+			host.StandardInput.Close();
+			string output = host.StandardOutput.ReadToEnd();
+			Assert.True(host.WaitForExit(60000));
+			return output;
+		}
+	}
+
+	/// <summary>Through the login notice and "begin game" to the city, its sign-in closed.</summary>
+	public const string IntoTheCity = "wait 8\nclick GameRulePopup/okBN2\nclick LoginUI/beginGame\nwait 8\nclick SigninPanel/closeBtn\nwait 1\n";
+
+	/// <summary>A three-wave fight, going on after each won wave, to the win screen and back from it.</summary>
+	public const string ThreeWavesToTheResult = "wait 20\nclick fightUI/RightAnchor/nextBN\nwait 20\nclick fightUI/RightAnchor/nextBN\nwait 25\nshow\nclick FightWinResultUI/bottomSpt/okBN\nwait 3\nshow\nquit\n";
+
+	/// <summary>Where the text stands in the output after position from; fails when it does not.</summary>
+	public static int After(string output, string text, int from)
+	{
+		int at = output.IndexOf(text, from, StringComparison.Ordinal);
+		Assert.True(at >= 0, "expected \"" + text + "\" after position " + from + " in:\n" + output);
+		return at;
 	}
 
 	/// <summary>The UI roots and a MainGame whose start is not run (it only carries coroutines, as RpcBase needs).</summary>
