@@ -27,6 +27,9 @@ public class StartTests
 			click SigninPanel/closeBtn
 			wait 1
 			show
+			click BuildOpenPopup/okBN
+			wait 3
+			show
 			quit
 			");
 
@@ -37,12 +40,17 @@ public class StartTests
 		at = TestGame.After(output, "serverBox/serverID: Server 2", at);
 		at = TestGame.After(output, "screen MainUI", at);
 		TestGame.After(output, "nameTxt: Ada", at);
-		TestGame.After(output, "LvTxt: Lv.12", at);
+		TestGame.After(output, "LvTxt: Lv.45", at);
 		TestGame.After(output, "MoneyTxt: 5000", at);
 		Assert.DoesNotContain("screen LoginUI", output.Substring(at));
 		// The city opens the day's sign-in on top of itself; closed, it shows the city.
 		at = TestGame.After(output, "screen SigninPanel", at);
 		at = TestGame.After(output, "clicked UI Root/UICamera/Anchor/SigninPanel/closeBtn", at);
+		// Exclusive weapons are due at this level: the city announces them, and once confirmed
+		// tells the server and shows the city.
+		at = TestGame.After(output, "screen BuildOpenPopup", at);
+		TestGame.After(output, "descTxt: Exclusive weapons", at);
+		at = TestGame.After(output, "clicked UI Root/UICamera/Anchor/BuildOpenPopup/okBN", at);
 		TestGame.After(output, "scene mainbg [MainCity]", at);
 	}
 
@@ -64,9 +72,13 @@ public class StartTests
 		// The third wave won, the stage's rewards come back from req.campaign.reward.
 		at = TestGame.After(output, "screen FightWinResultUI", at);
 		TestGame.After(output, "topSpt/goldTxt: +240", at);
+		// Its 6 exp take the player past level 45's 2250: the level-up popup shows, with the
+		// level's energy grant.
+		int levelUp = TestGame.After(output, "screen CorpLevelupPopup", at);
+		TestGame.After(output, "cell1/tnum1: 46", levelUp);
 		at = TestGame.After(output, "screen CampaignPanel", at);
 		TestGame.After(output, "MoneyTxt: 5240", at);
-		TestGame.After(output, "energyTxt: 54/72", at);
+		TestGame.After(output, "energyTxt: 64/105", at);
 	}
 
 	[Fact]
@@ -118,7 +130,7 @@ public class StartTests
 		TestGame.After(output, "topSpt/expTxt: +6", at);
 		TestGame.After(output, "herogcell0/heroexpTxt: +100", at);
 		Assert.DoesNotContain("herogcell1", output.Substring(at));
-		at = TestGame.After(output, "energyTxt: 54/72", at);
+		at = TestGame.After(output, "energyTxt: 64/105", at);
 		TestGame.After(output, "screen TrainingUI", at);
 	}
 
