@@ -202,7 +202,7 @@ public class UILoopDraggablePanel : MonoBehaviour
 
 	public float GetScrollMaxValue()
 	{
-		return Mathf.Max(0f, LineCount * LineLength - ViewLength);
+		return ViewLength > 0f ? Mathf.Max(0f, LineCount * LineLength - ViewLength) : 0f;
 	}
 
 	/// <summary>Scrolls to a fraction of the way through the list (0 the start, 1 the end).</summary>

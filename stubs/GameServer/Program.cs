@@ -4,8 +4,11 @@
 //                         built from data/<method>.json where there is one, header-only otherwise;
 //                         a data file {"refuse": "<text>"} answers that plain text, which the client
 //                         shows as an error; an act with no Return class answers "<act> unknown".
-//   GET /lp/...           the chat long-poll (ChatClient): held open, a heartbeat {"id":-1,...}
-//                         every 30 s and no messages.
+//   GET /lp/<channel>/... the chat long-poll (ChatClient): held open, a heartbeat {"id":-1,...}
+//                         every 30 s, and the chat relay: each line req.chat.send sends goes to
+//                         the long-polls holding its channel (type 1 World_<serverId>, 2
+//                         Union_<serverId>_<unionId>, 3 User_<toId>) as {"id":n,"text":<base64>},
+//                         the text being MsgBody's JSON, its sender the user of req.user.load.
 //   GET /static/version.txt   the version (data/static/VERSION), then "<name>.data <bytes>" a line
 //                         for each folder data/static/<name>/;
 //   GET /static/<name>.data   that folder as a zip archive (an AssetBundle for the engine stand-in);
@@ -172,6 +175,7 @@ public static class GameServer
         }
         else reply = Activator.CreateInstance(type);
 
+        if (act == "req.chat.send") Relay(body);
         SetInt(reply, "serverTime", Now());
         SetInt(reply, "ret", 0);
         FillStrings(reply);
@@ -212,22 +216,59 @@ public static class GameServer
         }
     }
 
+    /// <summary>The open long-polls, each with the channels its path names.</summary>
+    static readonly List<KeyValuePair<string[], HttpListenerResponse>> polls = new List<KeyValuePair<string[], HttpListenerResponse>>();
+    static int lineId;
+
     static async Task LongPoll(HttpListenerContext ctx)
     {
         ctx.Response.StatusCode = 200;
         ctx.Response.ContentType = "text/plain; charset=utf-8";
         ctx.Response.SendChunked = true;
         byte[] beat = Encoding.UTF8.GetBytes("{\"id\":-1,\"text\":\"\"}");
+        var poll = new KeyValuePair<string[], HttpListenerResponse>(ctx.Request.Url.AbsolutePath.Substring(4).Split('/'), ctx.Response);
+        lock (polls) polls.Add(poll);
         try
         {
             while (true)
             {
-                await ctx.Response.OutputStream.WriteAsync(beat, 0, beat.Length);
-                await ctx.Response.OutputStream.FlushAsync();
+                Push(ctx.Response, beat);
                 await Task.Delay(30000);
             }
         }
         catch (Exception) { try { ctx.Response.Abort(); } catch (Exception) { } }
+        finally { lock (polls) polls.Remove(poll); }
+    }
+
+    static void Push(HttpListenerResponse response, byte[] text)
+    {
+        lock (response)
+        {
+            response.OutputStream.Write(text, 0, text.Length);
+            response.OutputStream.Flush();
+        }
+    }
+
+    /// <summary>Hands the line a req.chat.send sends to the long-polls of its channel.</summary>
+    static void Relay(byte[] body)
+    {
+        var line = (ChatsendSendBase)ProtoBuf.Meta.RuntimeTypeModel.Default.Deserialize(new MemoryStream(body), null, typeof(ChatsendSendBase));
+        string file = Path.Combine(playerDir ?? dataDir, "req.user.load.json");
+        if (!File.Exists(file)) file = Path.Combine(dataDir, "req.user.load.json");
+        using JsonDocument load = JsonDocument.Parse(Substitute(File.ReadAllText(file), "req.user.load", body), new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true });
+        JsonElement user = load.RootElement.GetProperty("user");
+        string server = user.GetProperty("serverId").ToString();
+        string channel = line.type == 1 ? "World_" + server : line.type == 2 ? "Union_" + server + "_" + user.GetProperty("unionId") : "User_" + line.toId;
+        string text = System.Text.Json.JsonSerializer.Serialize(new Dictionary<string, object>
+        {
+            ["channel"] = line.type, ["uid"] = user.GetProperty("id"), ["name"] = user.GetProperty("name"), ["icon"] = user.GetProperty("imgurl"),
+            ["level"] = user.GetProperty("level"), ["content"] = line.msg ?? "", ["time"] = Now(),
+        });
+        byte[] push = Encoding.UTF8.GetBytes("{\"id\":" + Interlocked.Increment(ref lineId) + ",\"text\":\"" + Convert.ToBase64String(Encoding.UTF8.GetBytes(text)) + "\"}");
+        lock (polls)
+            foreach (var poll in polls.Where(p => p.Key.Contains(channel)))
+                try { Push(poll.Value, push); } catch (Exception) { }
+        Console.WriteLine("chat line to " + channel);
     }
 
     static string Static(HttpListenerContext ctx, string name)

@@ -88,6 +88,15 @@ public class UILoopDraggablePanelTests : System.IDisposable
 	}
 
 	[Fact]
+	public void WithNoClipRegionEveryItemStaysInView()
+	{
+		list.panel.baseClipRegion = Vector4.zero;
+		list.setData(servers, true);
+		list.SetDragAmount(1f, false);
+		Assert.Equal(servers, Shown());
+	}
+
+	[Fact]
 	public void SetSelectedMarksTheGivenItems()
 	{
 		list.setData(servers, true);

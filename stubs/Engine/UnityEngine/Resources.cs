@@ -14,9 +14,10 @@
 // created as plain nodes. A '!' after the path makes the node start inactive. Each component is a
 // type name, found by name in the loaded assemblies, optionally with values for its fields or
 // properties: UILabel(text=Server 1; fontSize=20). A value is text, a number, true/false, an enum
-// member name, "x y z" for a Vector3, or @<path> for another node of the prefab (the node, its
-// Transform or its component of the member's type, as a prefab's object references are; a list
-// or array member takes several: @a,@b); ';' separates values and a value may be quoted with "".
+// member name, "x y z" for a Vector3 ("x y z w" for a Vector4), or @<path> for another node of
+// the prefab (the node, its Transform or its component of the member's type, as a prefab's object
+// references are; a list or array member takes several: @a,@b); ';' separates values and a value
+// may be quoted with "".
 // Example:
 //   .                : UIPanel
 //   serverBox        : UIZoomButton BoxCollider
@@ -296,9 +297,10 @@ namespace UnityEngine
             CultureInfo inv = CultureInfo.InvariantCulture;
             if (type == typeof(string)) return value;
             if (type.IsEnum) return Enum.Parse(type, value);
-            if (type == typeof(Vector3))
+            if (type == typeof(Vector3) || type == typeof(Vector4))
             {
                 float[] v = value.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(x => float.Parse(x, inv)).ToArray();
+                if (type == typeof(Vector4)) return new Vector4(v[0], v[1], v[2], v[3]);
                 return new Vector3(v[0], v[1], v.Length > 2 ? v[2] : 0);
             }
             return System.Convert.ChangeType(value, type, inv);
