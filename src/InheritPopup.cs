@@ -3,8 +3,8 @@ using System.Collections;
 using UnityEngine;
 
 /// <summary>
-/// Account inherit through the SDK: type 1 (settings) sets the inherit password, confirmed with a
-/// verification code; type 2 (login) takes over an account with its password. The SDK's answer
+/// Account inherit through the SDK: type 1 (settings) sets the inherit password, confirmed with the
+/// verification code the phone gives; type 2 (login) takes over an account with its password. The SDK's answer
 /// closes the popup on success or shows its message.
 /// </summary>
 public class InheritPopup : BaseInheritPopup, IModal
@@ -18,6 +18,7 @@ public class InheritPopup : BaseInheritPopup, IModal
 		refreshBN.text = Localization.Get("inheritrefreshbn");
 		SDK.dispatcher.AddEventListener(SDKEvent.GET_INHERITPWD, resultHandler);
 		SDK.dispatcher.AddEventListener(SDKEvent.SET_INHERITPWD, resultHandler);
+		SDK.dispatcher.AddEventListener(SDKEvent.GET_VerificationCode, codeHandler);
 	}
 
 	public void setPop(int type)
@@ -37,6 +38,12 @@ public class InheritPopup : BaseInheritPopup, IModal
 		{
 			SDK.TryGetVerification();
 		}
+	}
+
+	/// <summary>The phone's verification code (op 14), shown by its tip for the player to type.</summary>
+	private void codeHandler(BaseEvent e)
+	{
+		codeTip.text = Localization.Get("inheritcodetip") + " " + Convert.ToString((e as SDKEvent).data["code"]);
 	}
 
 	private void resultHandler(BaseEvent e)
@@ -85,6 +92,7 @@ public class InheritPopup : BaseInheritPopup, IModal
 	{
 		SDK.dispatcher.RemoveEventListener(SDKEvent.GET_INHERITPWD, resultHandler);
 		SDK.dispatcher.RemoveEventListener(SDKEvent.SET_INHERITPWD, resultHandler);
+		SDK.dispatcher.RemoveEventListener(SDKEvent.GET_VerificationCode, codeHandler);
 		base.Terminate();
 	}
 }

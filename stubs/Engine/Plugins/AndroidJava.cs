@@ -1,9 +1,12 @@
 // Stand-in for UnityEngine.AndroidJavaClass/AndroidJavaObject and, behind them, the phone side of
 // the game's SDK bridge (the Java activity com.unity3d.player.UnityPlayer.currentActivity): a plain
 // sign-in and billing stand-in. "Login" answers with op 1, the result and the klsso, klperson and
-// uname from PhoneSettings; "Purchase" answers op 6 with result 1 (not paid); other calls do
-// nothing. Answers are JSON texts sent on a later frame to the method SDKHandler of every active
-// scene object that has one, as the Java side does with UnitySendMessage.
+// uname from PhoneSettings; "Purchase" answers op 6 with result 1 (not paid); "GetAppinfo" op 15
+// with the package and device ids from PhoneSettings; "GetVerification" op 14 with a new 4-digit
+// code; "GetInhCode" and "SetInhCode" (account inherit) ops 11 and 12 with result 0. Calls that
+// show something on the phone (a web page, a dialog, a reminder, ...) say so in the game's log;
+// other calls do nothing. Answers are JSON texts sent on a later frame to the method SDKHandler
+// of every active scene object that has one, as the Java side does with UnitySendMessage.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -19,6 +22,8 @@ namespace UnityEngine
         public static string uname = Environment.GetEnvironmentVariable("SDK_UNAME") ?? "player";
         public static int loginResult = int.TryParse(Environment.GetEnvironmentVariable("SDK_LOGIN_RESULT"), out int r) ? r : 0;
         public static string purchaseMessage = "The payment was not made.";
+        public static string packageId = Environment.GetEnvironmentVariable("SDK_PACKAGE") ?? "local.package";
+        public static string deviceId = Environment.GetEnvironmentVariable("SDK_DEVICE_ID") ?? "local-device";
     }
 
     public class AndroidJavaObject : IDisposable
@@ -59,6 +64,30 @@ namespace UnityEngine
                     break;
                 case "Purchase":
                     PhoneBridge.Send(Json("op", 6, "result", 1, "msg", PhoneSettings.purchaseMessage));
+                    break;
+                case "GetAppinfo":
+                    PhoneBridge.Send(Json("op", 15, "packageId", PhoneSettings.packageId, "deviceId", PhoneSettings.deviceId));
+                    break;
+                case "GetVerification":
+                    PhoneBridge.Send(Json("op", 14, "result", 0, "code", new System.Random().Next(1000, 10000).ToString()));
+                    break;
+                case "GetInhCode":
+                    PhoneBridge.Send(Json("op", 11, "result", 0));
+                    break;
+                case "SetInhCode":
+                    PhoneBridge.Send(Json("op", 12, "result", 0));
+                    break;
+                case "showWeb":
+                case "Exit":
+                case "NotificationMessage":
+                case "TrySetClipboardData":
+                case "ShowUserCenter":
+                case "ToggleToolBar":
+                case "ShowAchievements":
+                case "ShowLeaderboards":
+                case "ShowFacebokIcon":
+                case "HideFacebokIcon":
+                    Debug.Log("phone: " + methodName + " " + string.Join(" | ", args.Select(a => Convert.ToString(a, System.Globalization.CultureInfo.InvariantCulture))));
                     break;
             }
         }
