@@ -167,6 +167,16 @@ public class MainGame : MonoBehaviour
 		UIManager.Open<MainUI>();
 	}
 
+	/// <summary>
+	/// The game goes to the background (or quits): the player's local reminders are handed to the
+	/// phone.
+	/// </summary>
+	void OnApplicationPause(bool paused)
+	{
+		if (paused)
+			NoticeMgr.TryRegisteredALLNotification();
+	}
+
 	public void quitHanlder(GameObject go, bool choose)
 	{
 		if (choose)

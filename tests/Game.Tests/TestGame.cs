@@ -69,11 +69,12 @@ static class TestGame
 
 	/// <summary>
 	/// The program as a user starts it: the host (its own process, with a fresh data folder)
-	/// against the server stand-in, driven by typed commands; returns what it prints.
+	/// against the server stand-in, driven by typed commands; returns what it prints. The game's
+	/// log is dataFolder's log.txt when a data folder is given.
 	/// </summary>
-	public static string RunHost(string commands, string loginResult = "0", string player = null)
+	public static string RunHost(string commands, string loginResult = "0", string player = null, string dataFolder = null)
 	{
-		string data = Path.Combine(Path.GetTempPath(), "game-start-" + Guid.NewGuid().ToString("N"));
+		string data = dataFolder ?? Path.Combine(Path.GetTempPath(), "game-start-" + Guid.NewGuid().ToString("N"));
 		var info = new ProcessStartInfo("dotnet")
 		{
 			RedirectStandardInput = true,

@@ -57,7 +57,13 @@ namespace UnityEngine
         public static bool quitRequested { get; private set; }
 
         public static void OpenURL(string url) { lastOpenedURL = url; Debug.Log("OpenURL " + url); }
-        public static void Quit() { quitRequested = true; }
+        /// <summary>Ends the program; first OnApplicationPause(true) reaches the running behaviours, as when the app leaves the screen.</summary>
+        public static void Quit()
+        {
+            if (quitRequested) return;
+            quitRequested = true;
+            EngineHost.Broadcast("OnApplicationPause", true);
+        }
     }
 
     public static class PlayerPrefs
