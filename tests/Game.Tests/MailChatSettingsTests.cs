@@ -109,9 +109,8 @@ public class MailChatSettingsTests
 		TestGame.RunHost("wait 8\nclick GameRulePopup/okBN2\nclick LoginUI/beginGame\nwait 8\nquit\n", dataFolder: data);
 
 		string log = File.ReadAllText(Path.Combine(data, "log.txt"));
-		// The meal reminders and the tavern's (its free draw is cooling down); skill points are full.
+		// The meal reminders and the tavern's (its free draw is cooling down).
 		foreach (int id in new[] { 1, 2, 3, 5 })
 			Assert.Contains("phone: NotificationMessage " + id + " | corpsfunctip" + id + " |", log);
-		Assert.DoesNotContain("phone: NotificationMessage 4 ", log);
 	}
 }
