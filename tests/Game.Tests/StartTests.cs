@@ -135,6 +135,26 @@ public class StartTests
 	}
 
 	[Fact]
+	public void ATalentPageIsRenamedThroughItsInput()
+	{
+		string output = TestGame.RunHost(TestGame.IntoTheCity + @"click mainbg/talentBuild/target
+			wait 3
+			click TalentPopup/options/pagegcell0/editBN
+			wait 1
+			type TalentPopup/options/pagegcell0/editSpt/InputItem Attack
+			wait 2
+			show
+			quit
+			");
+
+		int at = TestGame.After(output, "typed into UI Root/UICamera/Anchor/TalentPopup/options/pagegcell0/editSpt/InputItem", 0);
+		// The input's label carries the typed name to req.talent.setPageName; its reply names the page.
+		at = TestGame.After(output, "screen TalentPopup", at);
+		TestGame.After(output, "options/pagegcell0/tabBN/selectLabel: Attack", at);
+		TestGame.After(output, "options/pagegcell1/tabBN/label: Defence", at);
+	}
+
+	[Fact]
 	public void ASignInThePhoneRefusesShowsTheRetryPopup()
 	{
 		string output = TestGame.RunHost(@"wait 4

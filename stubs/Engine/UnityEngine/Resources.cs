@@ -9,9 +9,10 @@
 // loads as a blank placeholder of the asked type; an untyped load of a missing path gives null.
 //
 // Layout format (one node a line; '#' starts a comment line):
-//   <path> [!] : <Component> [<Component> ...]
+//   <path> [!] [layer=<name>] : <Component> [<Component> ...]
 // <path> is the node's path below the prefab's root, "." for the root itself; missing parents are
-// created as plain nodes. A '!' after the path makes the node start inactive. Each component is a
+// created as plain nodes. A '!' after the path makes the node start inactive; layer=<name> puts
+// the node on that layer (LayerMask's names; a node's layer is 0 otherwise). Each component is a
 // type name, found by name in the loaded assemblies, optionally with values for its fields or
 // properties: UILabel(text=Server 1; fontSize=20). A value is text, a number, true/false, an enum
 // member name, "x y z" for a Vector3 ("x y z w" for a Vector4), or @<path> for another node of
@@ -178,10 +179,14 @@ namespace UnityEngine
                     if (line.Length == 0 || line.StartsWith("#")) continue;
                     int colon = line.IndexOf(':');
                     string head = (colon < 0 ? line : line.Substring(0, colon)).Trim();
+                    int layerAt = head.IndexOf("layer=");
+                    string layer = layerAt < 0 ? null : head.Substring(layerAt + 6).Trim();
+                    if (layerAt >= 0) head = head.Substring(0, layerAt).Trim();
                     bool inactive = head.EndsWith("!");
                     string path = head.TrimEnd('!').Trim();
                     GameObject node = path == "." ? root : Node(root.transform, path);
                     if (inactive) node.SetActiveQuiet(false);
+                    if (layer != null) node.layer = LayerMask.NameToLayer(layer);
                     if (colon >= 0) AddComponents(node, line.Substring(colon + 1), rootName, lineNo, references);
                 }
                 foreach (Action resolve in references) resolve();
