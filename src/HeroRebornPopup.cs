@@ -27,10 +27,11 @@ public class HeroRebornPopup : BaseHeroRebornPop, IModal
 
 	public void refresh()
 	{
-		this.timeTxt.text = string.Format(Localization.Get("reborntime"), "todo活动类处理");
-		// The hero id is fixed at 24; when it is not owned, the static entry is shown and the
-		// button stays disabled.
-		int num = 24;
+		// The reborn activity names its end and, in its preview award "2_heroId_1", the hero; when
+		// the hero is not owned, the static entry is shown and the button stays disabled.
+		ActivityCfgData activity = ActivityDataHandler.Instance.getActivityItem(HotActivityUI.TYPE_REBORN);
+		this.timeTxt.text = string.Format(Localization.Get("reborntime"), TimeUtil.IntToDataTime(activity.endTime).ToString("yyyy-MM-dd HH:mm"));
+		int num = int.Parse(activity.viewAward.Split('_')[1]);
 		this.pro = Profile.Instance.getHeroDataById(num);
 		if (this.pro != null)
 		{

@@ -439,6 +439,7 @@ public class MainUI : BaseMainUI
             }
             else if (go == hotActivity.gameObject)
             {
+                UIManager.Open<HotActivityUI>();
             }
             else
             {

@@ -10,6 +10,7 @@ using ProtoBuf;
 
 		public override void resultHandler()
 		{
+			Profile.Instance.rechargeActivity = Data.CreateList<RechargeActivityData>(getInfoData.rechargeActivity);
 			base.resultHandler();
 		}
 	}

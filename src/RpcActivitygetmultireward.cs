@@ -70,6 +70,10 @@ using ProtoBuf;
 			{
 				FirstRechargeUI.Instance.refresh();
 			}
+			if (HotActivityUI.Instance != null)
+			{
+				HotActivityUI.Instance.refreshMulti();
+			}
 			ActivityDataHandler.Instance.SetActivityFlag();
 			base.resultHandler();
 		}

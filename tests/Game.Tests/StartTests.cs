@@ -24,6 +24,8 @@ public class StartTests
 			click LoginUI/beginGame
 			wait 8
 			show
+			click InformPopup/closeBN
+			wait 1
 			click SigninPanel/closeBtn
 			wait 1
 			show
@@ -40,7 +42,10 @@ public class StartTests
 		TestGame.After(output, "LvTxt: Lv.12", at);
 		TestGame.After(output, "MoneyTxt: 5000", at);
 		Assert.DoesNotContain("screen LoginUI", output.Substring(at));
-		// The city opens the day's sign-in on top of itself; closed, it shows the city.
+		// The city opens the day's notice (req.user.load's pop) on top of itself, then the day's
+		// sign-in; closed, it shows the city.
+		at = TestGame.After(output, "screen InformPopupUI", at);
+		at = TestGame.After(output, "clicked UI Root/UICamera/Anchor/InformPopup/closeBN", at);
 		at = TestGame.After(output, "screen SigninPanel", at);
 		at = TestGame.After(output, "clicked UI Root/UICamera/Anchor/SigninPanel/closeBtn", at);
 		TestGame.After(output, "scene mainbg [MainCity]", at);

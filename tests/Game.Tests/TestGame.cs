@@ -94,8 +94,8 @@ static class TestGame
 		}
 	}
 
-	/// <summary>Through the login notice and "begin game" to the city, its sign-in closed.</summary>
-	public const string IntoTheCity = "wait 8\nclick GameRulePopup/okBN2\nclick LoginUI/beginGame\nwait 8\nclick SigninPanel/closeBtn\nwait 1\n";
+	/// <summary>Through the login notice and "begin game" to the city, its day's notice and sign-in closed.</summary>
+	public const string IntoTheCity = "wait 8\nclick GameRulePopup/okBN2\nclick LoginUI/beginGame\nwait 8\nclick InformPopup/closeBN\nwait 1\nclick SigninPanel/closeBtn\nwait 1\n";
 
 	/// <summary>A three-wave fight, going on after each won wave, to the win screen and back from it.</summary>
 	public const string ThreeWavesToTheResult = "wait 20\nclick fightUI/RightAnchor/nextBN\nwait 20\nclick fightUI/RightAnchor/nextBN\nwait 25\nshow\nclick FightWinResultUI/bottomSpt/okBN\nwait 3\nshow\nquit\n";
