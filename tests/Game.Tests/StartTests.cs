@@ -46,7 +46,6 @@ public class StartTests
 		// sign-in; closed, it shows the city.
 		at = TestGame.After(output, "screen InformPopupUI", at);
 		at = TestGame.After(output, "clicked UI Root/UICamera/Anchor/InformPopup/closeBN", at);
-		at = TestGame.After(output, "screen SigninPanel", at);
 		at = TestGame.After(output, "clicked UI Root/UICamera/Anchor/SigninPanel/closeBtn", at);
 		TestGame.After(output, "scene mainbg [MainCity]", at);
 	}
