@@ -161,7 +161,7 @@ public class StartTests
 	[Fact]
 	public void ASignInThePhoneRefusesShowsTheRetryPopup()
 	{
-		string output = TestGame.RunHost(@"wait 4
+		string output = TestGame.RunHost(@"wait 8
 			show
 			quit
 			", "1");
