@@ -89,7 +89,7 @@ public class StartTests
 		// The opponent req.colosseum.beginFight sends fights the attack formation, in one wave.
 		at = TestGame.After(output, "screen fightUI", at);
 		TestGame.After(output, "zhongjian/numTxt: 1/1", at);
-		TestGame.After(output, "scene guanyu [player]", at);
+		TestGame.After(output, "scene yanliang [player]", at);
 		TestGame.After(output, "scene caocao [player]", at);
 		Match result = new Regex("screen Fight(Win|Lose)ResultUI").Match(output, at);
 		Assert.True(result.Success, output);
