@@ -7,7 +7,7 @@ using UnityEngine;
 
 /// <summary>
 /// Does the engine's part for the game's code: builds what the first scene holds, runs frames in
-/// real time, and carries out typed commands (click, type, show, wait, quit).
+/// real time, and carries out typed commands (click, type, back, show, wait, quit).
 /// </summary>
 public class GameHost
 {
@@ -95,6 +95,12 @@ public class GameHost
 				input.Submit();
 				return "typed into " + PathOf(go);
 			}
+			case "back":
+				// The phone's back key, down for one frame.
+				Input.keysDown.Add(KeyCode.Escape);
+				EngineHost.Step(FrameSeconds);
+				Input.keysDown.Remove(KeyCode.Escape);
+				return "pressed back";
 			case "show":
 				return Show();
 			case "wait":
@@ -108,7 +114,7 @@ public class GameHost
 				Application.Quit();
 				return "";
 			default:
-				return "commands: click <path> | type <path> <text> | show | wait <seconds> | quit";
+				return "commands: click <path> | type <path> <text> | back | show | wait <seconds> | quit";
 		}
 	}
 

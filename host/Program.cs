@@ -32,7 +32,7 @@ public static class Program
 		}) { IsBackground = true };
 		reader.Start();
 
-		Console.WriteLine("commands: click <path> | type <path> <text> | show | wait <seconds> | quit");
+		Console.WriteLine("commands: click <path> | type <path> <text> | back | show | wait <seconds> | quit");
 		while (!Application.quitRequested)
 		{
 			string line;

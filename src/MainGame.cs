@@ -51,6 +51,13 @@ public class MainGame : MonoBehaviour
 		getVersionInfo();
 	}
 
+	void Update()
+	{
+		// The phone's back key, which Unity reports as Escape.
+		if (Input.GetKeyDown(KeyCode.Escape))
+			SDK.TryExit();
+	}
+
 	private static string LocalVersionFile
 	{
 		get { return Path.Combine(Application.persistentDataPath, "version.txt"); }
@@ -145,7 +152,11 @@ public class MainGame : MonoBehaviour
 
 	public IEnumerator SDKBegin()
 	{
-		yield return StartCoroutine(new RpcUserlogin(klsso, klperson).execute());
+		RpcUserlogin login = new RpcUserlogin(klsso, klperson);
+		yield return StartCoroutine(login.execute());
+		// A refused sign-in (9999stop: maintenance) stays at the popup RpcBase opened for it.
+		if (login.text != null)
+			yield break;
 		if (Profile.opc != string.Empty)
 			yield return StartCoroutine(new RpcGetserverlist(Profile.opc).execute());
 		if (LanguageType == 2)

@@ -4,7 +4,8 @@ using Xunit;
 
 /// <summary>
 /// Lua scripts reach the game's classes through the Lua_* bindings once LuaVM has started, as the
-/// login screen starts it ("Main.lua" is not in this project, so that start only logs it).
+/// login screen starts it (here no lua bundle has been downloaded, so that start only logs that
+/// "Main.lua" is missing).
 /// </summary>
 public class LuaTests
 {

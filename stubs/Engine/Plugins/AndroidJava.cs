@@ -1,9 +1,10 @@
 // Stand-in for UnityEngine.AndroidJavaClass/AndroidJavaObject and, behind them, the phone side of
 // the game's SDK bridge (the Java activity com.unity3d.player.UnityPlayer.currentActivity): a plain
 // sign-in and billing stand-in. "Login" answers with op 1, the result and the klsso, klperson and
-// uname from PhoneSettings; "Purchase" answers op 6 with result 1 (not paid); other calls do
-// nothing. Answers are JSON texts sent on a later frame to the method SDKHandler of every active
-// scene object that has one, as the Java side does with UnitySendMessage.
+// uname from PhoneSettings; "Purchase" answers op 6 with result 1 (not paid); "Exit" (the quit
+// dialog) is logged; other calls do nothing. Answers are JSON texts sent on a later frame to the
+// method SDKHandler of every active scene object that has one, as the Java side does with
+// UnitySendMessage.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -59,6 +60,10 @@ namespace UnityEngine
                     break;
                 case "Purchase":
                     PhoneBridge.Send(Json("op", 6, "result", 1, "msg", PhoneSettings.purchaseMessage));
+                    break;
+                case "Exit":
+                    // The phone's own quit dialog (question, OK, cancel): only logged, nothing is answered.
+                    Debug.Log("Phone: Exit " + string.Join(" | ", args));
                     break;
             }
         }

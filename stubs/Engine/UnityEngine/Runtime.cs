@@ -1,6 +1,6 @@
 // Stand-ins for Unity's runtime statics: Time (advanced by EngineHost.Step), Application (an
 // Android device whose data folder the host sets), PlayerPrefs (kept in a file in that folder),
-// Debug, Screen, Input, LayerMask, SystemInfo.
+// Debug, Screen, Input (with KeyCode), LayerMask, SystemInfo.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -163,7 +163,15 @@ namespace UnityEngine
         public static bool GetMouseButton(int button) { return button == 0 && buttonHeld; }
         public static bool GetMouseButtonDown(int button) { return button == 0 && buttonDown; }
         public static bool GetMouseButtonUp(int button) { return button == 0 && buttonUp; }
+
+        /// <summary>The keys that went down this frame; the host presses them (the stand-in's own field).</summary>
+        public static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
+
+        public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
     }
+
+    /// <summary>Escape is also the phone's back key.</summary>
+    public enum KeyCode { Escape = 27 }
 
     public struct LayerMask
     {
