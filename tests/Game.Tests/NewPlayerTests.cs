@@ -20,9 +20,9 @@ public class NewPlayerTests
 			click box/rightBTN
 			wait 1
 			click topRight/enterBtn
-			wait 22
+			wait 25
 			click fightUI/RightAnchor/nextBN
-			wait 16
+			wait 18
 			show
 			click GainHeroUI/StaticGroup/Panel/OkBtn
 			wait 6
