@@ -155,7 +155,7 @@ public class MainGame : MonoBehaviour
 		RpcUserlogin login = new RpcUserlogin(klsso, klperson);
 		yield return StartCoroutine(login.execute());
 		// A refused sign-in (9999stop: maintenance, or another refusal) stays at the popup RpcBase
-		// opened for it: without it there is no server list for the login screen.
+		// opened for it: it brings no server list for the login screen.
 		if (login.text != null)
 			yield break;
 		if (Profile.opc != string.Empty)
