@@ -70,11 +70,11 @@ public class RuneSwornShopTests
 
 		// Cao Cao's brothers from the user load, none owned: their attributes at their first star.
 		int at = TestGame.After(output, "clicked UI Root/UICamera/Anchor/EnchantHeroPopup/myHeroList/Grid/cell0", 0);
-		TestGame.After(output, "List/Grid/cell0/nameTxt: Guan Yu.Yunchang", at);
+		TestGame.After(output, "List/Grid/cell0/nameTxt: Yan Liang.Hebei", at);
 		TestGame.After(output, "List/Grid/cell2/attrTxt: [d9d9d9]property0 +40 property3 +4 [-]", at);
-		// The free refresh brings Liu Bei and Sun Quan, owned, then offers the paid one.
+		// The free refresh brings Zhang Jiao and Sun Quan, owned, then offers the paid one.
 		at = TestGame.After(output, "clicked UI Root/UICamera/Anchor/SwornUI/refreshSpt/freerefreshBN", at);
-		TestGame.After(output, "List/Grid/cell0/nameTxt: Liu Bei.Xuande", at);
+		TestGame.After(output, "List/Grid/cell0/nameTxt: Zhang Jiao.Tiangong", at);
 		TestGame.After(output, "List/Grid/cell0/attrTxt: [FFf363]property0 +40 property2 +4 [-]", at);
 		TestGame.After(output, "List/Grid/cell1/stateTxt: swornDesc1", at);
 		TestGame.After(output, "refreshSpt/refreshBN/Label: swornbn", at);
@@ -105,12 +105,12 @@ public class RuneSwornShopTests
 		TestGame.After(output, "itemList/Grid/cell1/nameTxt: [feecac]Twin Swords[-]", at);
 		TestGame.After(output, "heroSpt/heroName: Cao Cao", at);
 		TestGame.After(output, "barTxt: 25/20", at);
-		// Raised to level 2 (20 pieces spent) and handed to Liu Bei, for whom its exclusive
+		// Raised to level 2 (20 pieces spent) and handed to Zhang Jiao, for whom its exclusive
 		// attribute does not count.
 		at = TestGame.After(output, "clicked UI Root/UICamera/Anchor/EnchantHeroPopup/myHeroList/Grid/cell1", at);
 		TestGame.After(output, "Sprite/nameTxt1: Blue Dragon Blade Lv.2", at);
 		TestGame.After(output, "barTxt: 5/40", at);
-		TestGame.After(output, "heroSpt/heroName: Liu Bei", at);
+		TestGame.After(output, "heroSpt/heroName: Zhang Jiao", at);
 		TestGame.After(output, "[dcdcdc]exclusivedesc2:property0 +450[-]", at);
 	}
 
