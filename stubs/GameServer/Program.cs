@@ -15,10 +15,13 @@
 //                         other files under data/static/ as they are.
 // Data files are JSON for the Return class's public fields. Before parsing, "$SELF" becomes
 // http://127.0.0.1:<port>, "$HOST" 127.0.0.1, "$PORT" and "$NOW" the port and the epoch seconds
-// as numbers, and "$req.<field>" that field of the request's Send message (the body, which the
-// client's EncryptData stand-in leaves as it is). Strings left null are sent as "".
+// as numbers, "$CLOCK+<s>" or "$CLOCK-<s>" (inside a string) the moment that many seconds from now
+// as the client reads a time of day, "x;0;<minutes after today's 0:00>" (TimeUtil.getDateIntFromString,
+// in the player's req.user.load timezone), and "$req.<field>" that field of the request's Send
+// message (the body, which the client's EncryptData stand-in leaves as it is). Strings left null are sent as "".
 // A player folder, when given, holds the data files of another player (only those that differ);
-// a call's file is looked for there first, then in the data folder.
+// a call's file is looked for there first, then in the folders it sits in (a player folder inside
+// another holds only what differs from that one), then in the data folder.
 // Usage: GameServer <port> [dataFolder [playerFolder]]   (dataFolder defaults to data/ beside the program)
 using System;
 using System.Collections;
@@ -162,8 +165,7 @@ public static class GameServer
 
         object reply;
         string kind = "header only";
-        string file = Path.Combine(playerDir ?? dataDir, act + ".json");
-        if (!File.Exists(file)) file = Path.Combine(dataDir, act + ".json");
+        string file = DataFile(act);
         if (File.Exists(file))
         {
             string text = Substitute(File.ReadAllText(file), act, body);
@@ -187,10 +189,29 @@ public static class GameServer
 
     static int Now() { return (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds(); }
 
+    /// <summary>The act's data file: the player folder's, else that of a folder it sits in, else the data folder's.</summary>
+    static string DataFile(string act)
+    {
+        for (string dir = playerDir; dir != null && dir.StartsWith(dataDir + Path.DirectorySeparatorChar); dir = Path.GetDirectoryName(dir))
+            if (File.Exists(Path.Combine(dir, act + ".json"))) return Path.Combine(dir, act + ".json");
+        return Path.Combine(dataDir, act + ".json");
+    }
+
+    /// <summary>"$CLOCK±s": now + s as "x;0;<minutes after 0:00 of the client's today>".</summary>
+    static string Clock(string text)
+    {
+        if (!text.Contains("$CLOCK")) return text;
+        using JsonDocument load = JsonDocument.Parse(File.ReadAllText(DataFile("req.user.load")), new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true });
+        long zone = load.RootElement.TryGetProperty("timezone", out JsonElement tz) ? tz.GetInt32() * 3600L : 0;
+        long midnight = (Now() + zone) / 86400 * 86400 - zone;
+        return Regex.Replace(text, @"\$CLOCK([+-]\d+)", m => "x;0;" + (long)Math.Floor((Now() + long.Parse(m.Groups[1].Value) - midnight) / 60.0));
+    }
+
     static string Substitute(string text, string act, byte[] body)
     {
         text = text.Replace("$SELF", "http://127.0.0.1:" + port).Replace("$HOST", "127.0.0.1")
             .Replace("\"$PORT\"", port.ToString()).Replace("\"$NOW\"", Now().ToString());
+        text = Clock(text);
         if (!text.Contains("\"$req.")) return text;
         Type sendType = MessageType(MessageName(act, "SendBase"));
         object request = ProtoBuf.Meta.RuntimeTypeModel.Default.Deserialize(new MemoryStream(body), null, sendType);
@@ -253,9 +274,7 @@ public static class GameServer
     static void Relay(byte[] body)
     {
         var line = (ChatsendSendBase)ProtoBuf.Meta.RuntimeTypeModel.Default.Deserialize(new MemoryStream(body), null, typeof(ChatsendSendBase));
-        string file = Path.Combine(playerDir ?? dataDir, "req.user.load.json");
-        if (!File.Exists(file)) file = Path.Combine(dataDir, "req.user.load.json");
-        using JsonDocument load = JsonDocument.Parse(Substitute(File.ReadAllText(file), "req.user.load", body), new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true });
+        using JsonDocument load = JsonDocument.Parse(Substitute(File.ReadAllText(DataFile("req.user.load")), "req.user.load", body), new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true });
         JsonElement user = load.RootElement.GetProperty("user");
         string server = user.GetProperty("serverId").ToString();
         string channel = line.type == 1 ? "World_" + server : line.type == 2 ? "Union_" + server + "_" + user.GetProperty("unionId") : "User_" + line.toId;

@@ -33,7 +33,7 @@ public class ServerTests
 		Assert.Equal("This gift code is not valid.", StaticData.Instance.errorDictionary["cdkeyinvalid"].desc);
 		Assert.Equal("Ada", Profile.Instance.user.name);
 		Assert.Equal(12, Profile.Instance.user.level);
-		Assert.Equal(5000, Profile.Instance.user.gold);
+		Assert.Equal(15000, Profile.Instance.user.gold);
 		Assert.Equal("standin-session-10001", ProtoBufHttp.Instance.single);
 	}
 

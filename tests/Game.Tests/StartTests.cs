@@ -43,7 +43,7 @@ public class StartTests
 		at = TestGame.After(output, "screen MainUI", at);
 		TestGame.After(output, "nameTxt: Ada", at);
 		TestGame.After(output, "LvTxt: Lv.45", at);
-		TestGame.After(output, "MoneyTxt: 5000", at);
+		TestGame.After(output, "MoneyTxt: 15000", at);
 		Assert.DoesNotContain("screen LoginUI", output.Substring(at));
 		// The city opens the day's notice (req.user.load's pop) on top of itself, then the day's
 		// sign-in; closed, it shows the city.
