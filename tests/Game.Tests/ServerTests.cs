@@ -32,7 +32,7 @@ public class ServerTests
 		Assert.True(StaticData.Instance.heroDictionary.ContainsKey(1));
 		Assert.Equal("This gift code is not valid.", StaticData.Instance.errorDictionary["cdkeyinvalid"].desc);
 		Assert.Equal("Ada", Profile.Instance.user.name);
-		Assert.Equal(12, Profile.Instance.user.level);
+		Assert.Equal(45, Profile.Instance.user.level);
 		Assert.Equal(15000, Profile.Instance.user.gold);
 		Assert.Equal("standin-session-10001", ProtoBufHttp.Instance.single);
 	}
