@@ -69,7 +69,7 @@ public class MailChatSettingsTests
 		int at = TestGame.After(output, "screen SevenDayAwardUI", 0);
 		TestGame.After(output, "List/Grid/cell1/okBN/Label: mailRewardGet", at);
 		at = TestGame.After(output, "clicked UI Root/UICamera/Anchor/SevenDayAwardUI/List/Grid/cell1/okBN", at);
-		TestGame.After(output, "MoneyTxt: 7000", at);
+		TestGame.After(output, "MoneyTxt: 17000", at);
 		TestGame.After(output, "diamondTxt: 330", at);
 		TestGame.After(output, "screen PopAwardUI", at);
 		Assert.DoesNotContain("cell1/okBN/Label", output.Substring(at));

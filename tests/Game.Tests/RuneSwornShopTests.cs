@@ -43,7 +43,7 @@ public class RuneSwornShopTests
 		TestGame.After(output, "RightContent/List/Grid/cell1/Icon/Number: 3", at);
 		// Three Runes of Might fuse for 1000 gold into a grade 2 Greater Rune of Might.
 		at = TestGame.After(output, "clicked UI Root/UICamera/Anchor/RuneSmelt/content/RightContent/smeltBn", at);
-		TestGame.After(output, "MoneyTxt: 4000", at);
+		TestGame.After(output, "MoneyTxt: 14000", at);
 		TestGame.After(output, "runeList/Grid/cell0/title: property1 +15\\nX1", at);
 	}
 
@@ -139,12 +139,12 @@ public class RuneSwornShopTests
 		// Each shop fetches its goods and stays open on its find time; a buy takes the price.
 		int at = TestGame.After(output, "clicked UI Root/UICamera/Anchor/ShopBuyUI/OkBtn", 0);
 		TestGame.After(output, "ShopTxt: shopTitle2", at);
-		TestGame.After(output, "MoneyTxt: 4400", at);
+		TestGame.After(output, "MoneyTxt: 14400", at);
 		at = TestGame.After(output, "clicked mainbg/shop3/target", at);
 		at = TestGame.After(output, "clicked UI Root/UICamera/Anchor/ShopBuyUI/OkBtn", at);
 		TestGame.After(output, "ShopTxt: shopTitle3", at);
 		TestGame.After(output, "leaveTxt: shopleavetip", at);
-		TestGame.After(output, "MoneyTxt: 3600", at);
+		TestGame.After(output, "MoneyTxt: 13600", at);
 	}
 
 	[Fact]
@@ -163,7 +163,7 @@ public class RuneSwornShopTests
 		int at = TestGame.After(output, "screen ShopSellPopup", 0);
 		TestGame.After(output, "tipSpt/numTxt: 1300", at);
 		at = TestGame.After(output, "clicked UI Root/UICamera/Anchor/ShopSellPopup/okBN", at);
-		TestGame.After(output, "MoneyTxt: 6300", at);
+		TestGame.After(output, "MoneyTxt: 16300", at);
 		Assert.DoesNotContain("screen ShopSellPopup", output.Substring(at));
 	}
 
@@ -187,7 +187,7 @@ public class RuneSwornShopTests
 		TestGame.After(output, "RightContent/List/Grid/cell1/Icon/Number: 3", at);
 		// Combined for 300 gold: four fragments spent, the spear held.
 		at = TestGame.After(output, "clicked UI Root/UICamera/Anchor/ChipSynthesisPop/okBN", at);
-		TestGame.After(output, "MoneyTxt: 4700", at);
+		TestGame.After(output, "MoneyTxt: 14700", at);
 		TestGame.After(output, "numTxt1: [FF0000]2[-]/4", at);
 		TestGame.After(output, "toIcon/Number: 1", at);
 	}
