@@ -17,6 +17,8 @@
 // http://127.0.0.1:<port>, "$HOST" 127.0.0.1, "$PORT" and "$NOW" the port and the epoch seconds
 // as numbers, and "$req.<field>" that field of the request's Send message (the body, which the
 // client's EncryptData stand-in leaves as it is). Strings left null are sent as "".
+// A keyed data file {"$by": "<field>", "<value>": <reply>, ...} holds a reply for each value of
+// that request field (e.g. each opponent one may ask for); a value it lacks gets the header only.
 // A player folder, when given, holds the data files of another player (only those that differ);
 // a call's file is looked for there first, then in the data folder.
 // Usage: GameServer <port> [dataFolder [playerFolder]]   (dataFolder defaults to data/ beside the program)
@@ -168,10 +170,20 @@ public static class GameServer
         {
             string text = Substitute(File.ReadAllText(file), act, body);
             using (JsonDocument doc = JsonDocument.Parse(text, new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true }))
-                if (doc.RootElement.ValueKind == JsonValueKind.Object && doc.RootElement.TryGetProperty("refuse", out JsonElement refuse))
+            {
+                JsonElement root = doc.RootElement;
+                kind = "data";
+                if (root.ValueKind == JsonValueKind.Object && root.TryGetProperty("$by", out JsonElement by))
+                {
+                    object request = ProtoBuf.Meta.RuntimeTypeModel.Default.Deserialize(new MemoryStream(body), null, MessageType(MessageName(act, "SendBase")));
+                    string key = Convert.ToString(request.GetType().GetField(by.GetString()).GetValue(request));
+                    text = root.TryGetProperty(key, out root) ? root.GetRawText() : "{}";
+                    kind = "data for " + by.GetString() + " " + key;
+                }
+                if (root.ValueKind == JsonValueKind.Object && root.TryGetProperty("refuse", out JsonElement refuse))
                     return Text(ctx, refuse.GetString(), "refused: " + refuse.GetString());
+            }
             reply = System.Text.Json.JsonSerializer.Deserialize(text, type, json);
-            kind = "data";
         }
         else reply = Activator.CreateInstance(type);
 

@@ -126,16 +126,21 @@ public class StartTests
 			click HeroChooseUI/list/Grid/cell0
 			wait 1
 			click HeroChooseUI/fightBtn
-			" + TestGame.ThreeWavesToTheResult);
+			" + TestGame.ThreeWavesToTheResult.Replace("quit\n", "click tollgateList/Grid/cell0\nwait 2\nshow\nquit\n"));
 
 		// Wei's camp takes Cao Cao alone: the other heroes are of other countries.
 		int at = TestGame.After(output, "clicked UI Root/UICamera/Anchor/HeroChooseUI/fightBtn", 0);
 		at = TestGame.After(output, "screen FightWinResultUI", at);
 		TestGame.After(output, "topSpt/expTxt: +6", at);
 		TestGame.After(output, "herogcell0/heroexpTxt: +100", at);
+		// The box the first wave's enemy dropped (req.training.fight) comes with the rewards.
+		TestGame.After(output, "itemList/Grid/cell0/ItemIcon/Number: 1", at);
 		Assert.DoesNotContain("herogcell1", output.Substring(at));
 		at = TestGame.After(output, "energyTxt: 64/105", at);
-		TestGame.After(output, "screen TrainingUI", at);
+		at = TestGame.After(output, "screen TrainingUI", at);
+		// The win was Wei's fifth of the day (req.training.reward names the camp): none are left.
+		at = TestGame.After(output, "screen TrainingDifficultyUI", at);
+		TestGame.After(output, "count: trainingDifficultyTip2", at);
 	}
 
 	[Fact]
