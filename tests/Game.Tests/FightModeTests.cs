@@ -60,6 +60,7 @@ public class FightModeTests
 			click HeroChooseUI/list/Grid/cell0
 			click HeroChooseUI/list/Grid/cell1
 			click HeroChooseUI/list/Grid/cell2
+			wait 1
 			click HeroChooseUI/fightBtn
 			wait 10
 			show
@@ -96,5 +97,43 @@ public class FightModeTests
 		at = TestGame.After(output, "clicked UI Root/UICamera/Anchor/FightWinResultUI/bottomSpt/okBN", at);
 		TestGame.After(output, "MoneyTxt: 10000", at);
 		TestGame.After(output, "screen CaveUI", at);
+	}
+
+	[Fact]
+	public void AJourneyStageIsWonAndItsChestOpened()
+	{
+		string output = TestGame.RunHost(TestGame.IntoTheCity + @"click mainbg/klotski/target
+			wait 3
+			click item0/icon
+			wait 1
+			show
+			click EnemyInfoPop/fightBN
+			wait 1
+			click HeroChooseUI/list/Grid/cell0
+			click HeroChooseUI/list/Grid/cell1
+			click HeroChooseUI/list/Grid/cell2
+			wait 1
+			click HeroChooseUI/fightBtn
+			wait 20
+			show
+			click FightWinResultUI/bottomSpt/okBN
+			wait 3
+			click item0/awardSpt/awardIcon
+			wait 3
+			show
+			quit
+			");
+
+		// The first of req.huarongdao.getInfo's three opponents is fought and beaten.
+		int at = TestGame.After(output, "screen EnemyInfoPop", 0);
+		TestGame.After(output, "numTxt: 1/3", at);
+		TestGame.After(output, "nameTxt: Wen  Lv.20", at);
+		at = TestGame.After(output, "screen FightWinResultUI", at);
+		// Back on the journey, the won stage's chest opens: req.huarongdao.getReward's gold and
+		// dragon coins.
+		at = TestGame.After(output, "clicked UI Root/UICamera/Anchor/JourneyPanel/Container/scrollPanel/content/item0/awardSpt/awardIcon", at);
+		at = TestGame.After(output, "screen PopAwardUI", at);
+		TestGame.After(output, "awardTxt: [FFFFFF]itemtype102[-]x2000", at);
+		TestGame.After(output, "awardTxt: [FFFFFF]itemtype105[-]x10", at);
 	}
 }
