@@ -46,6 +46,11 @@ public class ArenaPanel : BaseArenaPanel, IPushPanel
 		{
 			yield return StartCoroutine(new RpcColosseumgetinfo().execute());
 		}
+		else
+		{
+			// A frame first: the panel, still opening, would push (hide) a popup opened now.
+			yield return null;
+		}
 		refresh(true);
 	}
 

@@ -90,10 +90,10 @@ public class StartTests
 	{
 		string output = TestGame.RunHost(TestGame.IntoTheCity + @"click mainbg/arena/target
 			wait 3
-			click enemygcell0/fightBN
+			click enemygcell1/fightBN
 			wait 5
 			show
-			wait 80
+			wait 25
 			show
 			click okBN
 			wait 3
@@ -101,15 +101,22 @@ public class StartTests
 			quit
 			");
 
-		int at = TestGame.After(output, "clicked UI Root/UICamera/Anchor/ArenaPanel/enemyGroup/enemygcell0/fightBN", 0);
-		// The opponent req.colosseum.beginFight sends fights the attack formation, in one wave.
+		int at = TestGame.After(output, "clicked UI Root/UICamera/Anchor/ArenaPanel/enemyGroup/enemygcell1/fightBN", 0);
+		// The opponent chosen (Zhou, the second by rank) is the one req.colosseum.beginFight sends,
+		// and fights the attack formation, in one wave.
 		at = TestGame.After(output, "screen fightUI", at);
 		TestGame.After(output, "zhongjian/numTxt: 1/1", at);
-		TestGame.After(output, "scene guanyu [player]", at);
+		TestGame.After(output, "scene diaochan [player]", at);
 		TestGame.After(output, "scene caocao [player]", at);
-		Match result = new Regex("screen Fight(Win|Lose)ResultUI").Match(output, at);
-		Assert.True(result.Success, output);
-		TestGame.After(output, "screen ArenaPanel", result.Index);
+		// Won: req.colosseum.fight's next opponents and the reward for the best rank yet (121,
+		// one above 122).
+		at = TestGame.After(output, "screen FightWinResultUI", at);
+		at = TestGame.After(output, "screen ArenaPanel", at);
+		TestGame.After(output, "rankTxt: 121", at);
+		TestGame.After(output, "enemygcell0/nameTxt: Meng LV.16", at);
+		at = TestGame.After(output, "screen ArenaHistoryPopup", at);
+		TestGame.After(output, "upnumTxt: 1", at);
+		TestGame.After(output, "awardTxt: [FFFFFF]itemtype101[-]x20", at);
 	}
 
 	[Fact]
