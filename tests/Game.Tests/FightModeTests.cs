@@ -136,4 +136,36 @@ public class FightModeTests
 		TestGame.After(output, "awardTxt: [FFFFFF]itemtype102[-]x2000", at);
 		TestGame.After(output, "awardTxt: [FFFFFF]itemtype105[-]x10", at);
 	}
+
+	[Fact]
+	public void AnArenaRecordsFightIsReplayedFromItsReport()
+	{
+		string output = TestGame.RunHost(TestGame.IntoTheCity + @"click mainbg/arena/target
+			wait 3
+			click ArenaPanel/recortBN
+			wait 2
+			click list/Grid/cell0/seeBN
+			wait 5
+			show
+			wait 20
+			show
+			click RecortResultPop/closeBN
+			wait 3
+			show
+			quit
+			");
+
+		// req.user.getReport's report of the won fight against Bao plays both its sides, in one wave.
+		int at = TestGame.After(output, "clicked UI Root/UICamera/Anchor/ArenaRecortPopup/list/Grid/cell0/seeBN", 0);
+		at = TestGame.After(output, "screen fightUI", at);
+		TestGame.After(output, "zhongjian/numTxt: 1/1", at);
+		TestGame.After(output, "scene sunquan [player]", at);
+		at = TestGame.After(output, "screen RecortResultPop", at);
+		TestGame.After(output, "righthero/nameTxt2: Bao   Lv.11", at);
+		TestGame.After(output, "lefthero/heroGroup1/herogcell2/lvTxt: Lv.36", at);
+		// Closed, the arena and its record come back.
+		at = TestGame.After(output, "clicked UI Root/UICamera/Anchor/RecortResultPop/closeBN", at);
+		at = TestGame.After(output, "screen ArenaPanel", at);
+		TestGame.After(output, "screen ArenaRecortPopup", at);
+	}
 }
