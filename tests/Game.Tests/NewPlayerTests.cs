@@ -67,10 +67,8 @@ public class NewPlayerTests
 	[Fact]
 	public void TheBackKeyClosesTheTopScreenPausesAFightAndClosesALuaScreen()
 	{
-		string output = TestGame.RunHost(@"wait 8
-			click GameRulePopup/okBN2
-			click LoginUI/beginGame
-			wait 8
+		string output = TestGame.RunHost(TestGame.IntoTheCity + @"click mainbg/mailBuild/target
+			wait 2
 			back
 			wait 1
 			show
@@ -92,10 +90,10 @@ public class NewPlayerTests
 			quit
 			");
 
-		// The day's sign-in over the city is the top screen; in a fight the key pauses it.
+		// The mail list over the city is the top screen; in a fight the key pauses it.
 		int at = TestGame.After(output, "pressed back", 0);
 		int city = TestGame.After(output, "scene mainbg [MainCity]", at);
-		Assert.DoesNotContain("screen SigninPanel", output.Substring(at, city - at));
+		Assert.DoesNotContain("screen MailListPopup", output.Substring(at, city - at));
 		at = TestGame.After(output, "clicked UI Root/UICamera/Anchor/HeroChooseUI/fightBtn", city);
 		at = TestGame.After(output, "pressed back", at);
 		TestGame.After(output, "screen GamePauseUI", at);
