@@ -99,17 +99,7 @@ static class TestGame
 	/// Through the login notice and "begin game" to the city, its day's notice and sign-in closed
 	/// and the building that is due (exclusive weapons) opened.
 	/// </summary>
-	public const string IntoTheCity = "wait 8
-click GameRulePopup/okBN2
-click LoginUI/beginGame
-wait 8
-click InformPopup/closeBN
-wait 1
-click SigninPanel/closeBtn
-wait 1
-click BuildOpenPopup/okBN
-wait 2
-";
+	public const string IntoTheCity = "wait 8\nclick GameRulePopup/okBN2\nclick LoginUI/beginGame\nwait 8\nclick InformPopup/closeBN\nwait 1\nclick SigninPanel/closeBtn\nwait 1\nclick BuildOpenPopup/okBN\nwait 2\n";
 
 	/// <summary>A three-wave fight, going on after each won wave, to the win screen and back from it.</summary>
 	public const string ThreeWavesToTheResult = "wait 20\nclick fightUI/RightAnchor/nextBN\nwait 20\nclick fightUI/RightAnchor/nextBN\nwait 25\nshow\nclick FightWinResultUI/bottomSpt/okBN\nwait 3\nshow\nquit\n";
