@@ -13,7 +13,7 @@ public class ArenaRecortPopup : BaseArenaRecortPopup, IModal
 		base.Initialite(UIBase.HomeButtonType.SHOW);
 		titleTxt.text = Localization.Get(recortMode == 1 ? "minerecorttitle" : "arenarecorttitle");
 		nullTxt.text = Localization.Get("arenarecortnull");
-		System.Collections.ICollection logs = recortMode == 1 ? (System.Collections.ICollection)Profile.Instance.mineLog : Profile.Instance.colossemLog;
+		System.Collections.ICollection logs = recortMode == 1 ? (System.Collections.ICollection)Profile.Instance.mineLogs : Profile.Instance.colossemLog;
 		if (logs == null)
 		{
 			logs = new object[0];

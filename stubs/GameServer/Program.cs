@@ -15,8 +15,9 @@
 //                         other files under data/static/ as they are.
 // Data files are JSON for the Return class's public fields. Before parsing, "$SELF" becomes
 // http://127.0.0.1:<port>, "$HOST" 127.0.0.1, "$PORT" and "$NOW" the port and the epoch seconds
-// as numbers, and "$req.<field>" that field of the request's Send message (the body, which the
-// client's EncryptData stand-in leaves as it is). Strings left null are sent as "".
+// as numbers ("$NOW+3600", "$NOW-600": that many seconds later or earlier), and "$req.<field>"
+// that field of the request's Send message (the body, which the client's EncryptData stand-in
+// leaves as it is). Strings left null are sent as "".
 // A player folder, when given, holds the data files of another player (only those that differ);
 // a call's file is looked for there first, then in the data folder.
 // Usage: GameServer <port> [dataFolder [playerFolder]]   (dataFolder defaults to data/ beside the program)
@@ -190,7 +191,8 @@ public static class GameServer
     static string Substitute(string text, string act, byte[] body)
     {
         text = text.Replace("$SELF", "http://127.0.0.1:" + port).Replace("$HOST", "127.0.0.1")
-            .Replace("\"$PORT\"", port.ToString()).Replace("\"$NOW\"", Now().ToString());
+            .Replace("\"$PORT\"", port.ToString());
+        text = Regex.Replace(text, "\"\\$NOW([+-]\\d+)?\"", m => (Now() + (m.Groups[1].Success ? int.Parse(m.Groups[1].Value) : 0)).ToString());
         if (!text.Contains("\"$req.")) return text;
         Type sendType = MessageType(MessageName(act, "SendBase"));
         object request = ProtoBuf.Meta.RuntimeTypeModel.Default.Deserialize(new MemoryStream(body), null, sendType);
