@@ -178,6 +178,13 @@ public class UIRoot : MonoBehaviour
     public int manualHeight = 720;
 
     public int activeHeight { get { return manualHeight; } }
+
+    /// <summary>As NGUI does, scales the root so that its height in pixels is 2 world units.</summary>
+    void Update()
+    {
+        float size = 2f / activeHeight;
+        transform.localScale = new Vector3(size, size, size);
+    }
 }
 
 public class UIAnchor : MonoBehaviour { }
