@@ -15,10 +15,11 @@
 //                         other files under data/static/ as they are.
 // Data files are JSON for the Return class's public fields. Before parsing, "$SELF" becomes
 // http://127.0.0.1:<port>, "$HOST" 127.0.0.1, "$PORT" and "$NOW" the port and the epoch seconds
-// as numbers, "$CLOCK+<s>" or "$CLOCK-<s>" (inside a string) the moment that many seconds from now
-// as the client reads a time of day, "x;0;<minutes after today's 0:00>" (TimeUtil.getDateIntFromString,
-// in the player's req.user.load timezone), and "$req.<field>" that field of the request's Send
-// message (the body, which the client's EncryptData stand-in leaves as it is). Strings left null are sent as "".
+// as numbers ("$NOW+3600", "$NOW-600": that many seconds later or earlier), "$CLOCK+<s>" or
+// "$CLOCK-<s>" (inside a string) the moment that many seconds from now as the client reads a time
+// of day, "x;0;<minutes after today's 0:00>" (TimeUtil.getDateIntFromString, in the player's
+// req.user.load timezone), and "$req.<field>" that field of the request's Send message (the body,
+// which the client's EncryptData stand-in leaves as it is). Strings left null are sent as "".
 // A keyed data file {"$by": "<field>", "<value>": <reply>, ...} holds a reply for each value of
 // that request field (e.g. each opponent one may ask for); a value it lacks gets the header only.
 // A player folder, when given, holds the data files of another player (only those that differ);
@@ -222,7 +223,8 @@ public static class GameServer
     static string Substitute(string text, string act, byte[] body)
     {
         text = text.Replace("$SELF", "http://127.0.0.1:" + port).Replace("$HOST", "127.0.0.1")
-            .Replace("\"$PORT\"", port.ToString()).Replace("\"$NOW\"", Now().ToString());
+            .Replace("\"$PORT\"", port.ToString());
+        text = Regex.Replace(text, "\"\\$NOW([+-]\\d+)?\"", m => (Now() + (m.Groups[1].Success ? int.Parse(m.Groups[1].Value) : 0)).ToString());
         text = Clock(text);
         if (!text.Contains("\"$req.")) return text;
         Type sendType = MessageType(MessageName(act, "SendBase"));
