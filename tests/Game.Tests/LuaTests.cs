@@ -7,6 +7,7 @@ using Xunit;
 /// login screen starts it (here no lua bundle has been downloaded, so that start only logs that
 /// "Main.lua" is missing).
 /// </summary>
+[Collection("engine")]
 public class LuaTests
 {
 	static object Run(string chunk, params object[] args)

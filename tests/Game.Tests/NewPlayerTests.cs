@@ -7,6 +7,7 @@ using Xunit;
 /// <summary>
 /// A new player's way in (PLAYER=newbie), a sign-in refused for maintenance, and the back key.
 /// </summary>
+[Collection("engine")]
 public class NewPlayerTests
 {
 	[Fact]

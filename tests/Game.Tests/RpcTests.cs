@@ -7,6 +7,7 @@ using Xunit;
 /// The request and reply rules every server call rests on: RpcBase's serial, GZIP and deserial,
 /// the messages' tags, and what the Rpc classes' own reply handlers leave in Profile.
 /// </summary>
+[Collection("engine")]
 public class RpcTests
 {
 	static byte[] Reply<T>(T message)

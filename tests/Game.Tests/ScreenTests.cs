@@ -5,6 +5,7 @@ using Xunit;
 /// How every screen comes up: UIManager opens it, its Base view loads the layout and binds each
 /// widget by path through ObjectUtil, and its buttons reach its click handler.
 /// </summary>
+[Collection("engine")]
 public class ScreenTests
 {
 	[Fact]

@@ -6,6 +6,7 @@ using Xunit;
 /// leave its data files' values in Profile, StaticData and Global.SERVERDATA, and a refused or
 /// unknown call reaches the client's error path.
 /// </summary>
+[Collection("engine")]
 public class ServerTests
 {
 	static void StartCalls()

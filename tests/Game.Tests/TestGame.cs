@@ -24,13 +24,16 @@ static class TestGame
 	{
 		get
 		{
-			if (serverUrl == null)
+			lock (playerServers)
 			{
-				int port = FreePort();
-				GameServer.Start(port, Path.Combine(AppContext.BaseDirectory, "data"));
-				serverUrl = "http://127.0.0.1:" + port + "/";
+				if (serverUrl == null)
+				{
+					int port = FreePort();
+					GameServer.Start(port, Path.Combine(AppContext.BaseDirectory, "data"));
+					serverUrl = "http://127.0.0.1:" + port + "/";
+				}
+				return serverUrl;
 			}
-			return serverUrl;
 		}
 	}
 

@@ -3,12 +3,16 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
+// Test classes run side by side, each program started in its own processes; those that run the
+// game's code in this process share its one scene and profile, so they run one at a time (the
+// "engine" collection).
+[assembly: CollectionBehavior(MaxParallelThreads = 3)]
 
 /// <summary>
 /// The list rules every screen's list rests on, with ServerUI's server list: a panel clipped to 3
 /// rows of 100, one column, its cells the ServerUI row prefab shown by ServerRender.
 /// </summary>
+[Collection("engine")]
 public class UILoopDraggablePanelTests : System.IDisposable
 {
 	readonly UILoopDraggablePanel list;
