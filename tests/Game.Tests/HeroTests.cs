@@ -124,13 +124,13 @@ public class HeroTests
 	public void TheLordSkillChosenBeforeAFightIsCastInIt()
 	{
 		// After 30 s of fighting the lord's button is charged; it is pressed until it casts. The
-		// elite camp's last wave, with Zhang Jiao and Sun Quan alone, lasts that long.
+		// Shu camp's hard last wave, fought by Zhang Jiao alone, lasts that long.
 		string presses = string.Concat(Enumerable.Repeat("click fightUI/BLeftAnchor/summonskillBN\nshow\nwait 1\n", 25));
-		string output = TestGame.RunHost(TestGame.IntoTheCity + @"click mainbg/campaign/target
+		string output = TestGame.RunHost(TestGame.IntoTheCity + @"click mainbg/challenge/target
 			wait 3
-			click CampaignPanel/noneMask/bottomLeft/btntween/options/elite
-			wait 3
-			click cmp1202
+			click tollgateList/Grid/cell1
+			wait 2
+			click difficultyList/Grid/cell1
 			wait 2
 			click CampaignDetailUI/fightBtn
 			wait 3
@@ -141,7 +141,7 @@ public class HeroTests
 			click SummonSkillPop/okBN
 			wait 1
 			show
-			click HeroChooseUI/heroList/herogcell0
+			click HeroChooseUI/list/Grid/cell0
 			wait 1
 			click HeroChooseUI/fightBtn
 			wait 2

@@ -191,7 +191,7 @@ public class HonorMineBossKaelTests
 		at = TestGame.After(output, "screen KaelRewardPop", at);
 		TestGame.After(output, "List/Grid/cell0/ItemIcon/Number: 8000", at);
 		at = TestGame.After(output, "clicked UI Root/CameraForward/Anchor/PopAwardUI/BtnOK2", at);
-		TestGame.After(output, "MoneyTxt: 13000", at);
+		TestGame.After(output, "MoneyTxt: 23000", at);
 		at = TestGame.After(output, "screen KaelLevelChoosePop", at);
 		TestGame.After(output, "difficultyList/Grid/cell1/level:", at);
 		Assert.DoesNotContain("Exception", run[1]);
