@@ -79,13 +79,13 @@ public class TaskPopup : BaseTaskPopup, IModal
 		UIZoomButton getBN = ObjectUtil.Find<UIZoomButton>("getBN", t);
 		getBN.text = Localization.Get(finished ? "taskgetbn" : "tasknotfinish");
 		getBN.disabled = !finished;
-		UIEventListener.Get(getBN.gameObject).onClick = getHandler;
+		// The button carries its task: the guide lifts it out of its cell while pointing at it.
+		UIEventListener.Get(getBN.gameObject).onClick = go => getHandler(task);
 	}
 
-	private void getHandler(GameObject go)
+	private void getHandler(UserTaskData task)
 	{
-		UserTaskData task = list.getData(go.transform.parent.gameObject) as UserTaskData;
-		if (task == null || !task.checkFinish())
+		if (!task.checkFinish())
 		{
 			return;
 		}

@@ -34,7 +34,7 @@ public class UILoopDraggablePanel : MonoBehaviour
 	public OnContentClick onContentClick;
 	public OnContentSelected onContentSelected;
 	public OnPageIndexChanged onPageIndexChanged;
-	/// <summary>Called once the list has been laid out after each setData.</summary>
+	/// <summary>Called once the list has been laid out after each setData, at the end of that frame.</summary>
 	public Action callBack;
 	/// <summary>A drag ends on a whole line (page).</summary>
 	public bool needConstrainToNextCell;
@@ -374,8 +374,15 @@ public class UILoopDraggablePanel : MonoBehaviour
 		if (pendingCallBack)
 		{
 			pendingCallBack = false;
-			if (callBack != null)
-				callBack();
+			StartCoroutine(CallBackAtEndOfFrame());
 		}
+	}
+
+	IEnumerator CallBackAtEndOfFrame()
+	{
+		// After the frame's destroys, so a screen the same click closed is gone when the callBack opens another.
+		yield return new WaitForEndOfFrame();
+		if (callBack != null)
+			callBack();
 	}
 }
