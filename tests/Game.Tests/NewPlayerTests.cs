@@ -5,13 +5,13 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// A new player's way in (PLAYER=newbie), a sign-in refused for maintenance, and the back key.
+/// A new player's way in and tutorial (PLAYER=newbie), a sign-in refused for maintenance, and the back key.
 /// </summary>
 [Collection("engine")]
 public class NewPlayerTests
 {
 	[Fact]
-	public void ANewPlayerChoosesALordFightsTheGuideBattleAndIsNamedInTheCity()
+	public void ANewPlayerChoosesALordFightsTheGuideBattleAndIsGuidedThroughTheTutorialIntoTheCity()
 	{
 		string output = TestGame.RunHost(@"wait 8
 			click GameRulePopup/okBN2
@@ -34,6 +34,95 @@ public class NewPlayerTests
 			click CorpsNamePopup/okBN
 			wait 3
 			show
+			click GuideTalk/mask
+			wait 0.5
+			click GuideTalk/Button1
+			wait 1.5
+			show
+			click GainHeroUI/StaticGroup/Panel/OkBtn
+			wait 0.5
+			click GuideTalk/mask
+			click GuideTalk/OkBtn
+			click GuideTalk/mask
+			click GuideTalk/Button3
+			wait 1.5
+			click GainHeroUI/StaticGroup/Panel/OkBtn
+			wait 0.5
+			click GuideTalk/mask
+			click GuideTalk/OkBtn
+			click GuideTalk/mask
+			click GuideTalk/btnReturn
+			wait 0.5
+			click GuideTalk/mask
+			wait 1.5
+			click GuideTalk/cmp1101
+			wait 1
+			click GuideTalk/fightBtn
+			wait 0.5
+			click GuideTalk/cell2
+			wait 0.5
+			click GuideTalk/cell1
+			wait 0.5
+			click GuideTalk/cell0
+			wait 1
+			click GuideTalk/fightBtn
+			wait 12
+			click fightUI/RightAnchor/nextBN
+			wait 6
+			click GuideTalk/herogcell0
+			click GuideTalk/herogcell1
+			click GuideTalk/herogcell2
+			wait 9
+			click GuideTalk/nextBN
+			wait 14
+			show
+			click FightWinResultUI/bottomSpt/okBN
+			wait 1.5
+			click GuideTalk/mask
+			click GuideTalk/btnReturn
+			wait 1
+			click GuideTalk/BtnHero
+			wait 0.5
+			click GuideTalk/cell1
+			wait 0.5
+			click GuideTalk/equipgcell3
+			wait 0.5
+			click GuideTalk/okBN
+			wait 1
+			show
+			click GuideTalk/CloseBtn
+			wait 0.5
+			click GuideTalk/mask
+			click GuideTalk/BtnTask
+			wait 0.5
+			click GuideTalk/getBN
+			wait 1
+			show
+			click PopAwardUI/BtnOK2
+			wait 0.5
+			click GuideTalk/closeBN
+			click GuideTalk/BtnHero
+			wait 0.5
+			click GuideTalk/cell0
+			wait 0.5
+			click GuideTalk/okBN
+			wait 1
+			show
+			click GainHeroUI/startGroup/OkBtn2
+			wait 0.5
+			click GainHeroUI/StaticGroup/Panel/OkBtn
+			wait 0.5
+			click GuideTalk/mask
+			click GuideTalk/mask
+			wait 1.5
+			show
+			click CampaignPanel/noneMask/Sprite/btnReturn
+			wait 1
+			show
+			click SigninPanel/closeBtn
+			click mainbg/tavern/target
+			wait 1
+			show
 			quit
 			", player: "newbie");
 
@@ -51,8 +140,36 @@ public class NewPlayerTests
 		at = TestGame.After(output, "textContainer/talkLabel2: guide1001", at);
 		at = TestGame.After(output, "typed into UI Root/UICamera/Anchor/CorpsNamePopup/InputItem", at);
 		TestGame.After(output, "TopContainer/panelSpt/nameTxt: Bo", at);
-		TestGame.After(output, "textContainer/talkLabel2: guide1101", at);
-		Assert.DoesNotContain("screen fightUI", output.Substring(at));
+		at = TestGame.After(output, "textContainer/talkLabel2: guide1101", at);
+		// The tavern's first free wine, where the guide points, draws Zhang Jiao.
+		int tavern = TestGame.After(output, "clicked UI Root/UICamera/Anchor/TavernUI/MainGroup/wine1/Button1", at);
+		Assert.DoesNotContain("screen fightUI", output.Substring(at, tavern - at));
+		at = tavern;
+		at = TestGame.After(output, "textContainer/talkLabel2: guide1103", at);
+		TestGame.After(output, "StaticGroup/Panel/HeroName: Zhang Jiao", at);
+		// The first stage with the three heroes the guide picks, won, back on the campaign map.
+		at = TestGame.After(output, "clicked UI Root/UICamera/Anchor/HeroChooseUI/list/Grid/cell0", at);
+		at = TestGame.After(output, "clicked UI Root/UICamera/Anchor/HeroChooseUI/fightBtn", at);
+		at = TestGame.After(output, "clicked UI Root/UICamera/Anchor/fightUI/bottomAnchor/heroList/herogcell", at);
+		at = TestGame.After(output, "screen FightWinResultUI", at);
+		TestGame.After(output, "topSpt/goldTxt: +120", at);
+		// Zhang Jiao wears the sandals the stage dropped in his fourth slot.
+		at = TestGame.After(output, "clicked UI Root/UICamera/Anchor/EquipSynthesisPopup/leftSpt/okBN", at);
+		int shown = TestGame.After(output, "screen HeroInfoDescPopup", at);
+		int taken = TestGame.After(output, "clicked UI Root/UICamera/Anchor/HeroInfoDescPopup/CloseBtn", shown);
+		Assert.DoesNotContain("equipgcell3/nullTxt", output.Substring(shown, taken - shown));
+		// The first task's reward, Guan Yu's soul pieces, recruit him.
+		at = TestGame.After(output, "screen PopAwardUI", taken);
+		TestGame.After(output, "awardTxt: [1e90ff]Guan Yu soul[-]x10", at);
+		at = TestGame.After(output, "clicked UI Root/CameraForward/Anchor/PopUpUI/okBN", at);
+		at = TestGame.After(output, "startGroup/nameTxt2: Guan Yu", at);
+		// The last step opens the campaign and closes the guide: back in the city the day's
+		// sign-in opens, as only outside the tutorial, and the buildings take clicks again.
+		at = TestGame.After(output, "screen CampaignPanel", at);
+		Assert.DoesNotContain("screen GuideTalk", output.Substring(at));
+		at = TestGame.After(output, "screen SigninPanel", at);
+		at = TestGame.After(output, "clicked mainbg/tavern/target", at);
+		TestGame.After(output, "screen TavernUI", at);
 	}
 
 	[Fact]
