@@ -38,20 +38,11 @@ public class FirstRechargeUI : BaseFirstRechargeUI, IModal
 		nextKey = handler.GetNextRewardID();
 		int total = handler.getRechargeInfoItem(ACTIVITY_TYPE).totalNum;
 		bool allClaimed = nextKey == 0;
-		// Each reward entry reads "itemType_itemId_itemNum"; with every tier claimed the last one
-		// stays on show.
+		// With every tier claimed the last one stays on show.
 		List<int> keys = handler.getKeyList(activity.totalAward);
 		List<string> rewards = handler.getRewardArray(activity.totalAward, allClaimed ? keys[keys.Count - 1] : nextKey);
 		UIItemIcon[] icons = { award1, award2, award3 };
-		for (int i = 0; i < icons.Length; i++)
-		{
-			icons[i].gameObject.SetActive(i < rewards.Count);
-			if (i < rewards.Count)
-			{
-				string[] parts = rewards[i].Split('_');
-				icons[i].SetIcon(ItemData.CreateFrom(int.Parse(parts[0]), int.Parse(parts[1]), int.Parse(parts[2])));
-			}
-		}
+		Util.SetAwardIcons(icons, rewards);
 		percent.text = allClaimed ? Localization.Get("hotActivityTitle21") : Mathf.Min(total, nextKey) + "/" + nextKey;
 		receiveBN.gameObject.SetActive(!allClaimed && total >= nextKey);
 		rechargeBN.gameObject.SetActive(!allClaimed && total < nextKey);

@@ -89,11 +89,11 @@ public class HotActivityUI : BaseHotActivityUI, IModal
 		}
 		if (box == 1)
 		{
-			setIcons(new UIItemIcon[] { award1, award2, award3, award4, award5 }, new List<string>(a.viewAward.Split(',')));
+			Util.SetAwardIcons(new UIItemIcon[] { award1, award2, award3, award4, award5 }, new List<string>(a.viewAward.Split(',')));
 		}
 		else if (box == 8)
 		{
-			setIcons(new UIItemIcon[] { award17, award27, award37, award41, award51 }, new List<string>(a.viewAward.Split(',')));
+			Util.SetAwardIcons(new UIItemIcon[] { award17, award27, award37, award41, award51 }, new List<string>(a.viewAward.Split(',')));
 			StartCoroutine(loadHut(a));
 		}
 		else if (box == 10)
@@ -103,21 +103,6 @@ public class HotActivityUI : BaseHotActivityUI, IModal
 		else
 		{
 			StartCoroutine(loadMulti());
-		}
-	}
-
-	/// <summary>Each entry "itemType_itemId_itemNum" on its icon; icons past the entries hide.</summary>
-	private void setIcons(UIItemIcon[] icons, List<string> entries)
-	{
-		entries.RemoveAll(string.IsNullOrEmpty);
-		for (int i = 0; i < icons.Length; i++)
-		{
-			icons[i].gameObject.SetActive(i < entries.Count);
-			if (i < entries.Count)
-			{
-				string[] parts = entries[i].Split('_');
-				icons[i].SetIcon(ItemData.CreateFrom(int.Parse(parts[0]), int.Parse(parts[1]), int.Parse(parts[2])));
-			}
 		}
 	}
 
@@ -186,7 +171,7 @@ public class HotActivityUI : BaseHotActivityUI, IModal
 			shipBoxes[k].SetActive(k < entries.Length);
 			if (k < entries.Length)
 			{
-				setIcons(new UIItemIcon[] { icons[k] }, new List<string> { entries[k].Split('|')[0] });
+				Util.SetAwardIcons(new UIItemIcon[] { icons[k] }, new List<string> { entries[k].Split('|')[0] });
 				costs[k].text = entries[k].Split('|')[1];
 			}
 		}
@@ -244,7 +229,7 @@ public class HotActivityUI : BaseHotActivityUI, IModal
 		multiKey = 0;
 		for (int k = 0; k < icons.Length; k++)
 		{
-			setIcons(icons[k], k < keys.Count ? handler.getRewardArray(current.totalAward, keys[k]) : new List<string>());
+			Util.SetAwardIcons(icons[k], k < keys.Count ? handler.getRewardArray(current.totalAward, keys[k]) : new List<string>());
 			if (k < keys.Count && multiKey == 0 && !claimed.Contains(keys[k].ToString()))
 			{
 				multiKey = keys[k];

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -36,6 +37,21 @@ public static class Util
 	public static void SetSliderBar(UISlider slider, float value)
 	{
 		slider.value = Mathf.Clamp01(value);
+	}
+
+	/// <summary>Each entry "itemType_itemId_itemNum" on its icon; icons past the entries hide.</summary>
+	public static void SetAwardIcons(UIItemIcon[] icons, List<string> entries)
+	{
+		entries.RemoveAll(string.IsNullOrEmpty);
+		for (int i = 0; i < icons.Length; i++)
+		{
+			icons[i].gameObject.SetActive(i < entries.Count);
+			if (i < entries.Count)
+			{
+				string[] parts = entries[i].Split('_');
+				icons[i].SetIcon(ItemData.CreateFrom(int.Parse(parts[0]), int.Parse(parts[1]), int.Parse(parts[2])));
+			}
+		}
 	}
 
 	/// <summary>text in the NGUI colour code color ("[FF0000]") when flag is set, else as it is.</summary>

@@ -47,6 +47,7 @@ public static class GameServer
     static int port;
     static readonly Dictionary<string, byte[]> bundles = new Dictionary<string, byte[]>();
     static string versionText;
+    static readonly JsonDocumentOptions lenient = new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true };
     static readonly JsonSerializerOptions json = new JsonSerializerOptions
     {
         IncludeFields = true,
@@ -172,13 +173,13 @@ public static class GameServer
         if (File.Exists(file))
         {
             string text = Substitute(File.ReadAllText(file), act, body);
-            using (JsonDocument doc = JsonDocument.Parse(text, new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true }))
+            using (JsonDocument doc = JsonDocument.Parse(text, lenient))
             {
                 JsonElement root = doc.RootElement;
                 kind = "data";
                 if (root.ValueKind == JsonValueKind.Object && root.TryGetProperty("$by", out JsonElement by))
                 {
-                    object request = ProtoBuf.Meta.RuntimeTypeModel.Default.Deserialize(new MemoryStream(body), null, MessageType(MessageName(act, "SendBase")));
+                    object request = Request(act, body);
                     string key = Convert.ToString(request.GetType().GetField(by.GetString()).GetValue(request));
                     text = root.TryGetProperty(key, out root) ? root.GetRawText() : "{}";
                     kind = "data for " + by.GetString() + " " + key;
@@ -214,7 +215,7 @@ public static class GameServer
     static string Clock(string text)
     {
         if (!text.Contains("$CLOCK")) return text;
-        using JsonDocument load = JsonDocument.Parse(File.ReadAllText(DataFile("req.user.load")), new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true });
+        using JsonDocument load = UserLoad();
         long zone = load.RootElement.TryGetProperty("timezone", out JsonElement tz) ? tz.GetInt32() * 3600L : 0;
         long midnight = (Now() + zone) / 86400 * 86400 - zone;
         return Regex.Replace(text, @"\$CLOCK([+-]\d+)", m => "x;0;" + (long)Math.Floor((Now() + long.Parse(m.Groups[1].Value) - midnight) / 60.0));
@@ -227,9 +228,20 @@ public static class GameServer
         text = Regex.Replace(text, "\"\\$NOW([+-]\\d+)?\"", m => (Now() + (m.Groups[1].Success ? int.Parse(m.Groups[1].Value) : 0)).ToString());
         text = Clock(text);
         if (!text.Contains("\"$req.")) return text;
-        Type sendType = MessageType(MessageName(act, "SendBase"));
-        object request = ProtoBuf.Meta.RuntimeTypeModel.Default.Deserialize(new MemoryStream(body), null, sendType);
-        return Regex.Replace(text, "\"\\$req\\.(\\w+)\"", m => System.Text.Json.JsonSerializer.Serialize(sendType.GetField(m.Groups[1].Value).GetValue(request)));
+        object request = Request(act, body);
+        return Regex.Replace(text, "\"\\$req\\.(\\w+)\"", m => System.Text.Json.JsonSerializer.Serialize(request.GetType().GetField(m.Groups[1].Value).GetValue(request)));
+    }
+
+    /// <summary>The act's Send message, read from the request's body.</summary>
+    static object Request(string act, byte[] body)
+    {
+        return ProtoBuf.Meta.RuntimeTypeModel.Default.Deserialize(new MemoryStream(body), null, MessageType(MessageName(act, "SendBase")));
+    }
+
+    /// <summary>The player's req.user.load data file, as it stands (its user and timezone are read).</summary>
+    static JsonDocument UserLoad()
+    {
+        return JsonDocument.Parse(File.ReadAllText(DataFile("req.user.load")), lenient);
     }
 
     static void SetInt(object o, string field, int value)
@@ -287,8 +299,8 @@ public static class GameServer
     /// <summary>Hands the line a req.chat.send sends to the long-polls of its channel.</summary>
     static void Relay(byte[] body)
     {
-        var line = (ChatsendSendBase)ProtoBuf.Meta.RuntimeTypeModel.Default.Deserialize(new MemoryStream(body), null, typeof(ChatsendSendBase));
-        using JsonDocument load = JsonDocument.Parse(Substitute(File.ReadAllText(DataFile("req.user.load")), "req.user.load", body), new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true });
+        var line = (ChatsendSendBase)Request("req.chat.send", body);
+        using JsonDocument load = UserLoad();
         JsonElement user = load.RootElement.GetProperty("user");
         string server = user.GetProperty("serverId").ToString();
         string channel = line.type == 1 ? "World_" + server : line.type == 2 ? "Union_" + server + "_" + user.GetProperty("unionId") : "User_" + line.toId;
