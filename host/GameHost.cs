@@ -123,16 +123,25 @@ public class GameHost
 		return t.name.EndsWith("(Clone)") ? t.name.Substring(0, t.name.Length - 7) : t.name;
 	}
 
+	/// <summary>The name, with "#n" when it is the n-th of several children of its parent that share it.</summary>
+	static string Segment(Transform t)
+	{
+		if (t.parent == null) return Name(t);
+		List<Transform> alike = t.parent.Cast<Transform>().Where(c => Name(c) == Name(t)).ToList();
+		return alike.Count > 1 ? Name(t) + "#" + (alike.IndexOf(t) + 1) : Name(t);
+	}
+
 	static string PathOf(GameObject go)
 	{
 		var names = new List<string>();
-		for (Transform t = go.transform; t != null; t = t.parent) names.Insert(0, Name(t));
+		for (Transform t = go.transform; t != null; t = t.parent) names.Insert(0, Segment(t));
 		return string.Join("/", names);
 	}
 
 	/// <summary>
 	/// The active object whose path ends with the given one ("LoginUI/beginGame"), looked for in
-	/// the open screens from the top one down, then in the whole scene.
+	/// the open screens from the top one down, then in the whole scene. A name shared by several
+	/// children of one parent takes "#n" for the n-th of them ("boxContainer/HonorArenaReneder#3").
 	/// </summary>
 	public static GameObject FindByPath(string path)
 	{
@@ -144,7 +153,7 @@ public class GameHost
 		{
 			Transform cur = t;
 			int i = want.Length - 1;
-			while (i >= 0 && cur != null && Name(cur) == want[i]) { cur = cur.parent; i--; }
+			while (i >= 0 && cur != null && (Name(cur) == want[i] || Segment(cur) == want[i])) { cur = cur.parent; i--; }
 			if (i < 0 && t.gameObject.activeInHierarchy) return t.gameObject;
 		}
 		return null;
@@ -174,6 +183,9 @@ public class GameHost
 	{
 		if (!t.gameObject.activeInHierarchy) return;
 		string rel = t == root ? "." : PathOf(t.gameObject).Substring(PathOf(root.gameObject).Length + 1);
+		// One of several alike (a grid's tiles) shows its sprites, which tell it from the others.
+		if (Segment(t) != Name(t))
+			sb.AppendLine("  " + rel + " [sprites]: " + string.Join(" ", t.GetComponentsInChildren<UISprite>().Select(s => s.spriteName)));
 		UILabel label = t.GetComponent<UILabel>();
 		if (label != null && !string.IsNullOrEmpty(label.text)) sb.AppendLine("  " + rel + ": " + label.text.Replace("\n", "\\n"));
 		UIInput input = t.GetComponent<UIInput>();

@@ -9,7 +9,7 @@ public class RpcColosseumclearcd : RpcColosseumclearcdBase
     public override void resultHandler()
     {
 		Profile.Instance.user.AddCash( -UserColosseumData.ARENA_CDCOST );
-		Profile.Instance.userColosseum.challengeLastTime = 0;
+		Profile.Instance.userColosseum.challengeLastTime = TimeUtil.GetNowInt() - UserColosseumDataBase.CD_TIME;
 		if(ArenaPanel.instance)
 		{
 			ArenaPanel.instance.refresh (false);

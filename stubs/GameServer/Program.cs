@@ -22,6 +22,7 @@
 // which the client's EncryptData stand-in leaves as it is). Strings left null are sent as "".
 // A keyed data file {"$by": "<field>", "<value>": <reply>, ...} holds a reply for each value of
 // that request field (e.g. each opponent one may ask for); a value it lacks gets the header only.
+// A reply in it may itself be keyed by another field (e.g. a tile's x, then its y).
 // A player folder, when given, holds the data files of another player (only those that differ);
 // a call's file is looked for there first, then in the folders it sits in (a player folder inside
 // another holds only what differs from that one), then in the data folder.
@@ -176,13 +177,12 @@ public static class GameServer
             using (JsonDocument doc = JsonDocument.Parse(text, lenient))
             {
                 JsonElement root = doc.RootElement;
-                kind = "data";
-                if (root.ValueKind == JsonValueKind.Object && root.TryGetProperty("$by", out JsonElement by))
+                for (kind = "data"; root.ValueKind == JsonValueKind.Object && root.TryGetProperty("$by", out JsonElement by); )
                 {
                     object request = Request(act, body);
                     string key = Convert.ToString(request.GetType().GetField(by.GetString()).GetValue(request));
                     text = root.TryGetProperty(key, out root) ? root.GetRawText() : "{}";
-                    kind = "data for " + by.GetString() + " " + key;
+                    kind += (kind == "data" ? " for " : ", ") + by.GetString() + " " + key;
                 }
                 if (root.ValueKind == JsonValueKind.Object && root.TryGetProperty("refuse", out JsonElement refuse))
                     return Text(ctx, refuse.GetString(), "refused: " + refuse.GetString());

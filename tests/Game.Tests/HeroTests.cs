@@ -46,6 +46,17 @@ public class HeroTests
 			click skillGroup/skillgcell0/lockSpt/skillvpBN
 			wait 2
 			show
+			click skillGroup/skillgcell0/lockSpt/skillvpBN
+			wait 2
+			show
+			click skillSpt/nullskillSpt/buyPointBN
+			wait 1
+			show
+			click PopUpUI/okBN
+			wait 2
+			click skillGroup/skillgcell0/lockSpt/skillvpBN
+			wait 2
+			show
 			quit
 			");
 
@@ -55,7 +66,16 @@ public class HeroTests
 		at = TestGame.After(output, "clicked UI Root/UICamera/Anchor/HeroInfoDescPopup/skillSpt/skillGroup/skillgcell0/lockSpt/skillvpBN", at);
 		TestGame.After(output, "MoneyTxt: 12000", at);
 		TestGame.After(output, "skillgcell0/skillLvTxt: Lv.4", at);
-		TestGame.After(output, "skillgcell0/lockSpt/costTxt: 4000", at);
+		at = TestGame.After(output, "skillgcell0/lockSpt/costTxt: 4000", at);
+		// The second of the two skill points spent, none is left: the buy button shows and offers
+		// ten more for 10 diamonds (req.user.buySkillPoint), which level the skill up again.
+		at = TestGame.After(output, "skillgcell0/skillLvTxt: Lv.5", at);
+		at = TestGame.After(output, "skillSpt/nullskillSpt/buyPointBN/Label: campaignBuyTime", at);
+		at = TestGame.After(output, "screen PopUpUI", at);
+		at = TestGame.After(output, "clicked UI Root/CameraForward/Anchor/PopUpUI/okBN", at);
+		TestGame.After(output, "diamondTxt: 290", at);
+		TestGame.After(output, "MoneyTxt: 3000", at);
+		TestGame.After(output, "skillgcell0/skillLvTxt: Lv.6", at);
 	}
 
 	[Fact]

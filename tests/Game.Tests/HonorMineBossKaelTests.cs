@@ -22,7 +22,12 @@ public class HonorMineBossKaelTests
 	{
 		string[] run = FromTheCity(@"click mainbg/honorBuild/target
 			wait 3
-			click boxContainer/HonorArenaReneder
+			click boxContainer/HonorArenaReneder#3
+			wait 2
+			show
+			click EnemyInfoPop/closeBN
+			wait 1
+			click boxContainer/HonorArenaReneder#1
 			wait 3
 			show
 			click EnemyInfoPop/fightBN
@@ -45,8 +50,12 @@ public class HonorMineBossKaelTests
 			");
 		string output = run[0];
 
-		// The tile's rival, from req.honorArena.posInfo: two heroes, so two of the five cells.
-		int at = TestGame.After(output, "screen EnemyInfoPop", 0);
+		// Each tile's rival, from req.honorArena.posInfo: the third tile's, then the first's, with
+		// two heroes, so two of the five cells.
+		int at = TestGame.After(output, "leftbox/boxContainer/HonorArenaReneder#3 [sprites]: hero_5 yinkuang", 0);
+		at = TestGame.After(output, "screen EnemyInfoPop", at);
+		at = TestGame.After(output, "nameTxt: Zhou  Lv.12", at);
+		at = TestGame.After(output, "screen EnemyInfoPop", at);
 		TestGame.After(output, "nameTxt: Lin  Lv.13", at);
 		at = TestGame.After(output, "heroList/herogcell1/LvTxt: 2", at);
 		at = TestGame.After(output, "screen FightWinResultUI", at);

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Spark.Lua;
 using UnityEngine;
 using Xunit;
@@ -13,13 +14,10 @@ public class NewPlayerTests
 	[Fact]
 	public void ANewPlayerChoosesALordFightsTheGuideBattleAndIsGuidedThroughTheTutorialIntoTheCity()
 	{
-		string output = TestGame.RunHost(@"wait 8
-			click GameRulePopup/okBN2
-			click LoginUI/beginGame
-			wait 8
-			show
-			click box/rightBTN
-			wait 1
+		// The lords' carousel starts on one at random; rightBTN turns it from the n-th to the one
+		// before (the first to the third), here to the second, Liu Bei.
+		string output = TestGame.RunHost("wait 8\nclick GameRulePopup/okBN2\nclick LoginUI/beginGame\nwait 8\nshow\n",
+			player: "newbie", until: "talkLabel: chooseRole", then: lord => string.Concat(Enumerable.Repeat("click box/rightBTN\nwait 1\n", (lord[^1] - '0' + 1) % 3)) + @"show
 			click topRight/enterBtn
 			wait 25
 			click fightUI/RightAnchor/nextBN
@@ -124,17 +122,18 @@ public class NewPlayerTests
 			wait 1
 			show
 			quit
-			", player: "newbie");
+			");
 
-		// No name and step 0: the lords' carousel, which the arrows turn.
+		// No name and step 0: the lords' carousel, turned to the second.
 		int at = TestGame.After(output, "screen ChooseRoleNewUI", 0);
-		at = TestGame.After(output, "clicked UI Root/UICamera/Anchor/ChooseRoleNew/noneMask/topRight/box/rightBTN", at);
+		at = TestGame.After(output, "talkLabel: chooseRole2", at);
 		at = TestGame.After(output, "clicked UI Root/UICamera/Anchor/ChooseRoleNew/noneMask/topRight/enterBtn", at);
-		// Its first wave won, the guide battle's second ends in req.user.selectLeader's hero.
+		// Its first wave won, the guide battle's second ends in req.user.selectLeader's hero, the
+		// chosen lord's own.
 		at = TestGame.After(output, "zhongjian/numTxt: 2/2", at);
 		TestGame.After(output, "scene terrain [GuideDirector]", at);
 		at = TestGame.After(output, "screen GainHeroUI", at);
-		TestGame.After(output, "StaticGroup/Panel/HeroName: Cao Cao", at);
+		TestGame.After(output, "StaticGroup/Panel/HeroName: Liu Bei", at);
 		// Closed, the city opens and the tutorial goes on: its talk, then the name.
 		at = TestGame.After(output, "screen MainUI", at);
 		at = TestGame.After(output, "textContainer/talkLabel2: guide1001", at);

@@ -98,6 +98,18 @@ public class StartTests
 			click okBN
 			wait 3
 			show
+			click ArenaHistoryPopup/closeBN
+			wait 1
+			click cdSpt/resetBN
+			wait 1
+			click PopUpUI/okBN
+			wait 2
+			show
+			click cdSpt/resetBN
+			wait 1
+			click PopUpUI/okBN
+			wait 2
+			show
 			quit
 			");
 
@@ -114,9 +126,17 @@ public class StartTests
 		at = TestGame.After(output, "screen ArenaPanel", at);
 		TestGame.After(output, "rankTxt: 121", at);
 		TestGame.After(output, "enemygcell0/nameTxt: Meng LV.16", at);
+		// That was the last of the day's five fights, and its cooldown runs.
+		TestGame.After(output, "cdSpt/resetBN/Label: arenaclearcdbn", at);
 		at = TestGame.After(output, "screen ArenaHistoryPopup", at);
 		TestGame.After(output, "upnumTxt: 1", at);
 		TestGame.After(output, "awardTxt: [FFFFFF]itemtype101[-]x20", at);
+		// The cooldown is cleared, then five more fights are bought (req.colosseum.clearCd,
+		// req.colosseum.payTimes), 50 diamonds each.
+		at = TestGame.After(output, "diamondTxt: 250", at);
+		at = TestGame.After(output, "cdSpt/resetBN/Label: arenaresetbn", at);
+		at = TestGame.After(output, "diamondTxt: 200", at);
+		Assert.DoesNotContain("cdSpt/resetBN", output.Substring(at));
 	}
 
 	[Fact]

@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 using UnityEngine;
 using Xunit;
@@ -73,9 +74,11 @@ static class TestGame
 	/// <summary>
 	/// The program as a user starts it: the host (its own process, with a fresh data folder)
 	/// against the server stand-in, driven by typed commands; returns what it prints. The game's
-	/// log is dataFolder's log.txt when a data folder is given.
+	/// log is dataFolder's log.txt when a data folder is given. With <paramref name="until"/>, the
+	/// host runs the commands until it prints a line holding that text, and goes on with those
+	/// <paramref name="then"/> makes of the line.
 	/// </summary>
-	public static string RunHost(string commands, string loginResult = "0", string player = null, string dataFolder = null)
+	public static string RunHost(string commands, string loginResult = "0", string player = null, string dataFolder = null, string until = null, Func<string, string> then = null)
 	{
 		string data = dataFolder ?? Path.Combine(Path.GetTempPath(), "game-start-" + Guid.NewGuid().ToString("N"));
 		var info = new ProcessStartInfo("dotnet")
@@ -90,11 +93,19 @@ static class TestGame
 		info.Environment["SDK_LOGIN_RESULT"] = loginResult;
 		using (Process host = Process.Start(info))
 		{
+			var output = new StringBuilder();
 			host.StandardInput.Write(commands.Replace("\t", ""));
+			if (until != null)
+			{
+				host.StandardInput.Flush();
+				string line;
+				do output.AppendLine(line = host.StandardOutput.ReadLine()); while (!line.Contains(until));
+				host.StandardInput.Write(then(line).Replace("\t", ""));
+			}
 			host.StandardInput.Close();
-			string output = host.StandardOutput.ReadToEnd();
+			output.Append(host.StandardOutput.ReadToEnd());
 			Assert.True(host.WaitForExit(60000));
-			return output;
+			return output.ToString();
 		}
 	}
 
