@@ -102,7 +102,7 @@ public class CreateUnionPopup : BaseCreateUnionPopup, IModal
 
             // Both texts must be non-empty, otherwise a tip is shown and nothing is sent.
             if (this.guildNameTextInput.text != string.Empty
-                && this.announcementText.text != string.Empty)
+                && this.announcementTextInput.text != string.Empty)
             {
                 StartCoroutine(saveUnion());
 

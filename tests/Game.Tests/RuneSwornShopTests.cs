@@ -15,8 +15,16 @@ public class RuneSwornShopTests
 			wait 1
 			click myHeroList/Grid/cell0
 			wait 1
+			click heroRuneGroup/positiongcell1
 			click RightContent/List/Grid/cell0
 			wait 2
+			show
+			click heroRuneGroup/positiongcell1
+			wait 2
+			show
+			click heroRuneGroup/positiongcell2
+			click RightContent/List/Grid/cell0
+			wait 1
 			show
 			click content/LeftContent/smeltBn
 			wait 1
@@ -36,11 +44,17 @@ public class RuneSwornShopTests
 			");
 
 		// The store's two runes are listed; the grade 1 Rune of Vigour (two held) goes to Cao
-		// Cao's first slot, which names its attribute.
+		// Cao's second slot, which names its attribute; a second click on the slot takes it off,
+		// and the third slot, locked below level 50, refuses it.
 		int at = TestGame.After(output, "clicked UI Root/UICamera/Anchor/RuneUI/content/RightContent/List/Grid/cell0", 0);
-		TestGame.After(output, "heroRuneGroup/positiongcell0/backBg/name: property0 +60", at);
+		TestGame.After(output, "heroRuneGroup/positiongcell1/backBg/name: property0 +60", at);
 		TestGame.After(output, "RightContent/List/Grid/cell0/Icon/Number: 1", at);
 		TestGame.After(output, "RightContent/List/Grid/cell1/Icon/Number: 3", at);
+		at = TestGame.After(output, "clicked UI Root/UICamera/Anchor/RuneUI/content/LeftContent/heroRuneGroup/positiongcell1", at);
+		TestGame.After(output, "heroRuneGroup/positiongcell1/backBg/name: runeSelectTips", at);
+		TestGame.After(output, "RightContent/List/Grid/cell0/Icon/Number: 2", at);
+		at = TestGame.After(output, "clicked UI Root/UICamera/Anchor/RuneUI/content/LeftContent/heroRuneGroup/positiongcell2", at);
+		TestGame.After(output, "descTxt: runeTip4", at);
 		// Three Runes of Might fuse for 1000 gold into a grade 2 Greater Rune of Might.
 		at = TestGame.After(output, "clicked UI Root/UICamera/Anchor/RuneSmelt/content/RightContent/smeltBn", at);
 		TestGame.After(output, "MoneyTxt: 14000", at);

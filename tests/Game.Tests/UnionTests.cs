@@ -19,6 +19,9 @@ public class UnionTests
 			click UnionListPanel/TweenSpt/createBN
 			wait 1
 			type CreateUnionPopup/editSpt/InputItem Oath
+			click CreateUnionPopup/conSpt/okBN
+			wait 0.5
+			show
 			type CreateUnionPopup/editSpt/InputItem2 We ride at dawn
 			click CreateUnionPopup/conSpt/okBN
 			wait 3
@@ -33,7 +36,9 @@ public class UnionTests
 		at = TestGame.After(output, "cell0/nameTxt: Yellow Sky", at);
 		at = TestGame.After(output, "cell1/cancelBN/Label: unionlistapplynot", at);
 		at = TestGame.After(output, "cell1/nameTxt: Peach Garden", at);
-		// Creating costs 10000 of the 15000 gold.
+		// With no notice nothing is sent; with one, creating costs 10000 of the 15000 gold.
+		at = TestGame.After(output, "clicked UI Root/UICamera/Anchor/CreateUnionPopup/conSpt/okBN", at);
+		at = TestGame.After(output, "descTxt: createwrongtip", at);
 		at = TestGame.After(output, "clicked UI Root/UICamera/Anchor/CreateUnionPopup/conSpt/okBN", at);
 		TestGame.After(output, "MoneyTxt: 5000", at);
 
