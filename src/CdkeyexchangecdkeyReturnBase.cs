@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using ProtoBuf;
 
 
@@ -14,4 +15,9 @@ public class CdkeyexchangecdkeyReturnBase : Data
    public int ret;
    [ProtoMember(3)]
    public string retmsg;
+   /// <summary>
+   /// The accepted code's items; lists start empty, so an omitted list reads as empty, not null.
+   /// </summary>
+   [ProtoMember(4)]
+   public List<ItemDataBase> item = new List<ItemDataBase>();
 }

@@ -8,8 +8,9 @@ using System.Collections.Generic;
 /// them), and the chosen one's name, time, text and box: styleBox1 previews the awards of the
 /// activities with a screen of their own and opens it (defeat demon MagicFindUI, draw card
 /// ActivityDrawCardUI, hero reborn HeroRebornPopup); styleBox8 is the hut shop, styleBox10 the
-/// ship exchange, styleBox3 the multi recharge tiers. Choosing a tab marks the activity seen, the
-/// key SetActivityFlag reads for the red dot.
+/// ship exchange, styleBox3 the multi recharge tiers, styleBox7 the CD-key exchange (exchangeBN
+/// sends the code typed in InputItem). Choosing a tab marks the activity seen, the key
+/// SetActivityFlag reads for the red dot.
 /// </summary>
 public class HotActivityUI : BaseHotActivityUI, IModal
 {
@@ -18,6 +19,7 @@ public class HotActivityUI : BaseHotActivityUI, IModal
 	/// <summary>The kinds this screen lays out that have no data class naming their type.</summary>
 	public const int TYPE_MULTI_RECHARGE = 6;
 	public const int TYPE_REBORN = 7;
+	public const int TYPE_CDKEY = 8;
 	/// <summary>Diamonds for one hut prop, as the other activities' props cost (DefeatDemonActivityDataBase.PROP_PRICE).</summary>
 	public const int HUT_PROP_PRICE = 50;
 
@@ -78,7 +80,7 @@ public class HotActivityUI : BaseHotActivityUI, IModal
 		activityName.text = a.name;
 		activityTime.text = TimeUtil.IntToDataTime(a.startTime).ToString("yyyy-MM-dd") + " - " + TimeUtil.IntToDataTime(a.endTime).ToString("yyyy-MM-dd");
 		activityDesc.text = a.desc;
-		int box = a.type == HutActivityDataBase.ACTIVITY_TYPE ? 8 : a.type == ShipActivityDataBase.ACTIVITY_TYPE ? 10 : a.type == TYPE_MULTI_RECHARGE ? 3 : 1;
+		int box = a.type == HutActivityDataBase.ACTIVITY_TYPE ? 8 : a.type == ShipActivityDataBase.ACTIVITY_TYPE ? 10 : a.type == TYPE_MULTI_RECHARGE ? 3 : a.type == TYPE_CDKEY ? 7 : 1;
 		for (int i = 1; i <= 12; i++)
 		{
 			Transform t = ObjectUtil.Find<Transform>("styleBox" + i, content);
@@ -100,7 +102,7 @@ public class HotActivityUI : BaseHotActivityUI, IModal
 		{
 			StartCoroutine(loadShip(a));
 		}
-		else
+		else if (box == 3)
 		{
 			StartCoroutine(loadMulti());
 		}
@@ -284,6 +286,10 @@ public class HotActivityUI : BaseHotActivityUI, IModal
 			{
 				UIManager.Open<VIPPanel>();
 			}
+		}
+		else if (go == exchangeBN.gameObject)
+		{
+			new RpcCdkeyexchangecdkey(inputTxt.text).GetRequest();
 		}
 	}
 

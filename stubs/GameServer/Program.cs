@@ -21,7 +21,8 @@
 // req.user.load timezone), and "$req.<field>" that field of the request's Send message (the body,
 // which the client's EncryptData stand-in leaves as it is). Strings left null are sent as "".
 // A keyed data file {"$by": "<field>", "<value>": <reply>, ...} holds a reply for each value of
-// that request field (e.g. each opponent one may ask for); a value it lacks gets the header only.
+// that request field (e.g. each opponent one may ask for); a value it lacks gets its "*" reply
+// where there is one (e.g. a refusal), the header only otherwise.
 // A player folder, when given, holds the data files of another player (only those that differ);
 // a call's file is looked for there first, then in the folders it sits in (a player folder inside
 // another holds only what differs from that one), then in the data folder.
@@ -181,7 +182,7 @@ public static class GameServer
                 {
                     object request = Request(act, body);
                     string key = Convert.ToString(request.GetType().GetField(by.GetString()).GetValue(request));
-                    text = root.TryGetProperty(key, out root) ? root.GetRawText() : "{}";
+                    text = root.TryGetProperty(key, out root) || doc.RootElement.TryGetProperty("*", out root) ? root.GetRawText() : "{}";
                     kind = "data for " + by.GetString() + " " + key;
                 }
                 if (root.ValueKind == JsonValueKind.Object && root.TryGetProperty("refuse", out JsonElement refuse))

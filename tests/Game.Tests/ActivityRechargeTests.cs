@@ -153,4 +153,38 @@ public class ActivityRechargeTests
 		TestGame.After(output, "okBN/Label: rebornranknot", at);
 		TestGame.After(output, "descTxt: rebornmailtip", at);
 	}
+
+	[Fact]
+	public void AGiftCodeIsRefusedOrGivesItsAwards()
+	{
+		string output = TestGame.RunHost(TestGame.IntoTheCity + @"click MainUI/TopContainer/panelSpt/HotActivity
+			wait 2
+			click grid/activity8509
+			wait 1
+			show
+			type styleBox7/InputItem WRONG1
+			click styleBox7/exchangeBN
+			wait 2
+			show
+			click PopUpUI/okBN2
+			wait 1
+			type styleBox7/InputItem GIFT100
+			click styleBox7/exchangeBN
+			wait 2
+			show
+			quit
+			");
+
+		// A wrong code is refused and adds nothing; the stand-in's code adds 100 diamonds, 5000 gold
+		// and two Rice Wine, which ExchangeAwardUI lists.
+		int diamonds = Number(output, "diamondTxt: ", 0), gold = Number(output, "MoneyTxt: ", 0);
+		int at = TestGame.After(output, "clicked " + Hot + "styleBox7/exchangeBN", 0);
+		Assert.Equal(diamonds, Number(output, "diamondTxt: ", at));
+		at = TestGame.After(output, "descTxt: This gift code is not valid.", at);
+		at = TestGame.After(output, "clicked " + Hot + "styleBox7/exchangeBN", at);
+		Assert.Equal(diamonds + 100, Number(output, "diamondTxt: ", at));
+		Assert.Equal(gold + 5000, Number(output, "MoneyTxt: ", at));
+		at = TestGame.After(output, "screen ExchangeAwardUI", at);
+		TestGame.After(output, "List/Grid/cell2/awardTxt: [FFFFFF]Rice Wine[-]x2", at);
+	}
 }
