@@ -191,7 +191,7 @@ public class HonorMineBossKaelTests
 
 		// Three squads wait to set out; the fallen tower is not on the map.
 		int at = TestGame.After(output, "screen KaelSceneUI", 0);
-		TestGame.After(output, "map/Kael/time:", at);
+		TestGame.After(output, "map/Kael#2/time:", at);
 		Assert.DoesNotContain("map/tower4/", output.Substring(at));
 		at = TestGame.After(output, "screen FightWinResultUI", at);
 		at = TestGame.After(output, "clicked UI Root/UICamera/Anchor/FightWinResultUI/bottomSpt/okBN", at);
