@@ -178,12 +178,13 @@ public static class GameServer
             using (JsonDocument doc = JsonDocument.Parse(text, lenient))
             {
                 JsonElement root = doc.RootElement;
+                object request = null;
                 for (kind = "data"; root.ValueKind == JsonValueKind.Object && root.TryGetProperty("$by", out JsonElement by); )
                 {
-                    object request = Request(act, body);
+                    request ??= Request(act, body);
                     string key = Convert.ToString(request.GetType().GetField(by.GetString()).GetValue(request));
                     JsonElement level = root;
-                    text = root.TryGetProperty(key, out root) || level.TryGetProperty("*", out root) ? root.GetRawText() : "{}";
+                    text = level.TryGetProperty(key, out root) || level.TryGetProperty("*", out root) ? root.GetRawText() : "{}";
                     kind += (kind == "data" ? " for " : ", ") + by.GetString() + " " + key;
                 }
                 if (root.ValueKind == JsonValueKind.Object && root.TryGetProperty("refuse", out JsonElement refuse))
