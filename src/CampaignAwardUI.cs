@@ -12,6 +12,7 @@ public class CampaignAwardUI : BaseCampaignAwardUI, IInitData<CampaignsweepRetur
     List<ItemData> listt;
     List<ItemData> atydrop;
     int n;
+    bool dropShown;
     public void InitData (CampaignsweepReturn data) {
         // Awards kept here are granted only when the window closes, in Terminate.
         this.listt = data.addawards;
@@ -44,6 +45,7 @@ public class CampaignAwardUI : BaseCampaignAwardUI, IInitData<CampaignsweepRetur
         yield return new WaitForEndOfFrame ();
         if (atydrop != null && atydrop.Count > 0) {
             UIManager.Open<PopActivityDropUI> ().SetPopUI (Localization.Get ("magicDropAward"), atydrop, null);
+            dropShown = true;
         }
 
     }
@@ -55,9 +57,9 @@ public class CampaignAwardUI : BaseCampaignAwardUI, IInitData<CampaignsweepRetur
         if (go == closeBtn.gameObject) {
             UIManager.Close(this);           
         }
-            // Skips the drop popup while fewer than 11 rows were reached, or when there are fewer
-            // than 10 event drops.
-            if(n >= 10 || atydrop == null || atydrop.Count < 10) {
+            // Skips the drop popup while fewer than 11 rows were reached, when there are fewer
+            // than 10 event drops, or once it has already been shown.
+            if(dropShown || n >= 10 || atydrop == null || atydrop.Count < 10) {
                 return;
             }
         if (atydrop != null && atydrop.Count > 0) {
