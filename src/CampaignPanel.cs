@@ -114,7 +114,7 @@ public class CampaignPanel : BaseCampaignPanel, IPushPanel
         float rate = max / initHeight;
         float w = Mathf.Max(UIManager.mainwidth, (int)(initWidth * rate));
         list.panel.baseClipRegion = new Vector4(0, 0, w, (int)(UIManager.mainheight * rate));
-        list.Grid.cellHeight = (int)(max * rate);
+        list.Grid.cellHeight = (int)max;
         list.Grid.cellWidth = (int)w;
 
         Transform t = bg1.transform;

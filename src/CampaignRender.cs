@@ -12,6 +12,7 @@ public class CampaignRender : UITemplate
     private ChallengeChapterInfoData profile;
 
     private Vector2 unitPos;
+    private Coroutine itemsRoutine;
     /// <summary>
     /// Stage items are reused across data changes; any extras beyond the new count are destroyed at
     /// the end of initItems.
@@ -48,7 +49,9 @@ public class CampaignRender : UITemplate
         // Every reused item is hidden first, so items from the previous chapter don't show while
         // the new ones are built one per frame.
         starState();
-        StartCoroutine(initItems());
+        if (itemsRoutine != null)
+            StopCoroutine(itemsRoutine);
+        itemsRoutine = StartCoroutine(initItems());
     }
 
     void refreshbg()
@@ -57,7 +60,7 @@ public class CampaignRender : UITemplate
         float rate = max / CampaignPanel.initHeight;
         float w = Mathf.Max(UIManager.mainwidth, (int)(CampaignPanel.initWidth * rate));
         map.width = (int)w;
-        map.height = (int)(max * rate);
+        map.height = (int)max;
         unitPos = getUnitPos();
     }
 
