@@ -70,6 +70,7 @@ public class DelayPlaySound : MonoBehaviour {
 		if(!CheckMusicTypeOpen(2))return ;
 		
 		AudioSource sounditem = setSoundObj(UIManager.Root.transform,false);
+		if(sounditem==null)return ;
 		
 		sounditem.clip=Assets.Load("music/"+uiSfxNames[soundtype],typeof(AudioClip),"music"+uiSfxNames[soundtype]) as AudioClip;
 		
@@ -116,6 +117,7 @@ public class DelayPlaySound : MonoBehaviour {
 		if(!CheckLangReturn(checkLang))return ;
 		
 		AudioSource sounditem = setSoundObj(UIManager.Root.transform,false);
+		if(sounditem==null)return ;
 		
 		sounditem.clip=Assets.Load("Local/voice/"+vName,typeof(AudioClip),"music"+vName) as AudioClip;
 		
