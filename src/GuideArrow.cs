@@ -17,6 +17,8 @@ public class GuideArrow : BaseGuideArrow,INotHideMain
 	
 	private bool _open;
 
+	private GameObject _clone;
+
 	public bool isOpen {
 		get { return _open; }
 		set { 
@@ -66,7 +68,12 @@ public class GuideArrow : BaseGuideArrow,INotHideMain
 	{
 
 		// Works on a copy, so the real control keeps its parent and layer. go must not be null.
+		if (_clone != null) {
+			Destroy (_clone);
+		}
 		ActiveObject = Instantiate (go) as GameObject;
+		_clone = ActiveObject;
+		ActiveObject.transform.parent = transform;
 
 		ActiveObject.transform.localPosition = postionList[0];
 
