@@ -357,7 +357,7 @@ public class GuideDirector : MonoBehaviour {
 			
 			t = mCam.transform.position ;
 			q = mCam.transform.rotation ;
-			iTween.ValueTo(gameObject,iTween.Hash("from",-1f,"to",1f,"time",3f,"onupdate","update751","oncomplete","complete751"));
+			iTween.ValueTo(gameObject,iTween.Hash("from",-1f,"to",1f,"time",3f,"onupdate","update751","oncomplete","complete751","ignoretimescale",true));
 			
 			break;
 		default:
