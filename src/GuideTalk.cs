@@ -14,6 +14,7 @@ public class GuideTalk : BaseGuideTalk,INotHideMain
     public static GuideTalk instance;
 
     bool _open;
+    int openCount;
     public int openType;                                                //0,表示不需要打开其他界面，1.打开主城或其他界面
     public float delayNext;
     public bool isRightAnchor;
@@ -118,7 +119,7 @@ public class GuideTalk : BaseGuideTalk,INotHideMain
         {
             // type 1 places the model on the right side, facing left; type 0 places it on the left
             // side.
-            if (guidedirector.HitDict.ContainsKey(talkData.npc))
+            if (talkData.npc != null && guidedirector.HitDict.ContainsKey(talkData.npc))
             {
                 type = 1;
             }
@@ -259,6 +260,7 @@ public class GuideTalk : BaseGuideTalk,INotHideMain
         // Setting isOpen has side effects: it pauses actors when a fight screen exists, activates
         // this object and sends the disable events to the main and building screens.
         instance.isOpen = true;
+        instance.openCount++;
 
         // Any GuideData passed as gd is not used; the dialog always shows the profile's current
         // guide step.
@@ -278,6 +280,7 @@ public class GuideTalk : BaseGuideTalk,INotHideMain
         // refresh method reads talkData fields without a null check.
         if (instance.talkData == null)
         {
+            instance.isOpen = false;
             UIManager.Close(instance);
             instance = null;
             return;
@@ -314,10 +317,11 @@ public class GuideTalk : BaseGuideTalk,INotHideMain
 
     IEnumerator delayCloseThis(float delayClose)
     {
+        int count = openCount;
         yield return new WaitForSeconds(delayClose);
-        // Runs after the delay only if the dialog is still open; a tap on the mask or the target
-        // sets isOpen to false first, so the guide is never advanced twice.
-        if (!isOpen) yield break;//判断是否是角色主动点击关闭，主动关闭不走协程
+        // Runs after the delay only if the dialog is still open from the same open call; a tap on
+        // the mask or the target sets isOpen to false first, so the guide is never advanced twice.
+        if (!isOpen || count != openCount) yield break;//判断是否是角色主动点击关闭，主动关闭不走协程
         heroRender.data = string.Empty;
         isOpen = false;
         if (GuideDirector.instace != null)
@@ -520,6 +524,7 @@ public class GuideTalk : BaseGuideTalk,INotHideMain
             textContainer.gameObject.SetActive(false);
         }
         talkLabel.text = talkData.talk;
+        talkLabel2.overflowMethod = UILabel.Overflow.ResizeFreely;
         talkLabel2.text = talkData.talk;
         // Text wider than 760 is shrunk into a 760 by 50 box; anything shorter lets the label grow
         // to fit its text.
@@ -540,7 +545,6 @@ public class GuideTalk : BaseGuideTalk,INotHideMain
     /// </summary>
     void refreshName()
     {
-        // A null npc falls to the last branch, where ContainsKey with a null key throws.
         if(talkData.npc == string.Empty)
         {
             nameTxt.text = Localization.Get("guideNpc");
@@ -561,7 +565,7 @@ public class GuideTalk : BaseGuideTalk,INotHideMain
         else
         {
             GuideDirector director = GuideDirector.instace;
-            if (director != null)
+            if (director != null && talkData.npc != null)
             {
                 if (director.HitDict.ContainsKey(talkData.npc))
                 {
