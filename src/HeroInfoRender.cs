@@ -157,10 +157,10 @@ public class HeroInfoRender : UITemplate
 				this.numBar.value = 0.4f;
 				int ownNum = Profile.Instance.GetOwnNum(1, this.profile.soul);
 				HeroStarInfoData heroStar = this.profile.getHeroStar(0);
-				// The label falls back to the bare count when there is no star-0 entry, but the
-				// ratio on the next line still reads heroStar.
+				// The label falls back to the bare count when there is no star-0 entry, and the
+				// bar is then left empty.
 				this.numTxt.text = ((heroStar == null) ? (string.Empty + ownNum) : (ownNum + "/" + heroStar.soulNum));
-				Util.SetSliderBar(this.numBar, (float)ownNum / (float)heroStar.soulNum);
+				Util.SetSliderBar(this.numBar, (heroStar == null) ? 0f : ((float)ownNum / (float)heroStar.soulNum));
 				flag = true;
 				this.redFlag.gameObject.SetActive(this.profile.canExchangeHero());
 				this.canexchangeTxt.gameObject.SetActive(this.redFlag.gameObject.activeSelf);
