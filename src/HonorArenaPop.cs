@@ -196,7 +196,7 @@ public class HonorArenaPopup : BaseHonorArenaPopup, IModal
 		for(int x = 0; x < MAX_TILE_X; x++)
 		{
 			bool startDrop = false;
-			for(int y = MAX_TILE_Y-1; y >= 0; y--)
+			for(int y = MAX_TILE_Y; y >= 1; y--)
 			{
 				HonorArenaRender render = GetRenderByXY(x, y);
 				if(startDrop)

@@ -46,6 +46,9 @@ public class HonorMineBossKaelTests
 			click PopUpUI/okBN
 			wait 2
 			show
+			click boxContainer/HonorArenaReneder#5
+			wait 3
+			show
 			quit
 			");
 		string output = run[0];
@@ -68,6 +71,10 @@ public class HonorMineBossKaelTests
 		at = TestGame.After(output, "clicked UI Root/CameraForward/Anchor/PopUpUI/okBN", at);
 		TestGame.After(output, "diamondTxt: 250", at);
 		TestGame.After(output, "rightBox/TimesSkin/Times: 1", at);
+		// Wen's tile above the won one dropped into the bottom row: it asks for the rival there,
+		// and the stand-in, which keeps no state, answers the one it first held, Lin.
+		at = TestGame.After(output, "clicked UI Root/UICamera/Anchor/HonorArenaPopup/leftbox/boxContainer/HonorArenaReneder#5", at);
+		TestGame.After(output, "nameTxt: Lin  Lv.13", at);
 		Assert.DoesNotContain("Exception", run[1]);
 	}
 
