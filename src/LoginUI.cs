@@ -115,10 +115,12 @@ public class LoginUI : BaseLoginUI
 
         // The default is the last-used server, or else the newest. A passed serverData then
         // overrides either, so url, host, label and Global.SERVERDATA always end on the same
-        // server. This needs serverList to hold the last-used id, or else to be non-empty.
-        if (Profile.Instance.userServer != null && Profile.Instance.userServer.Count > 0) 
+        // server. This needs serverList to be non-empty.
+        ServerListData data = null;
+        if (Profile.Instance.userServer != null && Profile.Instance.userServer.Count > 0)
+            data = Profile.Instance.serverList.Find(t=>t.id==Profile.Instance.userServer[0].serverId);
+        if (data != null) 
         {
-            ServerListData data = Profile.Instance.serverList.FindAll(t=>t.id==Profile.Instance.userServer[0].serverId)[0];
             RpcBase.url = data.serverLogin;
             RpcBase.host = data.serverLogin.Split('/')[2].Split('/')[0];
             serverID.text = data.serverName;

@@ -78,14 +78,15 @@ public class ServerUI : BaseServerUI, IModal
 			}
         }
         grid.repositionNow = true;
-        if (Profile.Instance.userServer != null &&Profile.Instance.userServer.Count > 0 )
+        if (Profile.Instance.userServer != null &&Profile.Instance.userServer.Count > 0 && Profile.Instance.serverList.Exists(t=>t.id==Profile.Instance.userServer[0].serverId))
         {
             IdsData lastServerRecord = Profile.Instance.userServer[0];
             string tempStr = lastServerRecord.getServerData().serverName;
             currentServer.text = lastServerRecord.getServerData().newFlag == 1 ? "[52FD40]" + tempStr + "[-]" : "[FF5454]" + tempStr + "[-]";
             currentFlag.text = lastServerRecord.getServerData().newFlag == 1 ?"[52FD40]"+ Localization.Get("loginServerTips3")+"[-]" : "[FF5454]"+Localization.Get("loginServerTips4")+"[-]";
             // GetServerItemByID falls back to a new ServerListData when the id is missing. So
-            // lastServerData is null only when there is no userServer record.
+            // lastServerData is null only when there is no userServer record or no listed server
+            // has its id.
             lastServerData = GetServerItemByID(lastServerRecord.serverId);
 
 
