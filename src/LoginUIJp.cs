@@ -135,10 +135,10 @@ public class LoginUIJp : BaseLoginUIJp
 		if(serverData==null){
 			if (Profile.Instance.userServer != null && Profile.Instance.userServer.Count > 0) 
 			{
-				serverData = Profile.Instance.serverList.FindAll(t=>t.id==Profile.Instance.userServer[0].serverId)[0];
+				serverData = Profile.Instance.serverList.Find(t=>t.id==Profile.Instance.userServer[0].serverId);
 
 			}
-			else 
+			if (serverData == null) 
 			{
 				System.Collections.Generic.List<ServerListData> serversort = new System.Collections.Generic.List<ServerListData>(Profile.Instance.serverList);
 				serversort.Sort(CompareFunc);
