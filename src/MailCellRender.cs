@@ -76,9 +76,9 @@ public class MailCellRender : UITemplate
 			SendTimeLabel.text = dtStart.Add(toNow).ToString("yyyy-MM-dd HH:mm:ss");
 
 			icon.atlas = Assets.Load("atlas/commonAtlas", typeof(UIAtlas), Global.AssetBundleUI) as UIAtlas;
-			// The icon name follows the inverse of the status: any status other than UnRead picks
-			// "mailUnread".
-			icon.spriteName = userMail.status != DataStatus.UnRead?"mailUnread":"mailRead";
+			// The icon name follows the status: UnRead picks "mailUnread", any other status picks
+			// "mailRead".
+			icon.spriteName = userMail.status == DataStatus.UnRead?"mailUnread":"mailRead";
 		}
 	}
 }
