@@ -39,9 +39,9 @@ public class MailDetailPopup : BaseMailDetailPopup,IModal
 
 	public void Send(int act)
 	{
-		// An unread mail without prepared rewards is shown locally and never sends a request here;
+		// A read mail without prepared rewards is shown locally and never sends a request here;
 		// every other case sends RpcMailread with the given act.
-		if (umd.status == DataStatus.UnRead)
+		if (umd.status != DataStatus.UnRead)
 		{
 			if (rewards == null || rewards.Count <= 0)
 			{
