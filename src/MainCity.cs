@@ -668,18 +668,34 @@ public class MainCity : MonoBehaviour
         }
         else if (go == swornBuild.gameObject)
         {
+            if (checkLockFunc(Global.FUNCTYPE_SWORN))
+            {
+                return;
+            }
             UIManager.Open<SwornUI>();
         }
         else if (go == mineBuild.gameObject)
         {
+            if (checkLockFunc(Global.FUNCTYPE_MINE))
+            {
+                return;
+            }
             StartCoroutine(openMine());
         }
         else if (go == exclusiveBuild.gameObject)
         {
+            if (checkLockFunc(Global.FUNCTYPE_EXCLUSIVE))
+            {
+                return;
+            }
             UIManager.Open<ExclusivePanel>();
         }
         else if (go == honorBuild.gameObject)
         {
+            if (checkLockFunc(Global.FUNCTYPE_HONOR))
+            {
+                return;
+            }
             StartCoroutine(openHonorArena());
         }
         else
