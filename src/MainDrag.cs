@@ -214,7 +214,7 @@ public class MainDrag : MonoBehaviour
         this.deltTime = Time.time - this.deltTime;
         this.deltDistance = this.modelCamera.ScreenToWorldPoint(Input.mousePosition).y - this.deltDistance;
         // Release speed in world units per second, e.g. 3 units in 0.1 s gives 30.
-        this.speed = this.deltDistance / this.deltTime;
+        this.speed = (this.deltTime > 0f) ? (this.deltDistance / this.deltTime) : 0f;
         if (this.speed > this.maxSpeed)
         {
             // A flick beyond maxSpeed jumps straight to the bound on its side, then keeps moving
