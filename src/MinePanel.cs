@@ -315,10 +315,11 @@ public class MinePanel : BaseMineWarPanel, IPushPanel
     {
         yield return base.StartCoroutine(new RpcMinegetmineinfo(mineId).execute());
         // A mine id of 0 after the request closes the map and tells the player; the popup below
-        // still opens afterwards.
+        // is then not opened.
         if (Profile.Instance.mineEnemyData.mine.id == 0)
         {
             closeAll();
+            yield break;
         }
         if (Profile.Instance.mineEnemyData.userInfo.userId == Profile.Instance.user.id)
         {
