@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using SimpleJSON;
+using System.Globalization;
 
 /// <summary>
 /// Writes battle events as comma-terminated JSON object text into dataCache during a live fight.
@@ -216,7 +217,7 @@ public class PlaybackManager : MonoBehaviour
 				}
 			}	
 		} 
-		else if (!isFind)
+		if (!isFind)
 		{
 			foreach (skillsData skill in p.skill4)
 			{
@@ -228,7 +229,7 @@ public class PlaybackManager : MonoBehaviour
 				}
 			}
 		} 
-		else if (!isFind)
+		if (!isFind)
 		{
 			foreach (skillsData skill in p.skill5)
 			{
@@ -240,7 +241,7 @@ public class PlaybackManager : MonoBehaviour
 				}
 			}
 		} 
-		else if (!isFind)
+		if (!isFind)
 		{
 			foreach (skillsData skill in p.skill6)
 			{
@@ -252,17 +253,17 @@ public class PlaybackManager : MonoBehaviour
 				}
 			}
 		}
-		else if (!isFind && p.skill7 != null && id == p.skill7.skillInfo.id)
+		if (!isFind && p.skill7 != null && id == p.skill7.skillInfo.id)
 		{
 			data = p.skill7;
 			isFind = true;
 		}
-		else if (!isFind && p.skill8 != null && id == p.skill8.skillInfo.id)
+		if (!isFind && p.skill8 != null && id == p.skill8.skillInfo.id)
 		{
 			data = p.skill8;
 			isFind = true;
 		}
-		else if (!isFind && p.skill24 != null && id == p.skill24.skillInfo.id)
+		if (!isFind && p.skill24 != null && id == p.skill24.skillInfo.id)
 		{
 			data = p.skill24;
 			isFind = true;
@@ -270,7 +271,7 @@ public class PlaybackManager : MonoBehaviour
 
 		// The follow-up skill is indexed by the matched skill's skillAction.later, so the returned
 		// data is not the skill whose id matched.
-		if (isSecond)
+		if (isSecond && data != null)
 		{
 			data = p.secondSkills[data.skillAction.later];
 		}
@@ -351,7 +352,7 @@ public class PlaybackManager : MonoBehaviour
 	public void AddFightCountRecord(int heroid, int group, int fightCount, float value, string type="null")
 	{
 		string report = "{\"heroId\": " + heroid + ", \"group\": " + group + ", \"fightCount\": " + fightCount + 
-			", \"value\": " + value + ", \"type\": \"" + type + "\"}" + ",";
+			", \"value\": " + value.ToString (CultureInfo.InvariantCulture) + ", \"type\": \"" + type + "\"}" + ",";
 		dataCache.Instance.fightCountRecord += report;
 	}
 
@@ -390,7 +391,7 @@ public class PlaybackManager : MonoBehaviour
 
 	public void AddChangeSpeedTime(float leftTime, int speed)
 	{
-		string report = "{\"changeTime\": " + leftTime + ", \"speed\": " + speed + " },";
+		string report = "{\"changeTime\": " + leftTime.ToString (CultureInfo.InvariantCulture) + ", \"speed\": " + speed + " },";
 		dataCache.Instance.changeSpeedRecord += report;
 	}
 
