@@ -18,13 +18,16 @@ using ProtoBuf;
 
 			if (getInfoData != null)
 			{
-				// The reward list is read from the UI's current rewardID before the null check on
-				// AchieveUI below, so this line needs the screen to be open.
-				List<ItemData> _awards = StaticData.Instance.getChestListAwards(AchieveUI.instance.rewardID);
+				// The reward list is read from the UI's current rewardID, so the chest is granted
+				// only while the screen is open.
+				if (AchieveUI.instance)
+				{
+					List<ItemData> _awards = StaticData.Instance.getChestListAwards(AchieveUI.instance.rewardID);
 
 
-				Award award = new Award(_awards);
-				award.getAward(1, Localization.Get("fininshtip2"));
+					Award award = new Award(_awards);
+					award.getAward(1, Localization.Get("fininshtip2"));
+				}
 				// The local counter is bumped so the screens refreshed next match the server.
 				Profile.Instance.userExtend.achievementReward++;
 				if (AchieveUI.instance)
