@@ -58,7 +58,25 @@ public class RpcBase : EventDispatcher
         {
             yield return new WaitForEndOfFrame();
         }
-        yield return CoroutineUtil.Instance.StartCoroutine(execute());
+        IEnumerator exec = execute();
+        while (true)
+        {
+            object current;
+            try
+            {
+                if (!exec.MoveNext())
+                {
+                    break;
+                }
+                current = exec.Current;
+            }
+            catch (Exception ex)
+            {
+                Debug.LogException(ex);
+                break;
+            }
+            yield return current;
+        }
         rpcList.Remove(this);
     }
 
