@@ -23,8 +23,8 @@ public class RpcCheckincheckin : RpcCheckincheckinBase
 			}
 			Profile.Instance.userCheckin.status ++;
 			// Players at or above the VIP threshold go straight to status 2; a threshold of 0
-			// turns this off. This line needs SigninPanel.Instance to exist.
-			if(Profile.Instance.user.vipLevel >= SigninPanel.Instance.profile.doubleCondition && SigninPanel.Instance.profile.doubleCondition >0 )
+			// turns this off. The threshold is read only when SigninPanel.Instance exists.
+			if(SigninPanel.Instance != null && Profile.Instance.user.vipLevel >= SigninPanel.Instance.profile.doubleCondition && SigninPanel.Instance.profile.doubleCondition >0 )
 			{
 				Profile.Instance.userCheckin.status = 2;
 			}
