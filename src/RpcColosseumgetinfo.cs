@@ -81,14 +81,19 @@ public class RpcGetconstinfo : RpcGetconstinfoBase
 		try
 		{
 			base.resultHandler();
-			// Any failure while the base handler reads the server bytes or while they are written
-			// falls back to the bundled gzip copy of Constinfo, and the base handler then runs on
-			// those bytes. FileMode.Create overwrites an existing Raw/Local/Constinfo.bytes.
-			FileStream fs = new FileStream(Application.dataPath + "/Raw/Local/Constinfo.bytes", FileMode.Create);
-			BinaryWriter write = new BinaryWriter(fs);
-			write.Write(bytes);
-			write.Close(); 
-			fs.Close();
+			// Any failure while the base handler reads the server bytes falls back to the bundled
+			// gzip copy of Constinfo, and the base handler then runs on those bytes. A failure
+			// while they are written is ignored. FileMode.Create overwrites an existing
+			// Raw/Local/Constinfo.bytes.
+			try
+			{
+				FileStream fs = new FileStream(Application.dataPath + "/Raw/Local/Constinfo.bytes", FileMode.Create);
+				BinaryWriter write = new BinaryWriter(fs);
+				write.Write(bytes);
+				write.Close(); 
+				fs.Close();
+			} catch (System.Exception) {
+			}
 		} catch (System.Exception) {
 			bytes = GZIP.Decode((Assets.Load("Local/Constinfo", typeof(TextAsset),"Constinfo") as TextAsset).bytes);
 			base.resultHandler();
