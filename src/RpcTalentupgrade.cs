@@ -19,6 +19,7 @@ public class RpcTalentupgrade : RpcTalentupgradeBase
     public override void resultHandler()
     {
         string[] arr = this.idarr.Split(',');
+        int talentType = 0;
         foreach (string it_id in arr)
         {
             // Throws if any item is not a valid integer.
@@ -27,6 +28,7 @@ public class RpcTalentupgrade : RpcTalentupgradeBase
             if (talent != null)
             {
                 talent.level += 1;
+                talentType = talent.type;
             }
             else
             {
@@ -34,15 +36,14 @@ public class RpcTalentupgrade : RpcTalentupgradeBase
                 newTalent.level = 1;
                 newTalent.talentId = id;
                 newTalent.pageId = this.page;
-                // TalentPopup.instance must exist here, because the selected tab sets the type of
-                // a new talent.
-                newTalent.type = TalentPopup.instance.currentSelectIndex + 1;
+                newTalent.type = StaticData.Instance.talentDictionary[id].type;
+                talentType = newTalent.type;
                 Profile.Instance.userTalent.Add(newTalent);
             }
         }
         UserTalentPageData pageTalent = UserTalentPageData.getUserTalentPage(this.page);
         // The points added equal the number of ids, so repeated ids are counted repeatedly.
-        pageTalent.addPoint(TalentPopup.instance.currentSelectIndex, arr.Length);
+        pageTalent.addPoint(talentType - 1, arr.Length);
         if (TalentPopup.instance) {
             TalentPopup.instance.refresh();
         }
