@@ -2,25 +2,27 @@ using UnityEngine;
 
 public class RpcTavernopen : RpcTavernopenBase
 {
+  private readonly int openType;
+  private readonly int openCost;
+
   public RpcTavernopen(int type, int isPay)
       : base(type, isPay)
   {
+    openType = type;
+    if (MainGame.instance.LanguageType == 2) {
+      openCost = TavernUI2.Instance.currentPrice;
+    } else {
+      openCost = TavernUI.Instance.currentPrice;
+    }
   }
 
   public override void resultHandler()
   {
     Profile.newHandStep = 0;
-      // Type and cost are read before the base handler and popups run, and then drive the refresh,
+      // Type and cost are taken when the request is created, and then drive the refresh,
       // the charge and the counts below.
-      int type;
-      int cost;
-      if (MainGame.instance.LanguageType == 2) {
-        type = TavernUI2.Instance.buyType;
-        cost = TavernUI2.Instance.currentPrice;
-      } else {
-        type = TavernUI.Instance.buyType;
-        cost = TavernUI.Instance.currentPrice;
-      }
+      int type = openType;
+      int cost = openCost;
     base.resultHandler();
     if (MainGame.instance.LanguageType == 2) {
       TavernPopUp2.Instance.rewardsList = Data.CreateList<ItemData>(getInfoData.item);
