@@ -19,7 +19,7 @@ public class RpcUniongetunionlist : RpcUniongetunionlistBase
 	public override void resultHandler()
 	{
 		// A search by id that finds nothing shows a tip; the list is still updated below.
-		if (this.unionId != 0 && this.getInfoData.union.Count <= 0)
+		if (this.unionId != 0 && (this.getInfoData.union == null || this.getInfoData.union.Count <= 0))
 		{
 			UIManager.Open<PopTipUI>().SetPopUI(Localization.Get("unionnulltip"));
 		}
