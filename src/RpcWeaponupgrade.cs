@@ -29,8 +29,11 @@ public class RpcWeaponupgrade : RpcWeaponupgradeBase
 		}
 		// Pieces are deducted from the cost table entry for the weapon's new level.
 		Profile.Instance.addStoreItem(userWeaponData.getInfo().weaponPiece, -StaticData.Instance.ExclusiveLevelDictinary[userWeaponData.level].upgradeNum);
-		ParticlesControl particlesControl = Function.showParticle("UI_cangbaoge_jiesuo", ExclusivePanel.instance.weaponIcon.gameObject, 15, "UI");
-		particlesControl.Play(3f, true);
+		if (ExclusivePanel.instance)
+		{
+			ParticlesControl particlesControl = Function.showParticle("UI_cangbaoge_jiesuo", ExclusivePanel.instance.weaponIcon.gameObject, 15, "UI");
+			particlesControl.Play(3f, true);
+		}
 		// A worn weapon changes its hero's stats, so they are recalculated.
 		if (userWeaponData.heroId != 0)
 		{
