@@ -216,9 +216,12 @@ public class RuneSmeltUI : BaseRuneSmelt,IPushPanel{
 	}
 	
 	/// <summary>
-	/// Resets isSmeltnum only on the items of the last listed grade.
+	/// Resets isSmeltnum on the slotted runes and on the items of the last listed grade.
 	/// </summary>
 	private void clearSmletData(){
+		if(runeData1 != null) runeData1.isSmeltnum = 0;
+		if(runeData2 != null) runeData2.isSmeltnum = 0;
+		if(runeData3 != null) runeData3.isSmeltnum = 0;
 		runeData1 = runeData2 = runeData3 = null;
 		setSmeltBnFlag(true);
 		if(runeitems != null){
