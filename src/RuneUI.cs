@@ -41,9 +41,8 @@ public class RuneUI : BaseRuneUI,IPushPanel {
 		if(Profile.Instance.userRuneList == null){
 			StartCoroutine(Begin());
 		}else{
-			refresh();
+			refreshHero();
 		}
-		refreshHero();
 	}
 	
 	private void setFont(){
@@ -55,7 +54,7 @@ public class RuneUI : BaseRuneUI,IPushPanel {
 	
 	IEnumerator Begin(){
 		yield return StartCoroutine(new RpcRuneinfo().execute());
-		refresh();
+		refreshHero();
 	}
 	
 	public void refresh(){
