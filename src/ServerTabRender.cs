@@ -55,8 +55,8 @@ public class ServerTabRender : UIZoomButton
         if (ServerUI.instance != null)
         {
             // Reads the zone from the cell's name, which ServerUI sets to the zone name. This
-            // holds when go is the "bn" child.
-            ServerUI.instance.refreshList(ServerUI.instance.getServerListByID(go.transform.parent.name));
+            // holds whether go is the cell or its "bn" child.
+            ServerUI.instance.refreshList(ServerUI.instance.getServerListByID(this.gameObject.name));
         }
 
         base.ButtonClickHandler(go);
