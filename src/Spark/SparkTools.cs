@@ -359,9 +359,9 @@ namespace Spark
             // e.g. "1234:Panel/Button/".
             var key = "" + root.GetInstanceID() + ":";
 
-            // Stops before the last segment, so the final node is always looked up again and its
-            // alias renaming still runs.
-            for (; index < maxIndex; index++)
+            // Walks every cached segment, the last included, so a node already renamed by its
+            // alias is taken from the cache instead of being searched by its old name.
+            for (; index <= maxIndex; index++)
             {
                 var curKey = key + paths[index] + "/";
 
