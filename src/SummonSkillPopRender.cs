@@ -74,6 +74,16 @@ public class SummonSkillPopRender : UITemplate
 				choose.gameObject.SetActive(false);
 			}
 		}
+		else
+		{
+			Lock.enabled = true;
+			choose.gameObject.SetActive(false);
+			if (skillvpBNListener != null)
+			{
+				skillvpBNListener.onClick = null;
+				skillvpBNListener = null;
+			}
+		}
 		// Icon and name are set for locked skills too; the id must exist in the skill table or the
 		// lookup throws.
 		SkillInfoData skillInfoData = StaticData.Instance.skillDictionnary[summonerSkillOpenInfoData.id];
