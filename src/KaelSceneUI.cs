@@ -97,14 +97,14 @@ public class KaelSceneUI : BaseKaelSceneUI, IInitData<SummonerriftAwardInfoData>
         float rate = height / 640f;
         int width = Mathf.Max(UIManager.mainwidth, (int)(1136 * rate));
 
-        map.GetComponent<UITexture>().height = (int)(height * rate);
+        map.GetComponent<UITexture>().height = height;
         map.GetComponent<UITexture>().width = width;
 
         mask.width = width;
-        mask.height = (int)(height * rate);
+        mask.height = height;
 
         BoxCollider box = startCDTime.GetComponent<BoxCollider>();
-        box.size = new Vector3(width, height * rate);
+        box.size = new Vector3(width, height);
     }
 
     public void InitData(SummonerriftAwardInfoData data)

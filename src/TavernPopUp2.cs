@@ -51,7 +51,7 @@ public class TavernPopUp2 : BaseTavernPopUp2, IModal
     	float scale = height / INIT_HEIGHT;
     	int width = Mathf.Max(UIManager.mainwidth, (int)(INIT_WIDTH * scale));
     	
-    	bg.height = (int)(height * scale);
+    	bg.height = height;
     	bg.width = width;
     }
 
