@@ -137,8 +137,8 @@ public class TopBar : UITemplate
 
     protected override void ButtonClickHandler(GameObject go)
     {
-        // Assumes both add buttons exist; only the clicks they registered reach this handler.
-        if (go == this.addmoneyBN.gameObject)
+        // Either add button may be missing; only the clicks they registered reach this handler.
+        if (this.addmoneyBN != null && go == this.addmoneyBN.gameObject)
         {
             UIManager.Open<AlchemyPopup>();
         }
