@@ -8,6 +8,8 @@ public class TrainingRender : UITemplate
 	public UIActorLoader heroActor;
 	private UITexture bg1;
 	private UITexture bg2;
+	private Color heroColor;
+	private bool heroTinted;
 	
 	
 	protected override void Initialite()
@@ -65,9 +67,15 @@ public class TrainingRender : UITemplate
 			// posed frame.
 			heroActor.skeAni.LateUpdate();
 			heroActor.skeAni.enabled = false;
-			// sharedMaterial is shared by every renderer using this material, so the grey tint
-			// also reaches other renderers that use it.
-			Material mat = heroActor.model.renderer.sharedMaterial;
+			// The grey tint goes on this renderer's own material instance; the original color is
+			// kept so an open entry can restore it.
+			Renderer heroRenderer = heroActor.model.renderer;
+			if (!heroTinted)
+			{
+				heroColor = heroRenderer.sharedMaterial.GetColor("_Color");
+				heroTinted = true;
+			}
+			Material mat = heroRenderer.material;
 			mat.SetColor("_Color", new Color(0.6f, 0.6f, 0.6f,0.8f));
 			heroActor.skeAni.LateUpdate();
 		}
@@ -75,6 +83,11 @@ public class TrainingRender : UITemplate
 		{
 			enemyName.color = Color.white;
 			campName.color = Color.white;
+			if (heroTinted)
+			{
+				heroActor.model.renderer.material.SetColor("_Color", heroColor);
+				heroTinted = false;
+			}
 		}
 
 	}
