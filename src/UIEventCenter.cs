@@ -130,9 +130,9 @@ public class UIEventCenter
         List<EventHandler> e;
         if (EventM.TryGetValue(name, out e))
         {
-            // A handler that adds or removes a listener for the same name during dispatch changes
-            // the list and makes foreach throw InvalidOperationException.
-            foreach (EventHandler handler in e)
+            // A handler may add or remove a listener for the same name during dispatch; a copy of
+            // the list is enumerated so the loop is not disturbed.
+            foreach (EventHandler handler in e.ToArray())
             {
                 // Listeners run in the order they were added; a name with no listeners is ignored.
                 handler(go);
