@@ -132,7 +132,7 @@ public class UIGroup : MonoBehaviour
             {
                 UIRichText rich = item.GetComponentInChildren<UIRichText>();
                 if (rich != null)
-                    rich.text = data.ToString();
+                    rich.text = data != null ? data.ToString() : string.Empty;
             }
         }
     }
