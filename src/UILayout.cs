@@ -129,14 +129,15 @@ public class UILayout:MonoBehaviour {
                 var posY = y.localPosition;
                 
                 // Vertical layouts compare by y descending so higher children come first.
-                if (changeY && posX.x >= posY.x)
+                if (changeY && posX.y != posY.y)
                     return posY.y.CompareTo(posX.y);
                 else
                     return posX.x.CompareTo(posY.x);
             });
 
-        // rW and rH are reused as running offsets along the run.
-        rW = rH = 0f;
+        // rW is reused as a running offset along the run; rH counts down from the total height so
+        // the first (highest) child is placed at the top.
+        rW = 0f;
         for (int i = 0; i < transforms.Count; i++)
         {
             var it = transforms[i];
@@ -159,8 +160,9 @@ public class UILayout:MonoBehaviour {
 
                 if (changeY)
                 {
+                    rH -= (b.max.y - b.min.y);
                     nY += (rH - b.min.y + startY);
-                    rH += (b.max.y - b.min.y + _gap);
+                    rH -= _gap;
                 }
 
                 it.localPosition = new Vector3(nX, nY, pos.z);
