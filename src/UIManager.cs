@@ -151,6 +151,7 @@ public static class UIManager {
         if (otherui) {
             listeners.onClick -= maskClickHandler;
         } else {
+            listeners.onClick -= maskClickHandler;
             listeners.onClick += maskClickHandler;
         }
     }
@@ -431,7 +432,7 @@ public static class UIManager {
     }
 
     public static void Toggle<T>(bool destroy, bool unloadUnusedAssets) where T : UIBase {
-        if (Exist<T>()) {
+        if (Exist<T>() && Get<T>().gameObject.activeSelf) {
             Close<T>(destroy, unloadUnusedAssets);
         } else {
             Open<T>();
