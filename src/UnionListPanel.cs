@@ -57,8 +57,9 @@ public class UnionListPanel : BaseUnionListPanel, IPushPanel {
 				showList();
 				return;
 			}
-			// int.Parse throws on non-numeric input.
-			int id = int.Parse(inputItem.value);
+			// Non-numeric input leaves id at 0.
+			int id;
+			int.TryParse(inputItem.value, out id);
 			if(id <= 0) {
 				UIManager.Open<PopTipUI>().SetPopUI(Localization.Get("unionnulltip"));
 				inputItem.value = string.Empty;

@@ -16,6 +16,10 @@ public class UnionTests
 			click itemList/Grid/cell0/cancelBN
 			wait 1
 			show
+			type UnionListPanel/TweenSpt/InputItem Oath
+			click UnionListPanel/TweenSpt/searchBN
+			wait 0.5
+			show
 			click UnionListPanel/TweenSpt/createBN
 			wait 1
 			type CreateUnionPopup/editSpt/InputItem Oath
@@ -36,6 +40,9 @@ public class UnionTests
 		at = TestGame.After(output, "cell0/nameTxt: Yellow Sky", at);
 		at = TestGame.After(output, "cell1/cancelBN/Label: unionlistapplynot", at);
 		at = TestGame.After(output, "cell1/nameTxt: Peach Garden", at);
+		// The search takes a union's id: a name finds none.
+		at = TestGame.After(output, "clicked UI Root/UICamera/Anchor/UnionListPanel/TweenSpt/searchBN", at);
+		at = TestGame.After(output, "descTxt: unionnulltip", at);
 		// With no notice nothing is sent; with one, creating costs 10000 of the 15000 gold.
 		at = TestGame.After(output, "clicked UI Root/UICamera/Anchor/CreateUnionPopup/conSpt/okBN", at);
 		at = TestGame.After(output, "descTxt: createwrongtip", at);
