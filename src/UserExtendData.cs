@@ -73,8 +73,8 @@ public class UserExtendData : UserExtendDataBase
 	
 	public void setRemindFlag(int type, int flag = 0)
 	{
-		// A null funRemind throws on Split. A type beyond the list length throws IndexOutOfRange.
-		string[] reminds = funRemind == string.Empty ? new string[] { "0", "0" } : funRemind.Split(',');
+		// A null funRemind reads as an empty list. A type beyond the list length throws IndexOutOfRange.
+		string[] reminds = string.IsNullOrEmpty(funRemind) ? new string[] { "0", "0" } : funRemind.Split(',');
 		reminds[type - 1] = string.Empty + flag;
 		funRemind = string.Join(",", reminds);
 	}
@@ -139,7 +139,7 @@ public class UserExtendData : UserExtendDataBase
 
 	public bool isHavedNewbieId(string NewbieId)
 	{
-		string[] newbieBuilds = newbieBuild.Split(',');
+		string[] newbieBuilds = (newbieBuild ?? string.Empty).Split(',');
 		bool idSure = false;
 		for (int i = 0; i < newbieBuilds.Length; i++)
 		{
@@ -153,7 +153,7 @@ public class UserExtendData : UserExtendDataBase
 	
 	public void SetHavedNewbieId(string NewbieId)
 	{
-		string[] newbieBuilds = newbieBuild.Split(',');
+		string[] newbieBuilds = (newbieBuild ?? string.Empty).Split(',');
 		bool hasId = false;
 		for (int i = 0; i < newbieBuilds.Length; i++)
 		{
