@@ -12,7 +12,7 @@ public class UserMailData : UserMailDataBase
 		string reward_content = this.reward;
         // An empty string gives an empty list. Otherwise it must be a JSON array of objects with
         // itemId, itemType and itemNum.
-        if (reward_content == string.Empty) return reawardlist;
+        if (string.IsNullOrEmpty(reward_content)) return reawardlist;
         var arr = JSON.Parse(reward_content);
         for (var i = 0; i < arr.Count; i++)
         {
