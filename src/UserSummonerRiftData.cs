@@ -115,7 +115,7 @@ public class UserSummonerRiftData : UserSummonerRiftDataBase {
 	/// place rather than replaced.
 	/// </summary>
 	public void InitDieheroes() {//初始化死亡英雄
-		if(dieHeros != string.Empty) {
+		if(!string.IsNullOrEmpty(dieHeros)) {
 			string[] array = dieHeros.Split(',');
 			for(int i = 0; i < array.Length; i++) {
 				if(array[i] != string.Empty) {
@@ -172,7 +172,7 @@ public class UserSummonerRiftData : UserSummonerRiftDataBase {
 	/// length loads nothing.
 	/// </summary>
 	public void InitTowers() {//初始化塔的状态
-		if(towers != string.Empty) {
+		if(!string.IsNullOrEmpty(towers)) {
 			string[] array = towers.Split(',');
 			if(array.Length == 6) {
 				for(int i = 0; i < array.Length; i++) {
