@@ -836,7 +836,7 @@ public class map : MonoBehaviour
         {
             Vector3 size1 = go.GetComponent<BoxCollider>().size;
             // Tries the same column from row 4 down to row 0. It takes the first row with no unit,
-            // or a row where some other unit is beyond the overlap threshold and the spot is not
+            // or a row where every other unit is beyond the overlap threshold and the spot is not
             // go's current position.
             for (int j = hight - 1; j >= 0; j--)
             {
@@ -848,6 +848,8 @@ public class map : MonoBehaviour
                     return newPos;
                 }
 
+                bool hasOther = false;
+                bool rowFree = newPos != go.transform.position;
                 foreach (KeyValuePair<GameObject, int> kvp in dic)
                 {
                     if (kvp.Key == go)
@@ -856,14 +858,19 @@ public class map : MonoBehaviour
                     }
                     if (kvp.Value == j)
                     {
+                        hasOther = true;
                         Vector3 size2 = kvp.Key.GetComponent<BoxCollider>().size;
                         float dis = Mathf.Abs(newPos.x - kvp.Key.transform.position.x);
 
-                        if ((size1.x / 2 + size2.x / 2) * 0.6f < dis && newPos != go.transform.position)
+                        if (!((size1.x / 2 + size2.x / 2) * 0.6f < dis))
                         {
-                            return newPos;
+                            rowFree = false;
                         }
                     }
+                }
+                if (hasOther && rowFree)
+                {
+                    return newPos;
                 }
 
             }
