@@ -48,6 +48,11 @@ public partial class player : unit
                     // as they are reached. The same check appears in the cases for types 2 to 5.
                     if (buff10)
                     {
+                        if (a.Value.nowTime != 0)
+                        {
+                            buffDelEffect(a.Value);
+                            buff1 = false;
+                        }
                         buffs.Remove(a.Key);
                         return;
                     }
@@ -219,6 +224,11 @@ public partial class player : unit
 				case 5:
 					if (buff10)
 					{
+						if (a.Value.nowTime != 0)
+						{
+							buffDelEffect(a.Value);
+							buff5 = false;
+						}
 						buffs.Remove(a.Key);
 						return;
 					}
@@ -524,7 +534,7 @@ public partial class player : unit
                     if (tm >= a.Value.endTime)
                     {
                         buffDelEffect(a.Value);
-                        buff20 = a.Value;
+                        buff20 = null;
                         buffs.Remove(a.Key);
                         return;
                     }
