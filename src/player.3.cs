@@ -94,10 +94,10 @@ public partial class player : unit
             else if (item.type == (int)TypeSkillAction.FORKFX)
             {
                 //群体技能终点目标清理
-                if (item.skill.skillInfo.rangeType == 1 && item.skill.to != null)
+                if (item.skill.skillInfo.rangeType == 1 && item.skill.to != null && !item.skill.toList.Contains(item.skill.to))
                 {
-                    // For single-range skills the main target is added to toList. If it is already
-                    // in the list, it gets a second effect.
+                    // For single-range skills the main target is added to toList unless it is
+                    // already in the list.
                     item.skill.toList.Add(item.skill.to);
                 }
                 //烈空产生血池特效
@@ -233,7 +233,7 @@ public partial class player : unit
 
 
                             //根据目标角度转向
-                            float angle = Vector3.Angle(skillTo.transform.position, to.transform.position);
+                            float angle = -Mathf.Atan2(bezierStart.z, bezierStart.x) * Mathf.Rad2Deg;
                             sf.transform.rotation = Quaternion.Euler(new Vector3(0, angle, 0));
 
                             sf.delayDel = 0.5f;
@@ -1231,14 +1231,14 @@ public partial class player : unit
                     Vector3 newRotation = new Vector3(0, 0, 0);
 
                     newTarget.y = newTarget.y + item.pos.y;
-                    // The range is added first and then, for direction -1, subtracted again. A
-                    // left-facing caster's target therefore ends up at the caster's own x.
+                    // The range is added first and then, for direction -1, the target is placed
+                    // range units to the left of the caster instead.
                     newTarget.x = newTarget.x + Mathf.Abs(item.skill.skillAction.end - item.skill.skillAction.begin) * m.tileW;
                     if (direction == -1)
                     {
                         newPos.x = -newPos.x;
                         newRotation.y = 180;
-                        newTarget.x = newTarget.x - Mathf.Abs(item.skill.skillAction.end - item.skill.skillAction.begin) * m.tileW;
+                        newTarget.x = transform.position.x - Mathf.Abs(item.skill.skillAction.end - item.skill.skillAction.begin) * m.tileW;
                     }
 
                     //创建技能动作对象
@@ -1598,9 +1598,7 @@ public partial class player : unit
             //预留受击hit变白更换
             else if (item.type == (int)TypeSkillAction.ON_HIT)
             {
-                // sharedMaterial is the shared asset, so clearing _Color changes every renderer
-                // using this material, not just this unit.
-                Material tMaterial = renderer.sharedMaterial;
+                Material tMaterial = renderer.material;
                 if (tMaterial.HasProperty("_Color"))
                 {
                     tMaterial.SetColor("_Color",new Color(0,0,0,0));
