@@ -207,7 +207,7 @@ public partial class player : unit
 				return rValue;
 			}
 			}
-			UnityEngine.Material mat = base.renderer.sharedMaterial;
+			UnityEngine.Material mat = base.renderer.material;
 			if (mat.HasProperty("_Color"))
 			{
 				// The red flash is skipped when the colour is fully transparent black.
