@@ -968,7 +968,7 @@ public partial class player : unit
                     deleydie += t;
                     if (deleydie > 1)
                     {
-                        Material m = renderer.sharedMaterial;
+                        Material m = renderer.material;
                         if (!m.HasProperty("_Color"))
                         {
                             return;
