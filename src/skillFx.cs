@@ -879,6 +879,7 @@ public class skillFx : MonoBehaviour {
 			if(s>0){
 				pla.buff47.count-=dmg;
 				pla.onLife(dmg,null,false,skillNow.skillInfo.passiveMp,3);
+				dmg=0;
 
 			}else{
 				dmg=Mathf.Abs(s)+(pla.buff47.var3+pla.buff47.var4*pla.buff47.skillLevel)*pla.buff47.var2;
