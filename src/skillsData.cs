@@ -139,7 +139,7 @@ public class skillsData
 			skillsEvent.duplicatCollideRes = (string)jsonnode["event"][i]["duplicatCollideRes"];
 			skillsEvent.isHit = jsonnode["event"][i]["isHit"].AsBool;
 			skillsEvent.isHitRes = (string)jsonnode["event"][i]["isHitRes"];
-			skillsEvent.Bezier = new Vector2(jsonnode["event"][i]["Bezier"][0].AsFloat, jsonnode["event"][i]["Bezier"][0].AsFloat);
+			skillsEvent.Bezier = new Vector2(jsonnode["event"][i]["Bezier"][0].AsFloat, jsonnode["event"][i]["Bezier"][1].AsFloat);
 			skillsEvent.isAmplify = jsonnode["event"][i]["isAmplify"].AsInt;
 			skillsEvent.autoDel = jsonnode["event"][i]["autoDel"].AsFloat;
 			skillsEvent.isHit = jsonnode["event"][i]["isHit"].AsBool;
