@@ -1,6 +1,6 @@
 /// <summary>
-/// The player status values that player.7.cs names; each is the number player.6.cs's Update
-/// branches on for that state.
+/// The player status values that player.MovesAndCoefficients.cs names; each is the number
+/// player.SkillsAndUpdate.cs's Update branches on for that state.
 /// </summary>
 public enum action
 {
