@@ -129,8 +129,8 @@ public class dataCache
 			this.createMask();
 		}
 		float num = Screen.width / this.MaskLayer.sprite.texture.width;
-		float num2 = Screen.height / this.MaskLayer.sprite.texture.height;
-		this.MaskLayer.transform.localScale = new Vector3(num, num2, 1f) * cam.orthographicSize;
+		float scaleY = Screen.height / this.MaskLayer.sprite.texture.height;
+		this.MaskLayer.transform.localScale = new Vector3(num, scaleY, 1f) * cam.orthographicSize;
 		this.MaskLayer.gameObject.SetActive(true);
 	}
 
@@ -288,30 +288,30 @@ public class dataCache
 		}
 		else if (msg.mChannel == 7)
 		{
-			string[] array2 = msg.mContent.Split(new char[]
+			string[] rechargeParts = msg.mContent.Split(new char[]
 			{
 				'_'
 			});
-			int num2 = 0;
-			int num3 = 0;
-			if (int.TryParse(array2[0], out num3))
+			int rechargeAmount = 0;
+			int parsedAmount = 0;
+			if (int.TryParse(rechargeParts[0], out parsedAmount))
 			{
-				num2 = num3;
+				rechargeAmount = parsedAmount;
 			}
-			int num4 = 0;
-			if (array2.Length > 1 && int.TryParse(array2[1], out num4))
+			int diamond = 0;
+			if (rechargeParts.Length > 1 && int.TryParse(rechargeParts[1], out diamond))
 			{
-				Profile.Instance.user.diamond = num4;
+				Profile.Instance.user.diamond = diamond;
 			}
-			int num5 = 0;
-			if (array2.Length > 2 && int.TryParse(array2[2], out num5))
+			int vipExp = 0;
+			if (rechargeParts.Length > 2 && int.TryParse(rechargeParts[2], out vipExp))
 			{
-				Profile.Instance.user.vipExp = num5;
+				Profile.Instance.user.vipExp = vipExp;
 			}
-			int num6 = 0;
-			if (array2.Length > 3 && int.TryParse(array2[3], out num6))
+			int vipLevel = 0;
+			if (rechargeParts.Length > 3 && int.TryParse(rechargeParts[3], out vipLevel))
 			{
-				Profile.Instance.user.vipLevel = num6;
+				Profile.Instance.user.vipLevel = vipLevel;
 			}
 			Profile.Instance.user.RefreshUserInfo();
 			RechargeActivityData rechargeActivityData = null;
@@ -325,22 +325,22 @@ public class dataCache
 					RechargeActivityData current = enumerator.Current;
 					if (current.type == 3)
 					{
-						current.totalNum += num2;
+						current.totalNum += rechargeAmount;
 						rechargeActivityData = current;
 					}
 					if (current.type == 5)
 					{
-						current.totalNum += num2;
+						current.totalNum += rechargeAmount;
 						rechargeActivityData2 = current;
 					}
 					if (current.type == 8)
 					{
-						current.totalNum += num2;
+						current.totalNum += rechargeAmount;
 						rechargeActivityData3 = current;
 					}
 					if (current.type == 9)
 					{
-						current.totalNum += num2;
+						current.totalNum += rechargeAmount;
 						rechargeActivityData4 = current;
 					}
 				}
@@ -350,7 +350,7 @@ public class dataCache
 				rechargeActivityData = new RechargeActivityData();
 				rechargeActivityData.type = 3;
 				rechargeActivityData.rewardId = string.Empty;
-				rechargeActivityData.totalNum = num2;
+				rechargeActivityData.totalNum = rechargeAmount;
 				Profile.Instance.rechargeActivity.Add(rechargeActivityData);
 			}
 			if (rechargeActivityData2 == null)
@@ -358,7 +358,7 @@ public class dataCache
 				rechargeActivityData2 = new RechargeActivityData();
 				rechargeActivityData2.type = 5;
 				rechargeActivityData2.rewardId = string.Empty;
-				rechargeActivityData2.totalNum = num2;
+				rechargeActivityData2.totalNum = rechargeAmount;
 				Profile.Instance.rechargeActivity.Add(rechargeActivityData2);
 			}
 			if (rechargeActivityData3 == null)
@@ -366,7 +366,7 @@ public class dataCache
 				rechargeActivityData3 = new RechargeActivityData();
 				rechargeActivityData3.type = 8;
 				rechargeActivityData3.rewardId = string.Empty;
-				rechargeActivityData3.totalNum = num2;
+				rechargeActivityData3.totalNum = rechargeAmount;
 				Profile.Instance.rechargeActivity.Add(rechargeActivityData3);
 			}
 			if (rechargeActivityData4 == null)
@@ -374,14 +374,14 @@ public class dataCache
 				rechargeActivityData4 = new RechargeActivityData();
 				rechargeActivityData4.type = 9;
 				rechargeActivityData4.rewardId = string.Empty;
-				rechargeActivityData4.totalNum = num2;
+				rechargeActivityData4.totalNum = rechargeAmount;
 				Profile.Instance.rechargeActivity.Add(rechargeActivityData4);
 			}
 			if (MainGame.instance.rechargeEntrance == 1)
 			{
 				if (MainGame.instance.LanguageType == 3)
 				{
-					Profile.Instance.user.mCardRechargeAmount += num2;
+					Profile.Instance.user.mCardRechargeAmount += rechargeAmount;
 					if (Profile.Instance.user.mCardRechargeAmount >= 300)
 					{
 						Profile.Instance.userExtend.monthCardTimes += 30;
@@ -419,23 +419,23 @@ public class dataCache
 		}
 		else if (msg.mChannel == 9 && Profile.Instance.mineSites.Count > 0)
 		{
-			string[] array3 = msg.mContent.Split(new char[]
+			string[] mineParts = msg.mContent.Split(new char[]
 			{
 				'_'
 			});
 			int mineId;
-			if (array3.Length < 4 || !int.TryParse(array3[0], out mineId))
+			if (mineParts.Length < 4 || !int.TryParse(mineParts[0], out mineId))
 			{
 				return;
 			}
 			MineData mineById = Profile.Instance.getMineById(mineId);
 			int mineUserId;
 			int startTime;
-			if (mineById != null && int.TryParse(array3[1], out mineUserId) && int.TryParse(array3[2], out startTime))
+			if (mineById != null && int.TryParse(mineParts[1], out mineUserId) && int.TryParse(mineParts[2], out startTime))
 			{
 				mineById.mineUserId = mineUserId;
 				mineById.startTime = startTime;
-				mineById.hero = array3[3].Replace("-", ",");
+				mineById.hero = mineParts[3].Replace("-", ",");
 				if (MinePanel.instance != null)
 				{
 					MinePanel.instance.refresh();
@@ -509,21 +509,21 @@ public class dataCache
 		}
 		if (i == this.playbackstructs.Count)
 		{
-			PlaybackStruct playbackStruct2 = new PlaybackStruct();
-			playbackStruct2.heroid = heroid;
-			playbackStruct2.group = group;
+			PlaybackStruct newPlaybackStruct = new PlaybackStruct();
+			newPlaybackStruct.heroid = heroid;
+			newPlaybackStruct.group = group;
 			if (!isBuff)
 			{
-				playbackStruct2.fightCount = 0;
-				playbackStruct2.buffCount = 999;
+				newPlaybackStruct.fightCount = 0;
+				newPlaybackStruct.buffCount = 999;
 			}
 			else
 			{
-				playbackStruct2.fightCount = -1;
-				playbackStruct2.buffCount = 1000;
+				newPlaybackStruct.fightCount = -1;
+				newPlaybackStruct.buffCount = 1000;
 			}
-			this.playbackstructs.Add(playbackStruct2);
-			return (!isBuff) ? playbackStruct2.fightCount : playbackStruct2.buffCount;
+			this.playbackstructs.Add(newPlaybackStruct);
+			return (!isBuff) ? newPlaybackStruct.fightCount : newPlaybackStruct.buffCount;
 		}
 		return 0;
 	}
@@ -727,8 +727,8 @@ public class dataCache
 			component.init();
 			component.enabled = false;
 		}
-		ParticleSystem[] componentsInChildren2 = go.GetComponentsInChildren<ParticleSystem>();
-		foreach (ParticleSystem particleSystem in componentsInChildren2)
+		ParticleSystem[] particleSystems = go.GetComponentsInChildren<ParticleSystem>();
+		foreach (ParticleSystem particleSystem in particleSystems)
 		{
 			particleSystem.Simulate(0f);
 			particleSystem.Stop();
