@@ -11,7 +11,7 @@ public class PlaybackManager : MonoBehaviour
 {
 	public static PlaybackManager instance;
 	public bool isComplete = false;
-	JSONArray array1, array2, array3, fightCountArray;
+	JSONArray fightReportArray, skillActionReportArray, hitReportArray, fightCountArray;
 	JSONArray speedTimeArray;
 	int timePoint = 0;
 	float changeTime;
@@ -33,14 +33,14 @@ public class PlaybackManager : MonoBehaviour
 		// first entry and stops at the first later entry, so only entries equal to the current
 		// frame fire.
 		if (dataCache.Instance.isPlaybackReport1 && dataCache.Instance.initComplete) {
-			foreach (JSONNode array4 in array1) {
+			foreach (JSONNode record in fightReportArray) {
 				if (fightUI.instance == null) return;
-				timePoint = array4 ["TimePoint"].AsInt;
+				timePoint = record ["TimePoint"].AsInt;
 				if (timePoint > fightUI.instance.fightFrameCount) {
 					break;
 				} else if (timePoint == fightUI.instance.fightFrameCount) {
-					int group = array4 ["group"].AsInt;
-					player play = GetPlayer (array4 ["from"].AsInt, group);
+					int group = record ["group"].AsInt;
+					player play = GetPlayer (record ["from"].AsInt, group);
 
 					// Looks up the map on the "terrain" object the first time a fighter is
 					// replayed without one.
@@ -51,38 +51,38 @@ public class PlaybackManager : MonoBehaviour
 
 					ArrayList list = group != 0 ? play.m.attackList : play.m.hitList;
 
-					bool isSecond = array4 ["isSecond"].AsBool;
+					bool isSecond = record ["isSecond"].AsBool;
 
-					play.playSkill (GetSkillsData (array4 ["playskillId"].AsInt, play, isSecond), list, isSecond, 
-						array4 ["isDie"].AsBool, array4 ["isLoop"].AsBool, 1);
+					play.playSkill (GetSkillsData (record ["playskillId"].AsInt, play, isSecond), list, isSecond, 
+						record ["isDie"].AsBool, record ["isLoop"].AsBool, 1);
 
-					print (array4.ToString () + " " + fightUI.instance.fightFrameCount);
+					print (record.ToString () + " " + fightUI.instance.fightFrameCount);
 				}
 			}
 
-			foreach (JSONNode array4 in array2) {
+			foreach (JSONNode record in skillActionReportArray) {
 				if (fightUI.instance == null) return;
-				timePoint = array4 ["TimePoint"].AsInt;
+				timePoint = record ["TimePoint"].AsInt;
 				if (timePoint > fightUI.instance.fightFrameCount) {
 					break;
 				} else if (timePoint == fightUI.instance.fightFrameCount) {
-					int group = array4 ["group"].AsInt;
-					player play = GetPlayer (array4 ["from"].AsInt, group);
+					int group = record ["group"].AsInt;
+					player play = GetPlayer (record ["from"].AsInt, group);
 
 					// The recorded event id is applied to whatever animation is currently playing
 					// on track 0.
-					play.OnAnimationByTime (play.skeAni.state.GetCurrent (0), array4 ["skillEventId"].AsInt);
+					play.OnAnimationByTime (play.skeAni.state.GetCurrent (0), record ["skillEventId"].AsInt);
 				}
 			}
 
-			foreach (JSONNode array4 in array3) {
+			foreach (JSONNode record in hitReportArray) {
 				if (fightUI.instance == null) return;
-				timePoint = array4 ["TimePoint"].AsInt;
+				timePoint = record ["TimePoint"].AsInt;
 				if (timePoint > fightUI.instance.fightFrameCount) {
 						break;
 				} else if (timePoint == fightUI.instance.fightFrameCount) {
-					int group = array4 ["group"].AsInt;
-					skillFx hit = GetSkillFx (array4 ["Id"].AsInt);
+					int group = record ["group"].AsInt;
+					skillFx hit = GetSkillFx (record ["Id"].AsInt);
 					if (hit != null) {
 						hit.onCollider ();
 					}
@@ -96,19 +96,19 @@ public class PlaybackManager : MonoBehaviour
 			// fires within 0.2 s after its recorded time is passed. For example, recorded 45.3 and
 			// current 45.2 gives 0.1. It is skipped when that speed is already set, so later
 			// frames in the window do not reapply it.
-			foreach (JSONNode array4 in speedTimeArray)
+			foreach (JSONNode record in speedTimeArray)
 			{
 				if (fightUI.instance == null) { continue; }
-				changeTime = array4 ["changeTime"].AsFloat;
+				changeTime = record ["changeTime"].AsFloat;
 				if (fightUI.instance.leftTime > changeTime)
 				{
 					break;
 				}
 				else if (fightUI.instance.leftTime <= changeTime 
 					&& (changeTime - fightUI.instance.leftTime < 0.2f) 
-					&& array4 ["speed"].AsInt != GetCurSpeed())
+					&& record ["speed"].AsInt != GetCurSpeed())
 				{
-					fightUI.instance.SetSpeed( array4 ["speed"].AsInt );
+					fightUI.instance.SetSpeed( record ["speed"].AsInt );
 				}
 			}
 		}
