@@ -209,12 +209,12 @@ public class EnchantUI : BaseEnchantUI, IPushPanel
             return item.isEnchantItem();
         }));
         list.Sort(new Comparison<UserStoreData>(CompareFunc));
-        List<UserStoreData> list2 = Profile.Instance.userStore.FindAll(delegate(UserStoreData item)
+        List<UserStoreData> equipItems = Profile.Instance.userStore.FindAll(delegate(UserStoreData item)
         {
             return item.GetSubType() == 1 || item.GetSubType() == 2 || item.GetSubType() == 6 || item.GetSubType() == 7;
         });
-        list2.Sort(new Comparison<UserStoreData>(CompareFunc));
-        list.AddRange(list2);
+        equipItems.Sort(new Comparison<UserStoreData>(CompareFunc));
+        list.AddRange(equipItems);
         this.list.setData(list, true);
     }
 
@@ -294,7 +294,7 @@ public class EnchantUI : BaseEnchantUI, IPushPanel
             {
                 num = 1;
             }
-            int num2 = 0;
+            int emptySlotCount = 0;
             foreach (EquipPositonData current in info)
             {
                 // Slots of quality 0 are ignored; an empty slot of higher quality counts toward
@@ -304,7 +304,7 @@ public class EnchantUI : BaseEnchantUI, IPushPanel
                     UserEquipData userEquip = current.getUserEquip();
                     if (userEquip == null)
                     {
-                        num2++;
+                        emptySlotCount++;
                     }
                     else
                     {
@@ -318,7 +318,7 @@ public class EnchantUI : BaseEnchantUI, IPushPanel
                 }
             }
             // Also true when the list is empty, giving the same result as the check above.
-            if (num2 == info.Count)
+            if (emptySlotCount == info.Count)
             {
                 num = 1;
             }
@@ -475,36 +475,36 @@ public class EnchantUI : BaseEnchantUI, IPushPanel
     private void UpdateSlider(float f)
     {
         int num = (int)f;
-        int num2 = 0;
-        int num3 = 0;
-        num2 = this.GetEnchantLevel(num);
+        int currentLevel = 0;
+        int nextLevel = 0;
+        currentLevel = this.GetEnchantLevel(num);
         // The next level equals the current level only at the last tier, which is what isFull
         // means.
-        num3 = (num2 != this.enchantInfoList[this.enchantInfoList.Count - 1].level) ? (num2 + 1) : num2;
-        this.levelNow.text = ((num2 >= 1) ? string.Format(Localization.Get("enchatLevel"), num2) : string.Empty);
-        this.levelNext.text = string.Format(Localization.Get("enchatLevel"), num3);
-        this.isFull = (num2 == num3);
+        nextLevel = (currentLevel != this.enchantInfoList[this.enchantInfoList.Count - 1].level) ? (currentLevel + 1) : currentLevel;
+        this.levelNow.text = ((currentLevel >= 1) ? string.Format(Localization.Get("enchatLevel"), currentLevel) : string.Empty);
+        this.levelNext.text = string.Format(Localization.Get("enchatLevel"), nextLevel);
+        this.isFull = (currentLevel == nextLevel);
         if (this.isFull)
         {
             // At the last tier the bar is forced to full and shows value/value.
-            Util.SetSliderBar(this.sliderEnchant, (float)this.enchantInfoList[num3 - 1].value / (float)this.enchantInfoList[num3 - 1].value);
+            Util.SetSliderBar(this.sliderEnchant, (float)this.enchantInfoList[nextLevel - 1].value / (float)this.enchantInfoList[nextLevel - 1].value);
             this.sliderEnchant.value = 1f;
             this.labelState.text = string.Concat(new object[]
             {
-                this.enchantInfoList[num3 - 1].value,
+                this.enchantInfoList[nextLevel - 1].value,
                 "/",
-                this.enchantInfoList[num3 - 1].value
+                this.enchantInfoList[nextLevel - 1].value
             });
             return;
         }
         // hiddenEnchantValue holds the thresholds already passed in this projection, so the bar
         // shows only the progress within the current level.
-        Util.SetSliderBar(this.sliderEnchant, (float)(num - this.hiddenEnchantValue) / (float)this.enchantInfoList[num3 - 1].value);
+        Util.SetSliderBar(this.sliderEnchant, (float)(num - this.hiddenEnchantValue) / (float)this.enchantInfoList[nextLevel - 1].value);
         this.labelState.text = string.Concat(new object[]
         {
             num - this.hiddenEnchantValue,
             "/",
-            this.enchantInfoList[num3 - 1].value
+            this.enchantInfoList[nextLevel - 1].value
         });
     }
 
