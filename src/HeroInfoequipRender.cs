@@ -69,13 +69,13 @@ public class HeroInfoequipRender : UITemplate
 		}
 		if (pro is EquipPositonData)
 		{
-			// flag2 marks the compact variant without nullTxt; there the icon of an unequipped
+			// isCompact marks the compact variant without nullTxt; there the icon of an unequipped
 			// slot stays hidden.
-			bool flag2 = this.nullTxt == null;
+			bool isCompact = this.nullTxt == null;
 			this.info = (pro as EquipPositonData);
 			EquipInfoData equipinfo = this.info.equipinfo;
 			this.equipIcon.SetIcon(equipinfo);
-			bool flag3 = true;
+			bool showGray = true;
 			if (HeroInfoDescPopup.seeHeroMode)
 			{
 				if (this.nullTxt)
@@ -83,7 +83,7 @@ public class HeroInfoequipRender : UITemplate
 					this.nullTxt.gameObject.SetActive(false);
 				}
 				this.equipIcon.gameObject.SetActive(true);
-				flag3 = true;
+				showGray = true;
 			}
 			else
 			{
@@ -96,7 +96,7 @@ public class HeroInfoequipRender : UITemplate
 						this.itemstar.Set(userEquip.level, userEquip.level);
 						this.itemstar.gameObject.SetActive(true);
 					}
-					flag3 = false;
+					showGray = false;
 					if (this.nullTxt)
 					{
 						this.nullTxt.gameObject.SetActive(false);
@@ -112,41 +112,41 @@ public class HeroInfoequipRender : UITemplate
 						}
 						return;
 					}
-					this.equipIcon.gameObject.SetActive(!flag2);
-					flag3 = true;
-					bool flag4 = this.info.equipinfo.checkCanSyn(1);
-					bool flag5 = this.info.hero.level >= equipinfo.level;
-					bool flag6 = Profile.Instance.getStoreDataById(this.info.equipinfo.id) != null;
+					this.equipIcon.gameObject.SetActive(!isCompact);
+					showGray = true;
+					bool canSynthesize = this.info.equipinfo.checkCanSyn(1);
+					bool levelEnough = this.info.hero.level >= equipinfo.level;
+					bool inStorage = Profile.Instance.getStoreDataById(this.info.equipinfo.id) != null;
 					// For an item in storage, green means the hero's level is high enough to wear
 					// it and yellow means it is not. For an item not in storage, green means it
 					// can be synthesised.
-					if (flag6)
+					if (inStorage)
 					{
-						this.greenAdd.gameObject.SetActive(flag5);
+						this.greenAdd.gameObject.SetActive(levelEnough);
 						this.yellowAdd.gameObject.SetActive(!this.greenAdd.gameObject.activeSelf);
 					}
 					else
 					{
-						this.greenAdd.gameObject.SetActive(flag4);
+						this.greenAdd.gameObject.SetActive(canSynthesize);
 						this.yellowAdd.gameObject.SetActive(false);
 					}
 					if (this.nullTxt)
 					{
-						if (flag6)
+						if (inStorage)
 						{
-							this.nullTxt.text = Localization.Get(flag5 ? "heroequipnull" : "heroequipnull4");
+							this.nullTxt.text = Localization.Get(levelEnough ? "heroequipnull" : "heroequipnull4");
 						}
 						else
 						{
-							this.nullTxt.text = Localization.Get(flag4 ? "heroequipnull3" : "heroequipnull2");
+							this.nullTxt.text = Localization.Get(canSynthesize ? "heroequipnull3" : "heroequipnull2");
 						}
 						this.nullTxt.gameObject.SetActive(true);
 					}
 				}
 			}
-			if (this.grayshow != flag3)
+			if (this.grayshow != showGray)
 			{
-				this.grayshow = flag3;
+				this.grayshow = showGray;
 				Function.SetGray(this.equipIcon.gameObject, this.grayshow);
 			}
 		}
