@@ -39,43 +39,43 @@ public class HeroRebornPopup : BaseHeroRebornPop, IModal
 			if (this.pro.level > 1)
 			{
 				this.awardSpt.gameObject.SetActive(true);
-				int num2 = 0;
-				int num3 = 0;
+				int skillLevelSum = 0;
+				int goldRefund = 0;
 				int[] skillsLevel = this.pro.getSkillsLevel();
 				int[] array = skillsLevel;
 				for (int i = 0; i < array.Length; i++)
 				{
-					int num4 = array[i];
-					num2 += num4;
+					int level = array[i];
+					skillLevelSum += level;
 				}
 				List<SkillInfoData> skills = this.pro.getSkills();
 				for (int j = 0; j < skills.Count; j++)
 				{
 					SkillInfoData skillInfoData = skills[j];
-					int num5 = skillsLevel[j];
+					int skillLevel = skillsLevel[j];
 					// Skill level k costs getSkillLvCost(k) to raise, so a skill at level 4
 					// refunds the costs of levels 1, 2 and 3.
-					for (int k = 1; k < num5; k++)
+					for (int k = 1; k < skillLevel; k++)
 					{
-						num3 += skillInfoData.getSkillLvCost(k);
+						goldRefund += skillInfoData.getSkillLvCost(k);
 					}
 				}
-				int num6 = this.pro.exp;
+				int expRefund = this.pro.exp;
 				// Exp refunded is the current exp plus the heroExp of every level below the
 				// current one. Level 1 keeps nothing, which is why the button is disabled at level
 				// 1.
 				for (int l = 1; l < this.pro.level; l++)
 				{
 					CorpLevelInfoData corpLevelInfoData = StaticData.Instance.corplevelDictionnary[l];
-					num6 += corpLevelInfoData.heroExp;
+					expRefund += corpLevelInfoData.heroExp;
 				}
 				this.okBN.graydisabled = false;
 				this.okBN.text = Localization.Get("rebornokbn");
-				this.expTxt.text = string.Empty + num6;
-				this.goldTxt.text = string.Empty + num3;
+				this.expTxt.text = string.Empty + expRefund;
+				this.goldTxt.text = string.Empty + goldRefund;
 				// Each skill starts at level 1, so points refunded are the sum of levels minus the
 				// skill count. For example levels 3, 1 and 2 refund 3 points.
-				this.skillTxt.text = string.Empty + (num2 - skillsLevel.Length);
+				this.skillTxt.text = string.Empty + (skillLevelSum - skillsLevel.Length);
 			}
 			else
 			{
