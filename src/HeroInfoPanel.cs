@@ -109,7 +109,7 @@ public class HeroInfoPanel : BaseHeroInfoPanel, IPushPanel
 			this.ownhero.Sort(new Comparison<UserHeroData>(UserHeroData.GuideCompareFunc));
 		}
 		List<HeroInfoData> list = new List<HeroInfoData>();
-		List<HeroInfoData> list2 = new List<HeroInfoData>();
+		List<HeroInfoData> lockedHeroes = new List<HeroInfoData>();
 		IEnumerator enumerator = StaticData.Instance.heroDictionary.Values.GetEnumerator();
 		try
 		{
@@ -130,7 +130,7 @@ public class HeroInfoPanel : BaseHeroInfoPanel, IPushPanel
 					}
 					else if (heroInfoData.showClose == 0)
 					{
-						list2.Add(heroInfoData);
+						lockedHeroes.Add(heroInfoData);
 					}
 				}
 			}
@@ -144,7 +144,7 @@ public class HeroInfoPanel : BaseHeroInfoPanel, IPushPanel
 			}
 		}
 		list.Sort(new Comparison<HeroInfoData>(this.CompareFunc1));
-		list2.Sort(new Comparison<HeroInfoData>(this.CompareFunc1));
+		lockedHeroes.Sort(new Comparison<HeroInfoData>(this.CompareFunc1));
 		this.list.AddRange(list.ToArray());
 		this.list.AddRange(this.ownhero.ToArray());
 		// The grid is two cells wide. The "null2" filler keeps the divider on a row of its own;
@@ -155,7 +155,7 @@ public class HeroInfoPanel : BaseHeroInfoPanel, IPushPanel
 		}
 		this.list.Add("null1");
 		this.list.Add("null2");
-		this.list.AddRange(list2.ToArray());
+		this.list.AddRange(lockedHeroes.ToArray());
 		this.updateData();
 	}
 
