@@ -21,14 +21,14 @@ public class UnionIconPopup : BaseUnionIconPopup, IModal {
 		titleTxt.text = Localization.Get("unionicontitle");
 		tipTxt.text = string.Empty;
 
-		List<SkillInfoData> list1 = new List<SkillInfoData>();
+		List<SkillInfoData> iconSkills = new List<SkillInfoData>();
 		foreach(SkillInfoData pro in StaticData.Instance.skillDictionnary.Values)
 		{
 			// Only skill entries with a nonzero position are offered as emblems.
 			if(pro.position != 0)
-				list1.Add(pro);
+				iconSkills.Add(pro);
 		}
-		list.setData(list1);
+		list.setData(iconSkills);
 	}
 	
 	protected override void ButtonClickHandler(GameObject go) {
