@@ -29,7 +29,7 @@ public class PopActivityAwardUI : BasePopActivityAwardUI,IModal
 
     #region 接口方法
 
-	public void SetPopUI(string title, List<ItemData> awalist, List<ItemData> awalist2) 
+	public void SetPopUI(string title, List<ItemData> awalist, List<ItemData> totalAwalist) 
 	{
 		titleTxt.text = Localization.Get ("magicTitle8");
 		titleTxt2.text = Localization.Get ("magicTitle9");
@@ -39,13 +39,13 @@ public class PopActivityAwardUI : BasePopActivityAwardUI,IModal
 		list.CellRenderName = "AwardRender";
 		list2.CellRenderName = "AwardRender";
 		list3.CellRenderName = "AwardRender";
-		// awalist2 must not be null; an empty list selects the single-list layout.
-		if (awalist2.Count > 0)
+		// totalAwalist must not be null; an empty list selects the single-list layout.
+		if (totalAwalist.Count > 0)
 		{
 			awardBoth.gameObject.SetActive(true);
 			awardSimple.gameObject.SetActive(false);
 			list.setData(awalist, true);
-			list2.setData(awalist2, true);
+			list2.setData(totalAwalist, true);
 		}else{
 			awardBoth.gameObject.SetActive(false);
 			awardSimple.gameObject.SetActive(true);
