@@ -205,11 +205,11 @@ public class RightBar : UITemplate
     }
 
     /// <summary>
-    /// flag1 is set by any hero that can be upgraded or any hero that can be exchanged.
+    /// heroFlag is set by any hero that can be upgraded or any hero that can be exchanged.
     /// </summary>
-    public void refreshFlag(bool flag4 = false, bool flag5 = false)
+    public void refreshFlag(bool taskFlag = false, bool activityFlag = false)
     {
-        bool flag1 = false;
+        bool heroFlag = false;
 
         for (int i = 0; i < Profile.Instance.userHero.Count; i++)
         {
@@ -217,30 +217,30 @@ public class RightBar : UITemplate
 
             if (user.canStarup() || user.canSkillLvup() || user.canShowWear() || user.canRankup())
             {
-                flag1 = true;
+                heroFlag = true;
                 break;
             }
-            else if (flag1)
+            else if (heroFlag)
             {
                 break;
             }
         }
 
-        if (!flag1)
+        if (!heroFlag)
         {
             foreach (HeroInfoData hid in StaticData.Instance.heroDictionary.Values)
             {
                 if (hid != null && hid.canExchangeHero())
                 {
-                    flag1 = true;
+                    heroFlag = true;
                     break;
                 }
             }
         }
 
         // If either task flag is passed in as true, the task scan is skipped and the other flag
-        // stays false. taskType 0 sets flag5; any other type sets flag4.
-        if (!flag4 && !flag5)
+        // stays false. taskType 0 sets activityFlag; any other type sets taskFlag.
+        if (!taskFlag && !activityFlag)
         {
             foreach (UserTaskData ud in Profile.Instance.userTask)
             {
@@ -248,11 +248,11 @@ public class RightBar : UITemplate
                 {
                     if (ud.taskType == 0)
                     {
-                        flag5 = true;
+                        activityFlag = true;
                     }
                     else
                     {
-                        flag4 = true;
+                        taskFlag = true;
                     }
                 }
             }
@@ -260,11 +260,11 @@ public class RightBar : UITemplate
 
         }
 
-        showFlagTween(flagIcon5.gameObject, flag5);
-        showFlagTween(flagIcon1.gameObject, flag1);
-        showFlagTween(flagIcon4.gameObject, flag4);
+        showFlagTween(flagIcon5.gameObject, activityFlag);
+        showFlagTween(flagIcon1.gameObject, heroFlag);
+        showFlagTween(flagIcon4.gameObject, taskFlag);
 
-        showFlag = flag1 || flag4 || flag5;
+        showFlag = heroFlag || taskFlag || activityFlag;
     }
 
     /// <summary>
