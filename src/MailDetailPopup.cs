@@ -133,14 +133,14 @@ public class MailDetailPopup : BaseMailDetailPopup,IModal
 
 
 			List<ItemData> list = new List<ItemData>();
-			List<ItemData> list2 = new List<ItemData>();
+			List<ItemData> coinItems = new List<ItemData>();
 			foreach (ItemData item in rewards)
 			{
 				// Items with a type above 100 are drawn as coin rows; all others go to the
 				// equipment grid.
 				if(item.GetItemType()>100)
 				{
-					list2.Add(item);
+					coinItems.Add(item);
 				}
 				else
 				{
@@ -152,22 +152,22 @@ public class MailDetailPopup : BaseMailDetailPopup,IModal
 
 
 			GameObject obj = Resources.Load("UI/CoinItem") as GameObject;
-	    	for (int i = 0; i < list2.Count; i++) {
+	    	for (int i = 0; i < coinItems.Count; i++) {
 				GameObject go = Instantiate(obj) as GameObject;
 				go.transform.parent = attachGroup.transform;
 				go.transform.localScale = Vector3.one;
 				// Coin rows are stacked 40 units apart, so the equipment grid is pushed down by 40
 				// per coin row.
 				go.transform.localPosition = new Vector3(-150, -40 - 40*i, 0);
-				go.GetComponent<UICoinItem>().SetData(list2[i]);
+				go.GetComponent<UICoinItem>().SetData(coinItems[i]);
 			}
 
 			equipList.setData(list,true);
-			equipList.transform.localPosition = new Vector3(0,-list2.Count*40 - 70,0);
+			equipList.transform.localPosition = new Vector3(0,-coinItems.Count*40 - 70,0);
 
 			// The collider height grows by 40 per coin row; with 2 coin rows it is 260, centred
 			// 130 below the group.
-			bc.size = new Vector3(400,list2.Count*40+180,1);
+			bc.size = new Vector3(400,coinItems.Count*40+180,1);
 			bc.center = new Vector3(0, -bc.size.y/2, 0);
 
 		}
