@@ -175,9 +175,9 @@ public class MainUI : BaseMainUI
         awardBNSort();
     }
 
-    public void refreshFlag(bool flag4 = false, bool flag5 = false)
+    public void refreshFlag(bool taskFlag = false, bool activityFlag = false)
     {
-        rightBar.refreshFlag(flag4, flag5);
+        rightBar.refreshFlag(taskFlag, activityFlag);
     }
 
     /// <summary>
@@ -673,11 +673,11 @@ public class MainUI : BaseMainUI
         int index = 0;
         for (index = 0; index < awardBNArray.Count;index++)
         {
-            GameObject go1 = awardBNArray[index];
+            GameObject awardButton = awardBNArray[index];
             
-            if (go1.gameObject.activeSelf)
+            if (awardButton.gameObject.activeSelf)
             {
-                lists.Add(go1);
+                lists.Add(awardButton);
             }
         }
         
