@@ -247,9 +247,9 @@ public class Profile : Data
 
             if (itemType == (int)ItemType.Gold)
             {
-                UIManager.Open<PopUpUI>().SetPopUI(2, string.Format(Localization.Get("alertLessGold2"), own), null, null, delegate (UnityEngine.GameObject v1, bool v2)
+                UIManager.Open<PopUpUI>().SetPopUI(2, string.Format(Localization.Get("alertLessGold2"), own), null, null, delegate (UnityEngine.GameObject go, bool confirm)
                 {
-                    if (v2)
+                    if (confirm)
                     {
                         this.getGold();
                     }
@@ -262,9 +262,9 @@ public class Profile : Data
             }
             else if (itemType == 103)
             {
-                UIManager.Open<PopUpUI>().SetPopUI(2, string.Format(Localization.Get("alertLessEnery"), own), null, null, delegate (UnityEngine.GameObject v1, bool v2)
+                UIManager.Open<PopUpUI>().SetPopUI(2, string.Format(Localization.Get("alertLessEnery"), own), null, null, delegate (UnityEngine.GameObject go, bool confirm)
                 {
-                    if (v2)
+                    if (confirm)
                     {
                         this.buyEnergy();
                     }
@@ -549,16 +549,16 @@ public class Profile : Data
         refreshRightFlag(false, false);
     }
 
-    public void refreshRightFlag(bool flag4 = false, bool flag5 = false)
+    public void refreshRightFlag(bool taskFlag = false, bool activityFlag = false)
     {
         if (MainUI.instance)
         {
-            MainUI.instance.refreshFlag(flag4, flag5);
+            MainUI.instance.refreshFlag(taskFlag, activityFlag);
         }
 
         if (CampaignPanel.Instance)
         {
-            CampaignPanel.Instance.refreshFlag(flag4, flag5);
+            CampaignPanel.Instance.refreshFlag(taskFlag, activityFlag);
         }
     }
 
