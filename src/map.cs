@@ -81,9 +81,9 @@ public class map : MonoBehaviour
 			//限制相机最大视野
 			if(c.orthographicSize <= 11)
 			{
-				Camera c1 = GameObject.Find("Slave Camera").camera;
+				Camera slaveCamera = GameObject.Find("Slave Camera").camera;
 				c.orthographicSize = c.orthographicSize*scale;
-				c1.orthographicSize = c1.orthographicSize*scale;
+				slaveCamera.orthographicSize = slaveCamera.orthographicSize*scale;
 			}		
 			this.transform.localScale = this.transform.localScale*scale;
 
@@ -273,12 +273,12 @@ public class map : MonoBehaviour
             if(onestage!=null)
             {
                 Vector3 nowScale = onestage.transform.localPosition;
-                GameObject stagego1 = Instantiate(onestage) as GameObject;
-                GameObject stagego2 = Instantiate(onestage) as GameObject;
-                stagego1.transform.parent = child;
-                stagego1.transform.localPosition = new Vector3(nowScale.x - mapSize.x / 3, nowScale.y, nowScale.z);
-                stagego2.transform.parent = child;
-                stagego2.transform.localPosition = new Vector3(nowScale.x + mapSize.x / 3, nowScale.y, nowScale.z);
+                GameObject leftStage = Instantiate(onestage) as GameObject;
+                GameObject rightStage = Instantiate(onestage) as GameObject;
+                leftStage.transform.parent = child;
+                leftStage.transform.localPosition = new Vector3(nowScale.x - mapSize.x / 3, nowScale.y, nowScale.z);
+                rightStage.transform.parent = child;
+                rightStage.transform.localPosition = new Vector3(nowScale.x + mapSize.x / 3, nowScale.y, nowScale.z);
             }
         }
     }
@@ -377,16 +377,16 @@ public class map : MonoBehaviour
         // hight, then in lower ones. If neither has room, it returns the occupied pos.
         for (int i = pos + whith; i <= (whith * hight); i += whith)
         {
-            bool res2 = searchPos(i, group,go);
-            if (res2)
+            bool isFree = searchPos(i, group,go);
+            if (isFree)
             {
                 return i;
             }
         }
         for (int i = pos - whith; i >= 0; i -= whith)
         {
-            bool res2 = searchPos(i, group,go);
-            if (res2)
+            bool isFree = searchPos(i, group,go);
+            if (isFree)
             {
                 return i;
             }
@@ -693,8 +693,8 @@ public class map : MonoBehaviour
         else
         {
             archerNum = 0;//守护者计数器
-            List<GameObject> list2 = generList(npcList);
-            foreach (GameObject go in list2)
+            List<GameObject> sortedNpcs = generList(npcList);
+            foreach (GameObject go in sortedNpcs)
             {
                 player tp = go.GetComponent<player>();
                 if (tp.Npc != null)
@@ -745,15 +745,15 @@ public class map : MonoBehaviour
                 }
                 archerNum++;
 
-                Vector2 realpos2 = getCenter(tp.pos);
-                tp.birth(realpos2.x, realpos2.y, depth - Mathf.Floor(tp.pos / whith));
-                tp.pos = getTile(realpos2.x, realpos2.y);
+                Vector2 monsterPos = getCenter(tp.pos);
+                tp.birth(monsterPos.x, monsterPos.y, depth - Mathf.Floor(tp.pos / whith));
+                tp.pos = getTile(monsterPos.x, monsterPos.y);
                 tp.direction = -1;
                 tp.status = (int)Status.Stand;
                 hitList.Add(go);
             }
             list.Clear();
-            list2.Clear();
+            sortedNpcs.Clear();
             dataCache.Instance.initComplete = true;
 
 
@@ -784,8 +784,8 @@ public class map : MonoBehaviour
     //处理对象碰撞问题，使用碰撞器，BOX
     public bool isCollision(GameObject go, GameObject to)
     {
-        Vector3 size1 = go.GetComponent<BoxCollider>().size;
-        Vector3 size2 = to.GetComponent<BoxCollider>().size;
+        Vector3 goSize = go.GetComponent<BoxCollider>().size;
+        Vector3 toSize = to.GetComponent<BoxCollider>().size;
         
 
         float dis;
@@ -797,7 +797,7 @@ public class map : MonoBehaviour
             dis = Mathf.Abs(go.transform.position.x - to.transform.position.x);
             //两对象在一条线，对象1半径＋对象2半径＞间距
 
-            if ((size1.x / 2 + size2.x / 2) * 0.6f > dis)
+            if ((goSize.x / 2 + toSize.x / 2) * 0.6f > dis)
             {
                 return true;
             }
@@ -834,7 +834,7 @@ public class map : MonoBehaviour
         }
         if (needChange)
         {
-            Vector3 size1 = go.GetComponent<BoxCollider>().size;
+            Vector3 goSize = go.GetComponent<BoxCollider>().size;
             // Tries the same column from row 4 down to row 0. It takes the first row with no unit,
             // or a row where every other unit is beyond the overlap threshold and the spot is not
             // go's current position.
@@ -859,10 +859,10 @@ public class map : MonoBehaviour
                     if (kvp.Value == j)
                     {
                         hasOther = true;
-                        Vector3 size2 = kvp.Key.GetComponent<BoxCollider>().size;
+                        Vector3 otherSize = kvp.Key.GetComponent<BoxCollider>().size;
                         float dis = Mathf.Abs(newPos.x - kvp.Key.transform.position.x);
 
-                        if (!((size1.x / 2 + size2.x / 2) * 0.6f < dis))
+                        if (!((goSize.x / 2 + otherSize.x / 2) * 0.6f < dis))
                         {
                             rowFree = false;
                         }
