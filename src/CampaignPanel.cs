@@ -100,9 +100,9 @@ public class CampaignPanel : BaseCampaignPanel, IPushPanel
         setTween(right.gameObject, rightbarShow ? orgrightx + Vector3.left * 98 : orgrightx);
     }
 
-    public void refreshFlag(bool flag4= false, bool flag5=false)
+    public void refreshFlag(bool taskFlag= false, bool activityFlag=false)
     {
-        rightBar.refreshFlag(flag4,flag5);
+        rightBar.refreshFlag(taskFlag,activityFlag);
         flagSpt.gameObject.SetActive(rightBar.showFlag);
     }
 
