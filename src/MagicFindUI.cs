@@ -214,8 +214,8 @@ public class MagicFindUI : BaseMagicFindUI, IModal
 			if (Profile.Instance.magicFindData.propNum <= 0)
 			{
 				PopUpUI popui = UIManager.Open<PopUpUI>();
-				popui.SetPopUI (2, string.Format (Localization.Get ("magicFindTips"), 50, 1), null, null, delegate(GameObject v1, bool v2) {
-					if(v2){
+				popui.SetPopUI (2, string.Format (Localization.Get ("magicFindTips"), 50, 1), null, null, delegate(GameObject go, bool confirm) {
+					if(confirm){
 						ConfirmHandler(1);
 					}
 				});
@@ -237,8 +237,8 @@ public class MagicFindUI : BaseMagicFindUI, IModal
 			if (Profile.Instance.magicFindData.propNum < 10)
 			{
 				PopUpUI popui = UIManager.Open<PopUpUI>();
-				popui.SetPopUI (2, string.Format (Localization.Get ("magicFindTips"), (10 - Profile.Instance.magicFindData.propNum) * 50, 10 - Profile.Instance.magicFindData.propNum), null, null, delegate(GameObject v1, bool v2) {
-					if(v2){
+				popui.SetPopUI (2, string.Format (Localization.Get ("magicFindTips"), (10 - Profile.Instance.magicFindData.propNum) * 50, 10 - Profile.Instance.magicFindData.propNum), null, null, delegate(GameObject go, bool confirm) {
+					if(confirm){
 						ConfirmHandler(2);
 					}
 				});

@@ -236,9 +236,9 @@ public class RpcBase : EventDispatcher
         if (err != null && text == "The game version is too old, please download the latest version")
         {
             desc = Localization.Get("updateVersion");
-            UIManager.Open<PopUpUI>().SetPopUI(PopUpUI.PopUpType.Default, desc, null, null, (v1, v2) =>
+            UIManager.Open<PopUpUI>().SetPopUI(PopUpUI.PopUpType.Default, desc, null, null, (go, confirm) =>
             {
-                if (v2)
+                if (confirm)
                 {
                     SDK.TryShowWebNew(err);
                 }
@@ -250,9 +250,9 @@ public class RpcBase : EventDispatcher
             // field.
             if (po == null)
             {
-                po = (v1, v2) =>
+                po = (go, confirm) =>
                 {
-                    if (v2)
+                    if (confirm)
                     {
                         MainGame.instance.StartCoroutine(MainGame.instance.ReLoadMainUI());
                     }

@@ -310,8 +310,8 @@ public class TavernUI : BaseTavernUI, IModal {
 				string msg = string.Format(Localization.Get("tavernPayConfirm"), Localization.Get("itemtype" + t), currentPrice);
 				// A paid draw starts only after OK. Cancel leaves buying false, so the player can
 				// click again.
-				UIManager.Open<PopUpUI>().SetPopUI(PopUpUI.PopType.OKCANCLE, msg, null, null, (GameObject v1, bool v2) => {
-						if (v2) {
+				UIManager.Open<PopUpUI>().SetPopUI(PopUpUI.PopType.OKCANCLE, msg, null, null, (GameObject go, bool confirm) => {
+						if (confirm) {
 							PlayEffect();
 						}
 					});

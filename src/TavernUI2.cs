@@ -190,8 +190,8 @@ public class TavernUI2 : BaseTavernUI2, IModal {
 			bool enough = Profile.Instance.CheckPrice(t, 0, currentPrice, true);
 			if (enough) {
 				string msg = string.Format(Localization.Get("tavernPayConfirm"), Localization.Get("itemtype" + t), currentPrice);
-				UIManager.Open<PopUpUI>().SetPopUI(PopUpUI.PopType.OKCANCLE, msg, null, null, (GameObject v1, bool v2) => {
-					if (v2) {
+				UIManager.Open<PopUpUI>().SetPopUI(PopUpUI.PopType.OKCANCLE, msg, null, null, (GameObject go, bool confirm) => {
+					if (confirm) {
 						DoBuy();
 					}
 				});

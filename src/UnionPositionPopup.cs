@@ -45,9 +45,9 @@ public class UnionPositionPopup : BaseUnionPositionPopup, IModal
         {
             // Promoting a vice chairman hands over leadership, so it asks for confirmation first.
             if (pro.title == UserUnionData.TITLE_VICECHAIRMAN)
-                UIManager.Open<PopUpUI>().SetPopUI(2, Localization.Get("unionconfirmConveyGuildLeader"), null, null, delegate(GameObject v1, bool v2)
+                UIManager.Open<PopUpUI>().SetPopUI(2, Localization.Get("unionconfirmConveyGuildLeader"), null, null, delegate(GameObject go, bool confirm)
                 {
-                    if (v2)
+                    if (confirm)
                         StartCoroutine(positionHandler(1, pro.title - 1));
                 });
             else
@@ -71,9 +71,9 @@ public class UnionPositionPopup : BaseUnionPositionPopup, IModal
             // and type 1 is a title change.
             if (pro.title == UserUnionData.TITLE_MEMEMBER)
             {
-                UIManager.Open<PopUpUI>().SetPopUI(2, string.Format(Localization.Get("unionconfirmKickOut"),pro.userInfo.name), null, null, delegate(GameObject v1, bool v2)
+                UIManager.Open<PopUpUI>().SetPopUI(2, string.Format(Localization.Get("unionconfirmKickOut"),pro.userInfo.name), null, null, delegate(GameObject go, bool confirm)
                 {
-                    if (v2)
+                    if (confirm)
                         StartCoroutine(positionHandler(2, 0));
 
                 });
