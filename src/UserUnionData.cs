@@ -93,13 +93,13 @@ public class UserUnionData : Data {
     /// <summary>
     /// type : 1  公会状态/人数修改  2  公会已经解散  
     /// </summary>
-    public void refreshPanel(int str = 1) {
+    public void refreshPanel(int type = 1) {
         // Type 0 means nothing to report, so no pop-up is shown.
-        if (str == 0) {
+        if (type == 0) {
             return;
         }
         PopUpUI popui = UIManager.Open<PopUpUI>();
-        popui.SetPopUI(1, Localization.Get("uniondatarefresh" + str), null, null, refreshBack);
+        popui.SetPopUI(1, Localization.Get("uniondatarefresh" + type), null, null, refreshBack);
     }
 
     void refreshBack(GameObject go, bool confirm) {
@@ -359,13 +359,11 @@ public class UserUnionData : Data {
         // Refresh codes show a pop-up and return false; for type 2 the guild id is cleared before
         // the dialog.
         if (text.Equals("uniondatarefresh1")) {
-            int str1 = 1;
-            Profile.Instance.userUnion.refreshPanel(str1);
+            Profile.Instance.userUnion.refreshPanel(1);
             return false;
         } else if (text.Equals("uniondatarefresh2")) {
-            int str2 = 2;
             Profile.Instance.user.unionId = 0;
-            Profile.Instance.userUnion.refreshPanel(str2);
+            Profile.Instance.userUnion.refreshPanel(2);
             return false;
         } else if (text.IndexOf("UnionGvg") != -1) {
             CoroutineUtil.Instance.StartCoroutine(UnionMemberPanel.gotoUnionChaosgvg());
