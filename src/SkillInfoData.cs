@@ -191,27 +191,27 @@ public class SkillInfoData : SkillInfoDataBase,IPackageData
     public string getDescs(string str, int level) {
      
         char[] charArr = str.ToCharArray();
-        string str1 = string.Empty;
-        string str2 = string.Empty;
+        string format = string.Empty;
+        string expression = string.Empty;
         bool isLeft = false;
 
         foreach (Char ss in charArr)
         {
             switch (ss)
             {
-                case '{': str1 = str1 + '{' + '0'; isLeft = true; break;
-                case '}': str1 = str1 + '}'; isLeft = false; break;
+                case '{': format = format + '{' + '0'; isLeft = true; break;
+                case '}': format = format + '}'; isLeft = false; break;
                 case '$': break;
-                case 'L': str2 = str2 + level + '&'; break;
-                default: if (isLeft) str2 = str2 + ((!isNumber(ss) && (ss!= '.')) ? ('&' + ss.ToString() + '&') : string.Empty + ss).ToString(); else str1 = str1 + ss; break;
+                case 'L': expression = expression + level + '&'; break;
+                default: if (isLeft) expression = expression + ((!isNumber(ss) && (ss!= '.')) ? ('&' + ss.ToString() + '&') : string.Empty + ss).ToString(); else format = format + ss; break;
             }
         }
         Expression exp;
         exp = new Expression();
-        exp.clac(str2);
-        // Every placeholder is {0} and reads the single value from str2. At level 3, "Deals {L*10}
-        // dmg" gives "Deals {0} dmg" with str2 "3&&*&10".
-        return string.Format(str1, exp.clac(str2));
+        exp.clac(expression);
+        // Every placeholder is {0} and reads the single value from expression. At level 3,
+        // "Deals {L*10} dmg" gives "Deals {0} dmg" with expression "3&&*&10".
+        return string.Format(format, exp.clac(expression));
     }
 
     private bool isNumber(int ch)
