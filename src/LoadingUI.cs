@@ -73,9 +73,9 @@ public class LoadingUI : BaseLoadingUI, IForward
 		this.bg.mainTexture = (Assets.Load("Local/load/" + text, typeof(Texture2D), "loading" + text) as Texture);
 		// Scales a 1024 by 768 picture to screen width with its ratio kept, e.g. width 1280 gives
 		// height 960; the collider follows it.
-		float num2 = UIManager.mainwidth / 1024f;
+		float scale = UIManager.mainwidth / 1024f;
 		this.bg.width = UIManager.mainwidth;
-		this.bg.height = (int)(768f * num2);
+		this.bg.height = (int)(768f * scale);
 		BoxCollider component = this.bg.gameObject.GetComponent<BoxCollider>();
 		component.size = new Vector3((float)this.bg.width, (float)this.bg.height, 0f);
 	}
