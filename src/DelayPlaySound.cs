@@ -77,7 +77,7 @@ public class DelayPlaySound : MonoBehaviour {
 		sounditem.gameObject.SetActive(true);
 		
 		sounditem.Play();
-		if(sounditem!=null) Destroy(sounditem.gameObject,sounditem.clip.length);
+		Destroy(sounditem.gameObject,sounditem.clip.length);
 	}
 	
 	public static bool CheckLangReturn(bool checkLang = false){
@@ -126,7 +126,7 @@ public class DelayPlaySound : MonoBehaviour {
 		sounditem.Play();
 		// The delay is the clip length times Time.timeScale. For example, a 2 s clip at timeScale
 		// 0.5 gives 1 s.
-		if(sounditem!=null) Destroy(sounditem.gameObject,sounditem.clip.length*Time.timeScale);
+		Destroy(sounditem.gameObject,sounditem.clip.length*Time.timeScale);
 	}
 
 	void OnDestroy()
