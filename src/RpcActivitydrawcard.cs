@@ -42,12 +42,8 @@ public class RpcActivitydrawcard : RpcActivitydrawcardBase
             Profile.Instance.drawActivityAward[position - 1].position = position;
             DrawActivityAwardData data = Profile.Instance.drawActivityAward.Find(qo => qo.id == int.Parse(getInfoData.awardId));
             Profile.Instance.openedDrawActivityAward[position - 1] = data;
-            // The award is skipped only when all three milestones were already reached.
-            if (!drawCardNum10 || !drawCardNum30 || !drawCardNum100)
-            {
-                Award award = new Award(ItemData.CreateFrom(data.itemType, data.itemId, data.itemNum), GetTotalNumReward);
-                award.getAward(1, string.Empty);
-            }
+            Award award = new Award(ItemData.CreateFrom(data.itemType, data.itemId, data.itemNum), GetTotalNumReward);
+            award.getAward(1, string.Empty);
             if (getInfoData.drawActivityAward.Count > 0)
             {
                 Profile.Instance.InitDrawCardAward(getInfoData.drawActivityAward);
@@ -62,17 +58,14 @@ public class RpcActivitydrawcard : RpcActivitydrawcardBase
             // awardId is a comma-separated id list, and each id adds one to totalNum.
             string[] ids = getInfoData.awardId.Split(',');
             Profile.Instance.drawCardStatus.totalNum += ids.Length;
-            if (!drawCardNum10 || !drawCardNum30 || !drawCardNum100)
+            List<ItemData> lst = new List<ItemData>();
+            foreach (string id in ids)
             {
-                List<ItemData> lst = new List<ItemData>();
-                foreach (string id in ids)
-                {
-                    var data = Profile.Instance.drawActivityAward.Find(d => d.id == int.Parse(id));
-                    lst.Add(ItemData.CreateFrom(data.itemType, data.itemId, data.itemNum));
-                }
-                Award award = new Award(lst, GetTotalNumReward);
-                award.getAward(1, string.Empty);
+                var data = Profile.Instance.drawActivityAward.Find(d => d.id == int.Parse(id));
+                lst.Add(ItemData.CreateFrom(data.itemType, data.itemId, data.itemNum));
             }
+            Award award = new Award(lst, GetTotalNumReward);
+            award.getAward(1, string.Empty);
             Profile.Instance.InitDrawCardAward(getInfoData.drawActivityAward);
         }
         base.resultHandler();
