@@ -11,9 +11,8 @@ public class VipInfoData : VipInfoDataBase {
 
     public VipInfoData NextData {
         get {
-            // Capped at the dictionary count, so the top level's next data is the last entry keyed
-            // by that count.
-            return StaticData.Instance.vipInfoDictionary[Mathf.Min(vipLv + 1, StaticData.Instance.vipInfoDictionary.Count)];
+            // Levels are keyed 0 to Count - 1, so the top level's next data is the top level itself.
+            return StaticData.Instance.vipInfoDictionary[Mathf.Min(vipLv + 1, StaticData.Instance.vipInfoDictionary.Count - 1)];
         }
     }
 
