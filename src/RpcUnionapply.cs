@@ -18,11 +18,11 @@ public class RpcUnionapply : RpcUnionapplyBase
 
     public override void resultHandler()
     {
-		//记录加入宗门成就
-					Profile.Instance.updateAchieveNum(18, 1);
         // A nonzero unionId means the player joined right away; the method then returns without
         // running the base handler.
         if (this.getInfoData.unionId != 0) {
+            //记录加入宗门成就
+            Profile.Instance.updateAchieveNum(18, 1);
             Profile.Instance.user.unionId = this.getInfoData.unionId;
             Profile.Instance.userUnion.refreshPanel(3);
             return;
