@@ -303,8 +303,8 @@ public class UserSummonerRiftData : UserSummonerRiftDataBase {
 	}
 	/// <summary>
 	/// Reads the raw six-flag string rather than towersList, and sets towers to all zeros when it
-	/// is empty. Flags interleave as user1,enemy1,user2,...: type 2 for the user gives index 3 and
-	/// for the enemy index 2.
+	/// is empty. Flags are laid out as InitTowers reads them: the user's types 1..3 at indexes 0..2,
+	/// the enemy's at 3..5.
 	/// </summary>
 	public bool GetTowerBeated(int type,bool isUser) {
 		if(string.IsNullOrEmpty(towers)) {
@@ -313,7 +313,7 @@ public class UserSummonerRiftData : UserSummonerRiftDataBase {
 		if(type < 1 || type > 3) {
 			return false;
 		}
-		int index = type * 2 - (isUser ? 1 : 2);
+		int index = isUser ? type - 1 : type + 2;
 		string[] result = towers.Split(',');
 		return result[index] == "1" ? true : false;
 	}
