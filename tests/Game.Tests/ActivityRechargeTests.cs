@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -125,6 +127,64 @@ public class ActivityRechargeTests
 		at = TestGame.After(output, "clicked " + Hot + "styleBox3/scrollPanel/rechargeBN", at);
 		TestGame.After(output, "content/styleBox3/scrollPanel/title6: 100/300", at);
 		TestGame.After(output, "content/styleBox3/scrollPanel/rechargeBN/Label: hotActivityTitle19", at);
+	}
+
+	/// <summary>A player folder for the server stand-in: the shipped data file with one change.</summary>
+	static void PlayerFile(string player, string file, string from, string to)
+	{
+		string folder = Path.Combine(AppContext.BaseDirectory, "data", "players", player);
+		Directory.CreateDirectory(folder);
+		string text = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "data", file));
+		Assert.Contains(from, text);
+		File.WriteAllText(Path.Combine(folder, file), text.Replace(from, to));
+	}
+
+	[Fact]
+	public void CardsDrawnPastTheHundredthDrawAreStillGiven()
+	{
+		PlayerFile("draw-hundred", "req.activity.getDrawInfo.json", "\"totalNum\": 0", "\"totalNum\": 100");
+		PlayerFile("draw-hundred", "req.user.load.json", "\"diamond\": 300,", "\"diamond\": 1000,");
+		string output = TestGame.RunHost(TestGame.IntoTheCity + @"click MainUI/TopContainer/panelSpt/HotActivity
+			wait 2
+			click grid/activity8502
+			wait 1
+			click styleBox1/beginGame
+			wait 2
+			click cardList/card2
+			wait 2
+			show
+			click PopAwardUI/BtnOK2
+			wait 1
+			click ActivityDrawCardUI/openAllBtn
+			wait 1
+			click PopUpUI/okBN
+			wait 2
+			show
+			quit
+			", player: "draw-hundred");
+
+		// All milestones are behind, and one card and all cards still give what they turn over.
+		int at = TestGame.After(output, "clicked UI Root/UICamera/Anchor/ActivityDrawCardUI/cardList/card2", 0);
+		at = TestGame.After(output, "screen PopAwardUI", at);
+		at = TestGame.After(output, "List/Grid/cell0/awardTxt: [FFFFFF]Rice Wine[-]x1", at);
+		at = TestGame.After(output, "clicked UI Root/CameraForward/Anchor/PopUpUI/okBN", at);
+		at = TestGame.After(output, "screen PopAwardUI", at);
+		TestGame.After(output, "List/Grid/cell7/awardTxt: [FFFFFF]itemtype101[-]x100", at);
+	}
+
+	[Fact]
+	public void TheTopVipLevelShowsItsRecharge()
+	{
+		PlayerFile("vip-top", "req.user.load.json", "\"vipLevel\": 1, \"vipExp\": 100", "\"vipLevel\": 3, \"vipExp\": 1200");
+		string output = TestGame.RunHost(TestGame.IntoTheCity + @"click MainUI/TopContainer/panelSpt/BtnCharge
+			wait 2
+			show
+			quit
+			", player: "vip-top");
+
+		// The table's top level (3) has no next level: its own recharge is the goal.
+		int at = TestGame.After(output, "screen VIPPanel", 0);
+		TestGame.After(output, "Container/progress/progressNum: 1200/1000", at);
 	}
 
 	[Fact]
