@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -129,21 +127,11 @@ public class ActivityRechargeTests
 		TestGame.After(output, "content/styleBox3/scrollPanel/rechargeBN/Label: hotActivityTitle19", at);
 	}
 
-	/// <summary>A player folder for the server stand-in: the shipped data file with one change.</summary>
-	static void PlayerFile(string player, string file, string from, string to)
-	{
-		string folder = Path.Combine(AppContext.BaseDirectory, "data", "players", player);
-		Directory.CreateDirectory(folder);
-		string text = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "data", file));
-		Assert.Contains(from, text);
-		File.WriteAllText(Path.Combine(folder, file), text.Replace(from, to));
-	}
-
 	[Fact]
 	public void CardsDrawnPastTheHundredthDrawAreStillGiven()
 	{
-		PlayerFile("draw-hundred", "req.activity.getDrawInfo.json", "\"totalNum\": 0", "\"totalNum\": 100");
-		PlayerFile("draw-hundred", "req.user.load.json", "\"diamond\": 300,", "\"diamond\": 1000,");
+		TestGame.PlayerFile("draw-hundred", "req.activity.getDrawInfo.json", "\"totalNum\": 0", "\"totalNum\": 100");
+		TestGame.PlayerFile("draw-hundred", "req.user.load.json", "\"diamond\": 300,", "\"diamond\": 1000,");
 		string output = TestGame.RunHost(TestGame.IntoTheCity + @"click MainUI/TopContainer/panelSpt/HotActivity
 			wait 2
 			click grid/activity8502
@@ -175,7 +163,7 @@ public class ActivityRechargeTests
 	[Fact]
 	public void TheTopVipLevelShowsItsRecharge()
 	{
-		PlayerFile("vip-top", "req.user.load.json", "\"vipLevel\": 1, \"vipExp\": 100", "\"vipLevel\": 3, \"vipExp\": 1200");
+		TestGame.PlayerFile("vip-top", "req.user.load.json", "\"vipLevel\": 1, \"vipExp\": 100", "\"vipLevel\": 3, \"vipExp\": 1200");
 		string output = TestGame.RunHost(TestGame.IntoTheCity + @"click MainUI/TopContainer/panelSpt/BtnCharge
 			wait 2
 			show

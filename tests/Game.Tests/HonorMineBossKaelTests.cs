@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Text.RegularExpressions;
 using Xunit;
 
 /// <summary>
@@ -83,11 +82,7 @@ public class HonorMineBossKaelTests
 	{
 		// The mine opens from 08:00 to 22:00 on the server's clock (the user load's time zone): the
 		// player's server is put where it is about noon now.
-		string folder = Path.Combine(AppContext.BaseDirectory, "data", "players", "mine-noon");
-		Directory.CreateDirectory(folder);
-		int zone = 12 - DateTime.UtcNow.Hour;
-		string load = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "data", "req.user.load.json"));
-		File.WriteAllText(Path.Combine(folder, "req.user.load.json"), Regex.Replace(load, "\"timezone\": -?\\d+", "\"timezone\": " + zone));
+		TestGame.PlayerFile("mine-noon", "req.user.load.json", "\"timezone\": -?\\d+", "\"timezone\": " + (12 - DateTime.UtcNow.Hour));
 
 		string[] run = FromTheCity(@"click mainbg/mineBuild/target
 			wait 3

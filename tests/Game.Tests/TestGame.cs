@@ -6,6 +6,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using UnityEngine;
 using Xunit;
@@ -69,6 +70,19 @@ static class TestGame
 			server.StandardOutput.BaseStream.CopyToAsync(Stream.Null);
 			return playerServers[player] = "http://127.0.0.1:" + port + "/";
 		}
+	}
+
+	/// <summary>
+	/// A player folder for the server stand-in (as run.sh's PLAYER names): the shipped data file
+	/// with what pattern matches replaced.
+	/// </summary>
+	public static void PlayerFile(string player, string file, string pattern, string replacement)
+	{
+		string folder = Path.Combine(AppContext.BaseDirectory, "data", "players", player);
+		Directory.CreateDirectory(folder);
+		string text = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "data", file));
+		Assert.Matches(pattern, text);
+		File.WriteAllText(Path.Combine(folder, file), Regex.Replace(text, pattern, replacement));
 	}
 
 	/// <summary>
